@@ -1,0 +1,29 @@
+namespace Brarovo.Front.Automation.Tests.Framework.TestData
+{
+    /// <summary>A dish of the menu.</summary>
+    public class NomenclatureItem
+    {
+        /// <summary>The dish's name.</summary>
+        public string Name { get; set; }
+
+        /// <summary>The dish's price.</summary>
+        public decimal Price { get; set; }
+    }
+
+    /// <summary>The menu of the test database.</summary>
+    public static class NomenclatureItems
+    {
+        public static readonly NomenclatureItem Salad = new NomenclatureItem { Name = "Салат", Price = 100 };
+        public static readonly NomenclatureItem Buterbrod = new NomenclatureItem { Name = "Бутерброд", Price = 200 };
+        public static readonly NomenclatureItem Shashlik = new NomenclatureItem { Name = "Шашлык", Price = 300 };
+        public static readonly NomenclatureItem MashedPotatoes = new NomenclatureItem { Name = "Пюре картофельное", Price = 100 };
+        public static readonly NomenclatureItem Borscht = new NomenclatureItem { Name = "Борщ", Price = 150 };
+        public static readonly NomenclatureItem BigTasty = new NomenclatureItem { Name = "Биг Тейсти", Price = 250 };
+        public static readonly NomenclatureItem Hamburger = new NomenclatureItem { Name = "Гамбургер", Price = 200 };
+        public static readonly NomenclatureItem Baguette = new NomenclatureItem { Name = "Багет", Price = 80 };
+        public static readonly NomenclatureItem Bread = new NomenclatureItem { Name = "Хлеб", Price = 50 };
+        public static readonly NomenclatureItem Draniki = new NomenclatureItem { Name = "Драники", Price = 200 };
+        public static readonly NomenclatureItem DishForBar = new NomenclatureItem { Name = "Блюдо для бара", Price = 120 };
+        public static readonly NomenclatureItem MorseObhepikhovy = new NomenclatureItem { Name = "Морс облепиховый", Price = 90 };
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace Brarovo.Front.Automation.Interfaces
+{
+    /// <summary>
+    /// Shows the application's views and popups.
+    /// </summary>
+    public interface IViewManager
+    {
+        /// <summary>The popup on top, else the current view.</summary>
+        object ActiveView { get; }
+
+        /// <summary>Waits until the active view or popup is a <typeparamref name="T"/> and returns it.</summary>
+        T WaitForNavigate<T>(TimeSpan? timeout = null) where T : class;
+
+        /// <summary>Closes every popup, drops the unsaved edits and shows the main view <typeparamref name="T"/>.</summary>
+        T NavigateTo<T>() where T : class;
+    }
+}

@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using Brarovo.Front.Automation.Interfaces.Data;
+
+namespace Brarovo.Front.Automation.Interfaces.Models
+{
+    /// <summary>An order type, such as courier delivery or pickup.</summary>
+    public interface IOrderType
+    {
+        /// <summary>The name shown.</summary>
+        string Name { get; }
+    }
+
+    /// <summary>A guest of an order.</summary>
+    public interface IGuest
+    {
+        /// <summary>The guest's full name.</summary>
+        string Name { get; }
+    }
+
+    /// <summary>A dish of the menu.</summary>
+    public interface IMenuItem
+    {
+        /// <summary>The dish's name.</summary>
+        string Name { get; }
+
+        /// <summary>The dish's price.</summary>
+        decimal Price { get; }
+    }
+
+    /// <summary>A line of an order.</summary>
+    public interface IOrderItem
+    {
+        /// <summary>The dish's name.</summary>
+        string Name { get; }
+
+        /// <summary>The line's price.</summary>
+        decimal Price { get; }
+
+        /// <summary>Whether the line has been printed for the kitchen.</summary>
+        bool IsPrinted { get; }
+    }
+
+    /// <summary>The order of a delivery.</summary>
+    public interface IOrder
+    {
+        /// <summary>The sum of the lines.</summary>
+        decimal Sum { get; }
+
+        /// <summary>The guests.</summary>
+        IList<IGuest> Guests { get; }
+
+        /// <summary>The lines.</summary>
+        IList<IOrderItem> Items { get; }
+
+        /// <summary>The table-service state.</summary>
+        TableServiceState State { get; }
+    }
+
+    /// <summary>The customer of a delivery.</summary>
+    public interface ICustomer
+    {
+        /// <summary>The first name.</summary>
+        string Name { get; }
+
+        /// <summary>The last name.</summary>
+        string Surname { get; }
+    }
+
+    /// <summary>A delivery.</summary>
+    public interface IDelivery
+    {
+        /// <summary>The delivery's number.</summary>
+        int Number { get; }
+
+        /// <summary>The delivery's status.</summary>
+        DeliveryStatus Status { get; }
+
+        /// <summary>The order type.</summary>
+        IOrderType OrderType { get; }
+
+        /// <summary>The order.</summary>
+        IOrder Order { get; }
+
+        /// <summary>The customer.</summary>
+        ICustomer Customer { get; }
+    }
+
+    /// <summary>The model of a view that shows one delivery.</summary>
+    public interface IDeliveryViewModel : IDelivery
+    {
+        /// <summary>The delivery shown.</summary>
+        IDelivery Delivery { get; }
+    }
+}

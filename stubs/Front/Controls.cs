@@ -1,0 +1,153 @@
+// Stand-in for the Front application: the controls of its views. Each control computes what it
+// shows from the application's state through the delegates its view gives it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Controls;
+
+namespace Brarovo.Front.Stub
+{
+    /// <summary>A button whose activity is computed and whose click runs an action.</summary>
+    internal sealed class Button : IButton
+    {
+        private readonly Func<bool> isActive;
+        private readonly Action onClick;
+
+        public Button(string text, Func<bool> isActive, Action onClick)
+        {
+            Text = text;
+            this.isActive = isActive ?? (() => true);
+            this.onClick = onClick;
+        }
+
+        public string Text { get; }
+
+        public bool IsActive => isActive();
+
+        public void Click()
+        {
+            if (!IsActive)
+                throw new InvalidOperationException($"Кнопка \"{Text}\" недоступна");
+            onClick();
+        }
+    }
+
+    /// <summary>A check box that keeps its own state and reports changes.</summary>
+    internal sealed class CheckBox : ICheckBox
+    {
+        private readonly Func<bool> isActive;
+        private readonly Action<bool> onChanged;
+        private bool isChecked;
+
+        public CheckBox(bool isChecked, Action<bool> onChanged = null, Func<bool> isActive = null)
+        {
+            this.isChecked = isChecked;
+            this.onChanged = onChanged;
+            this.isActive = isActive ?? (() => true);
+        }
+
+        public bool IsActive => isActive();
+
+        public bool IsChecked
+        {
+            get => isChecked;
+            set
+            {
+                if (isChecked == value)
+                    return;
+                isChecked = value;
+                onChanged?.Invoke(value);
+            }
+        }
+    }
+
+    /// <summary>A text box bound to a value of the application's state.</summary>
+    internal sealed class TextBox : ITextBox
+    {
+        private readonly Func<string> get;
+        private readonly Action<string> set;
+        private readonly Func<bool> isActive;
+
+        public TextBox(Func<string> get, Action<string> set, Func<bool> isActive = null)
+        {
+            this.get = get;
+            this.set = set;
+            this.isActive = isActive ?? (() => true);
+        }
+
+        public bool IsActive => isActive();
+
+        public string Text
+        {
+            get => get() ?? string.Empty;
+            set
+            {
+                if (!IsActive)
+                    throw new InvalidOperationException("Поле недоступно для ввода");
+                // Typing the same text again changes nothing.
+                if ((value ?? string.Empty) != Text)
+                    set(value ?? string.Empty);
+            }
+        }
+    }
+
+    /// <summary>A read-only text.</summary>
+    internal sealed class Label : ILabel
+    {
+        private readonly Func<string> get;
+
+        public Label(Func<string> get)
+        {
+            this.get = get;
+        }
+
+        public bool IsActive => true;
+
+        public string Text => get() ?? string.Empty;
+    }
+
+    /// <summary>A list whose items are computed; a click or a selection is handed to the view.</summary>
+    internal sealed class ListBox<T> : IListBox<T>
+    {
+        private readonly Func<IEnumerable<T>> items;
+        private readonly Action<T> onClick;
+        private readonly Func<bool> isActive;
+
+        public ListBox(Func<IEnumerable<T>> items, Action<T> onClick = null, Func<bool> isActive = null)
+        {
+            this.items = items;
+            this.onClick = onClick;
+            this.isActive = isActive ?? (() => true);
+        }
+
+        public bool IsActive => isActive();
+
+        public IList<T> Items => items().ToList();
+
+        public T SelectedItem { get; private set; }
+
+        public void Select(T item)
+        {
+            if (!Items.Contains(item))
+                throw new InvalidOperationException($"Элемент {item} не найден в списке");
+            SelectedItem = item;
+        }
+
+        public void Click(T item)
+        {
+            Select(item);
+            onClick?.Invoke(item);
+        }
+
+        public void Click(Func<T, bool> predicate)
+        {
+            var found = Items.Where(predicate).ToList();
+            if (found.Count == 0)
+                throw new InvalidOperationException("В списке нет подходящего элемента");
+            Click(found[0]);
+        }
+
+        /// <summary>Forgets the selection.</summary>
+        public void Clear() => SelectedItem = default;
+    }
+}

@@ -1,0 +1,160 @@
+// Stand-in for the Front application: the records it keeps in memory.
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Models;
+
+namespace Brarovo.Front.Stub
+{
+    /// <summary>A user of the Front, who logs in with a card.</summary>
+    internal sealed class StaffUser
+    {
+        public string Name { get; set; }
+        public string Card { get; set; }
+    }
+
+    /// <summary>An order type.</summary>
+    internal sealed class OrderTypeInfo : IOrderType
+    {
+        public string Name { get; set; }
+        public bool IsCourier { get; set; }
+        public override string ToString() => Name;
+    }
+
+    /// <summary>A dish of the menu.</summary>
+    internal sealed class MenuItem : IMenuItem
+    {
+        public string Name { get; set; }
+        public decimal Price { get; set; }
+        public override string ToString() => Name;
+    }
+
+    /// <summary>A line of an order, with its kitchen progress.</summary>
+    internal sealed class OrderLine : IOrderItem
+    {
+        public string Name { get; set; }
+        public decimal Price { get; set; }
+        public bool IsPrinted { get; set; }
+        public bool IsCooked { get; set; }
+        public OrderLine Clone() => (OrderLine)MemberwiseClone();
+        public override string ToString() => Name;
+    }
+
+    /// <summary>A guest of an order.</summary>
+    internal sealed class Guest : IGuest
+    {
+        public string Name { get; set; }
+    }
+
+    /// <summary>A customer on file, or the customer being entered on a delivery.</summary>
+    internal sealed class Customer : ICustomer
+    {
+        public string Name { get; set; } = string.Empty;
+        public string Surname { get; set; } = string.Empty;
+        public List<string> Phones { get; set; } = new List<string>();
+
+        public string MainPhone => Phones.FirstOrDefault() ?? string.Empty;
+        public string FullName => $"{Name} {Surname}".Trim();
+
+        public Customer Clone()
+        {
+            var copy = (Customer)MemberwiseClone();
+            copy.Phones = new List<string>(Phones);
+            return copy;
+        }
+
+        public override string ToString() => FullName;
+    }
+
+    /// <summary>The order of a delivery.</summary>
+    internal sealed class Order : IOrder
+    {
+        private readonly Delivery delivery;
+
+        public Order(Delivery delivery)
+        {
+            this.delivery = delivery;
+        }
+
+        public List<OrderLine> Lines { get; set; } = new List<OrderLine>();
+        public TableServiceState State { get; set; }
+        public decimal Sum => Lines.Sum(l => l.Price);
+
+        public IList<IGuest> Guests => string.IsNullOrEmpty(delivery.Customer.FullName)
+            ? new List<IGuest>()
+            : new List<IGuest> { new Guest { Name = delivery.Customer.FullName } };
+
+        public IList<IOrderItem> Items => Lines.Cast<IOrderItem>().ToList();
+    }
+
+    /// <summary>A delivery: the record that is kept, or the copy a view edits.</summary>
+    internal sealed class Delivery : IDeliveryViewModel
+    {
+        public Delivery()
+        {
+            Order = new Order(this);
+        }
+
+        public int Number { get; set; }
+        public DeliveryStatus Status { get; set; }
+        public OrderTypeInfo OrderType { get; set; }
+        public Order Order { get; private set; }
+        public Customer Customer { get; set; } = new Customer();
+
+        /// <summary>Whether the delivery has been stored.</summary>
+        public bool IsSaved { get; set; }
+
+        /// <summary>Whether a delivery bill has been printed for the current lines.</summary>
+        public bool BillPrinted { get; set; }
+
+        public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
+
+        IOrderType IDelivery.OrderType => OrderType;
+        IOrder IDelivery.Order => Order;
+        ICustomer IDelivery.Customer => Customer;
+        IDelivery IDeliveryViewModel.Delivery => this;
+
+        public Delivery Clone()
+        {
+            var copy = (Delivery)MemberwiseClone();
+            copy.Customer = Customer.Clone();
+            copy.Order = new Order(copy) { State = Order.State, Lines = Order.Lines.Select(l => l.Clone()).ToList() };
+            return copy;
+        }
+
+        public override string ToString() => $"Доставка №{Number} ({Status})";
+    }
+
+    /// <summary>Everything the Front keeps: users, menu, customers and deliveries.</summary>
+    internal sealed class Store
+    {
+        private int lastNumber;
+
+        public List<StaffUser> Users { get; } = new List<StaffUser>();
+        public List<MenuItem> Menu { get; } = new List<MenuItem>();
+        public List<OrderTypeInfo> OrderTypes { get; } = new List<OrderTypeInfo>();
+        public List<Customer> Customers { get; } = new List<Customer>();
+        public List<Delivery> Deliveries { get; } = new List<Delivery>();
+
+        public OrderTypeInfo CourierType => OrderTypes.First(t => t.IsCourier);
+        public OrderTypeInfo PickupType => OrderTypes.First(t => !t.IsCourier);
+
+        public int NextNumber() => ++lastNumber;
+
+        public Delivery Find(int number) => Deliveries.FirstOrDefault(d => d.Number == number);
+
+        /// <summary>Stores the edited copy in place of the kept record.</summary>
+        public Delivery Commit(Delivery draft)
+        {
+            var kept = draft.Clone();
+            kept.IsSaved = true;
+            draft.IsSaved = true;
+            var index = Deliveries.FindIndex(d => d.Number == draft.Number);
+            if (index < 0)
+                Deliveries.Add(kept);
+            else
+                Deliveries[index] = kept;
+            return kept;
+        }
+    }
+}

@@ -1,0 +1,148 @@
+// Stand-in for the Front application: the edit view of an active delivery. It edits a copy of the
+// kept record; saving, printing and the kitchen steps store the copy.
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Models;
+using Brarovo.Front.Automation.Interfaces.Views;
+
+namespace Brarovo.Front.Stub
+{
+    /// <summary>The edit view of a new or active delivery.</summary>
+    internal sealed class DeliveryEditView : IDeliveryEditView
+    {
+        private readonly FrontApplication app;
+        private Delivery draft;
+        private bool edited;
+        private bool dataTab = true;
+
+        public DeliveryEditView(FrontApplication app)
+        {
+            this.app = app;
+            btnDeliveryDataTab = new Button("Доставка", null, () => dataTab = true);
+            btnDeliveryOrderTab = new Button("Заказ", null, () => dataTab = false);
+            lstMenu = new ListBox<IMenuItem>(() => app.Store.Menu, item => AddLine((MenuItem)item));
+            lstOrderItems = new ListBox<IOrderItem>(() => draft.Order.Items);
+            lstOrderTypes = new ListBox<IOrderType>(() => app.Store.OrderTypes, type => Edit(() => draft.OrderType = (OrderTypeInfo)type));
+            txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text));
+            txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)));
+            btnApply = new Button("Сохранить", () => edited, Save);
+            btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
+            btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
+            btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
+            btnCancel = new Button("Выход", null, Exit);
+        }
+
+        public IDeliveryViewModel Model => draft;
+        public IButton btnDeliveryDataTab { get; }
+        public IButton btnDeliveryOrderTab { get; }
+        public IListBox<IMenuItem> lstMenu { get; }
+        public IListBox<IOrderItem> lstOrderItems { get; }
+        public IListBox<IOrderType> lstOrderTypes { get; }
+        public ITextBox txtCustomerName { get; }
+        public ITextBox txtCustomerPhone { get; }
+        public IButton btnApply { get; }
+        public IButton btnPrint { get; }
+        public IButton btnCooked { get; }
+        public IButton btnCloseOrder { get; }
+        public IButton btnCancel { get; }
+
+        /// <summary>Whether the tab with the customer and address is shown.</summary>
+        public bool IsDataTab => dataTab;
+
+        /// <summary>Whether the required customer data is filled.</summary>
+        private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && Phones.IsValid(draft.Customer.MainPhone);
+
+        /// <summary>Opens a kept delivery for editing.</summary>
+        public void Open(Delivery delivery)
+        {
+            draft = delivery.Clone();
+            edited = false;
+            dataTab = true;
+            app.Show(this);
+        }
+
+        /// <summary>Opens a new delivery of that type, for a customer on file or for a new one.</summary>
+        public void OpenNew(OrderTypeInfo orderType, Customer customer)
+        {
+            draft = new Delivery
+            {
+                Number = app.Store.NextNumber(),
+                OrderType = orderType,
+                Status = DeliveryStatus.New,
+                Customer = customer?.Clone() ?? new Customer()
+            };
+            edited = false;
+            dataTab = true;
+            app.Show(this);
+        }
+
+        private void Edit(System.Action change)
+        {
+            change();
+            edited = true;
+        }
+
+        /// <summary>A new line drops the printed bill: it no longer shows the order.</summary>
+        private void AddLine(MenuItem item) => Edit(() =>
+        {
+            draft.Order.Lines.Add(new OrderLine { Name = item.Name, Price = item.Price });
+            draft.BillPrinted = false;
+        });
+
+        private void SetMainPhone(string phone)
+        {
+            if (draft.Customer.Phones.Count == 0)
+                draft.Customer.Phones.Add(phone);
+            else
+                draft.Customer.Phones[0] = phone;
+        }
+
+        private void Save()
+        {
+            if (!IsValid)
+            {
+                app.Message.Show("Не заполнены обязательные поля доставки.", onOk: () => { });
+                return;
+            }
+            StoreAndLeave();
+        }
+
+        /// <summary>Sends the unprinted lines to the kitchen.</summary>
+        private void Print()
+        {
+            foreach (var line in draft.Order.Lines)
+                line.IsPrinted = true;
+            StoreAndLeave();
+        }
+
+        private void Cooked()
+        {
+            foreach (var line in draft.Order.Lines.Where(l => l.IsPrinted))
+                line.IsCooked = true;
+            StoreAndLeave();
+        }
+
+        private void CloseOrder()
+        {
+            app.Payment.Open(app.Store.Commit(draft));
+        }
+
+        private void Exit()
+        {
+            if (!edited)
+            {
+                app.Show(app.List);
+                return;
+            }
+            app.Message.Show("Сохранить изменения перед выходом?",
+                onYes: Save, onNo: () => app.Show(app.List), onCancel: () => { });
+        }
+
+        private void StoreAndLeave()
+        {
+            app.Store.Commit(draft);
+            app.Show(app.List);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+// Stand-in for the Front application: the view of a sent, closed or cancelled delivery.
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Models;
+using Brarovo.Front.Automation.Interfaces.Views;
+
+namespace Brarovo.Front.Stub
+{
+    /// <summary>The view of a delivery that has left the kitchen or is finished.</summary>
+    internal sealed class DeliveryOrderClosedView : IDeliveryOrderClosedView
+    {
+        private readonly FrontApplication app;
+        private Delivery draft;
+        private bool dataTab = true;
+
+        public DeliveryOrderClosedView(FrontApplication app)
+        {
+            this.app = app;
+            btnDeliveryDataTab = new Button("Доставка", null, () => dataTab = true);
+            btnDeliveryOrderTab = new Button("Заказ", null, () => dataTab = false);
+            txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished);
+            btnCancel = new Button("Выход", null, () => app.Show(app.List));
+        }
+
+        public IDeliveryViewModel Model => draft;
+        public IButton btnDeliveryDataTab { get; }
+        public IButton btnDeliveryOrderTab { get; }
+        public ITextBox txtCustomerName { get; }
+        public IButton btnCancel { get; }
+
+        /// <summary>Whether the tab with the customer and address is shown.</summary>
+        public bool IsDataTab => dataTab;
+
+        public void Open(Delivery delivery)
+        {
+            draft = delivery.Clone();
+            dataTab = true;
+            app.Show(this);
+        }
+    }
+}
