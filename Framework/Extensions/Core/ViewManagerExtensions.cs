@@ -6,7 +6,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Core
     /// <summary>
     /// Reaching the main views from whatever is on screen.
     /// </summary>
-    public static class ViewManagerExtensions
+    public static partial class ViewManagerExtensions
     {
         /// <summary>Logs the current user out.</summary>
         public static ILoginView ForceNavigateToLoginView(this IViewManager viewManager)

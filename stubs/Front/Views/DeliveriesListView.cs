@@ -9,7 +9,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.Stub
 {
     /// <summary>The deliveries list: stored deliveries, closed and cancelled ones only when asked for.</summary>
-    internal sealed class DeliveriesListView : IDeliveriesListView
+    internal sealed partial class DeliveriesListView : IDeliveriesListView
     {
         private readonly FrontApplication app;
         private readonly ListBox<IDelivery> deliveries;

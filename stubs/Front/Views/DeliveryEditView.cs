@@ -9,7 +9,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.Stub
 {
     /// <summary>The edit view of a new or active delivery.</summary>
-    internal sealed class DeliveryEditView : IDeliveryEditView
+    internal sealed partial class DeliveryEditView : IDeliveryEditView
     {
         private readonly FrontApplication app;
         private Delivery draft;

@@ -6,7 +6,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.Stub
 {
     /// <summary>The view of a delivery that has left the kitchen or is finished.</summary>
-    internal sealed class DeliveryOrderClosedView : IDeliveryOrderClosedView
+    internal sealed partial class DeliveryOrderClosedView : IDeliveryOrderClosedView
     {
         private readonly FrontApplication app;
         private Delivery draft;

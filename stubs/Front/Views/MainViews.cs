@@ -7,7 +7,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.Stub
 {
     /// <summary>The login screen: a known card logs its user in and opens the main menu.</summary>
-    internal sealed class LoginView : ILoginView, ICardReader
+    internal sealed partial class LoginView : ILoginView, ICardReader
     {
         private readonly FrontApplication app;
 
@@ -30,7 +30,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>The main menu.</summary>
-    internal sealed class AdditionalOperationsView : IAdditionalOperationsView
+    internal sealed partial class AdditionalOperationsView : IAdditionalOperationsView
     {
         public AdditionalOperationsView(FrontApplication app)
         {
@@ -43,7 +43,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>A message with the answers that apply to it.</summary>
-    internal sealed class MessagePopup : IMessagePopup, IMessagePopupModel
+    internal sealed partial class MessagePopup : IMessagePopup, IMessagePopupModel
     {
         private readonly FrontApplication app;
         private Action ok, cancel, yes, no;

@@ -7,7 +7,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.Stub
 {
     /// <summary>Takes the guest's cash for the order and closes the delivery.</summary>
-    internal sealed class PaymentView : IPaymentView
+    internal sealed partial class PaymentView : IPaymentView
     {
         private readonly FrontApplication app;
         private Delivery delivery;

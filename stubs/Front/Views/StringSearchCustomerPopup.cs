@@ -8,7 +8,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.Stub
 {
     /// <summary>Finds a customer on file for a new delivery, or starts one for a new customer.</summary>
-    internal sealed class StringSearchCustomerPopup : IStringSearchCustomerPopup
+    internal sealed partial class StringSearchCustomerPopup : IStringSearchCustomerPopup
     {
         private readonly FrontApplication app;
         private readonly ListBox<ICustomer> items;

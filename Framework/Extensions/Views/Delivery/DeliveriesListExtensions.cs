@@ -9,7 +9,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     /// <summary>
     /// What a cashier does on the deliveries list.
     /// </summary>
-    public static class DeliveriesListExtensions
+    public static partial class DeliveriesListExtensions
     {
         private static Brarovo.Front.Automation.Interfaces.IViewManager ViewManager => FixtureManager.Application.ViewManager;
 

@@ -7,7 +7,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     /// <summary>
     /// What a cashier does in the view of a sent or finished delivery.
     /// </summary>
-    public static class DeliveryClosedExtensions
+    public static partial class DeliveryClosedExtensions
     {
         /// <summary>Checks the fields and buttons offered for a delivery with that status.</summary>
         public static void DelCheckActiveFieldsClosed(this IDeliveryOrderClosedView view, DeliveryStatus currentStatus)

@@ -9,7 +9,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     /// <summary>
     /// What a cashier does in the edit view of a delivery.
     /// </summary>
-    public static class DeliveryEditExtensions
+    public static partial class DeliveryEditExtensions
     {
         private static readonly Random Random = new Random();
 

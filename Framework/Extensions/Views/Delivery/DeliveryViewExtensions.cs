@@ -5,7 +5,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     /// <summary>
     /// What the edit view and the closed view of a delivery share.
     /// </summary>
-    public static class DeliveryViewExtensions
+    public static partial class DeliveryViewExtensions
     {
         /// <summary>Shows the tab with the customer and the address.</summary>
         public static void OpenDeliveryDataTab(this IDeliveryView view) => view.btnDeliveryDataTab.Click();

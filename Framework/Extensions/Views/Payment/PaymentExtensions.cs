@@ -7,7 +7,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment
     /// <summary>
     /// Paying an order at the payment screen.
     /// </summary>
-    public static class PaymentExtensions
+    public static partial class PaymentExtensions
     {
         /// <summary>
         /// Pays by card and bonuses as given and the rest in cash: the sum handed over, or the sum

@@ -1,0 +1,21 @@
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Models;
+
+namespace Brarovo.Front.Automation.Interfaces.Views
+{
+    /// <summary>The list of deliveries.</summary>
+    public interface IDeliveriesListView
+    {
+        IListBox<IDelivery> lstDeliveries { get; }
+        ICheckBox chkKeyboard { get; }
+        ICheckBox chkShowClosed { get; }
+        ICheckBox chkShowCancelled { get; }
+        IButton btnBack { get; }
+        IButton btnCreateCourierDelivery { get; }
+        IButton btnCreateSelfServiceDelivery { get; }
+
+        /// <summary>The statuses the selected delivery can be given; a click gives it.</summary>
+        IListBox<DeliveryStatus> lstStatuses { get; }
+    }
+}

@@ -1,0 +1,25 @@
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Models;
+
+namespace Brarovo.Front.Automation.Interfaces.Views
+{
+    /// <summary>The edit view of an active delivery.</summary>
+    public interface IDeliveryEditView : IDeliveryView
+    {
+        IListBox<IMenuItem> lstMenu { get; }
+        IListBox<IOrderItem> lstOrderItems { get; }
+        IListBox<IOrderType> lstOrderTypes { get; }
+        ITextBox txtCustomerPhone { get; }
+
+        /// <summary>Saves, from the data tab.</summary>
+        IButton btnApply { get; }
+        IButton btnPrint { get; }
+        IButton btnCooked { get; }
+
+        /// <summary>Opens the payment.</summary>
+        IButton btnCloseOrder { get; }
+
+        /// <summary>Leaves the delivery.</summary>
+        IButton btnCancel { get; }
+    }
+}
