@@ -64,6 +64,24 @@ namespace Brarovo.Front.Automation.Interfaces.Models
 
         /// <summary>The last name.</summary>
         string Surname { get; }
+
+        /// <summary>The phones, the main one first.</summary>
+        IList<string> Phones { get; }
+
+        /// <summary>The main phone.</summary>
+        string MainPhone { get; }
+
+        /// <summary>The number of the customer's discount card.</summary>
+        string CardNumber { get; }
+
+        /// <summary>The comment on the customer.</summary>
+        string Comments { get; }
+
+        /// <summary>Whether the customer is marked high-risk.</summary>
+        bool InBlackList { get; }
+
+        /// <summary>Why the customer was marked high-risk; null if never marked.</summary>
+        string BlackListReason { get; }
     }
 
     /// <summary>A delivery.</summary>

@@ -47,7 +47,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>A customer on file, or the customer being entered on a delivery.</summary>
-    internal sealed class Customer : ICustomer
+    internal sealed partial class Customer : ICustomer
     {
         public string Name { get; set; } = string.Empty;
         public string Surname { get; set; } = string.Empty;
@@ -126,7 +126,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>Everything the Front keeps: users, menu, customers and deliveries.</summary>
-    internal sealed class Store
+    internal sealed partial class Store
     {
         private int lastNumber;
 
@@ -147,6 +147,7 @@ namespace Brarovo.Front.Stub
         public Delivery Commit(Delivery draft)
         {
             var kept = draft.Clone();
+            kept.Customer = KeepCustomer(draft.Customer);
             kept.IsSaved = true;
             draft.IsSaved = true;
             var index = Deliveries.FindIndex(d => d.Number == draft.Number);

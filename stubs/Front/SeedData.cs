@@ -22,10 +22,42 @@ namespace Brarovo.Front.Stub
             })
                 store.Menu.Add(new MenuItem { Name = name, Price = price });
 
-            store.Customers.Add(new Customer
-            {
-                Name = "Петр", Surname = "Сергеевич", Phones = new List<string> { "+79161234567" }
-            });
+            foreach (var customer in Customers())
+                store.AddCustomer(customer);
         }
+
+        /// <summary>The customers on file, as the office sent them.</summary>
+        private static IEnumerable<Customer> Customers()
+        {
+            yield return new Customer { Name = "Петр", Surname = "Сергеевич", Phones = { "+79161234567" } };
+            yield return new Customer { Name = "Мария Павловна", Phones = { "+79035550101" } };
+            yield return new Customer
+            {
+                Name = "Ксения Андреевна", Surname = "Соколова", Phones = { "+79035550202", "+79265550203" },
+                Comments = "Звонить на второй номер"
+            };
+            yield return new Customer
+            {
+                Name = "Иван", Surname = "Кузнецов", Phones = { "+79035550301", "+79265550302" }, CardNumber = "5550301",
+                Comments = "Код домофона сообщит по телефону", BlackListReason = "Не забрал заказ, отметка снята"
+            };
+            yield return new Customer
+            {
+                Name = LongName, Surname = LongSurname, Phones = { "+79035550401" }, CardNumber = "40000000000000000401",
+                Comments = LongComment, InBlackList = true, BlackListReason = LongReason
+            };
+            yield return new Customer { Name = "Удалён", Surname = "Удалёнов", Phones = { "+79035550501" }, IsDeleted = true };
+            yield return new Customer { Name = "Игорь", Surname = "Игорев", Phones = { "+79035550601" } };
+            yield return new Customer { Name = "Павел", Surname = "Павлов", Phones = { "+79035550701" } };
+        }
+
+        private const string LongName = "Константин-Александр Вольдемарович-Эммануилович";
+        private const string LongSurname = "Преображенский-Краснохолмский-Новодевичий-Задунайский";
+        private const string LongComment =
+            "Клиент просит звонить заранее, за полтора часа до доставки, подниматься на лифте только до девятого этажа, " +
+            "дальше пешком, не звонить в домофон после десяти вечера, оставлять сдачу мелкими купюрами, чек класть в пакет.";
+        private const string LongReason =
+            "Трижды не забирал заказ и не отвечал на звонки курьера, дважды отказался платить за доставленный заказ, " +
+            "грубил операторам доставки, просил внести в список высокого риска до особого распоряжения управляющего.";
     }
 }

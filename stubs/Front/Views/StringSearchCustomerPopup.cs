@@ -20,7 +20,7 @@ namespace Brarovo.Front.Stub
             this.app = app;
             txtSearchString = new TextBox(() => search, text => { search = text; items.Clear(); });
             items = new ListBox<ICustomer>(Found);
-            btnOk = new Button("OK", () => items.SelectedItem != null, () => app.Edit.OpenNew(orderType, (Customer)items.SelectedItem));
+            btnOk = new Button("OK", () => items.Items.Count > 0, () => Choose(Chosen));
             btnCancel = new Button("Отмена", null, () => app.ClosePopup(this));
             btnCreateNew = new Button("Новый клиент", null, () => app.Edit.OpenNew(orderType, null));
             btnClearSearchString = new Button("Очистить", () => search.Length > 0, () => txtSearchString.Text = string.Empty);
@@ -41,16 +41,13 @@ namespace Brarovo.Front.Stub
             app.ShowPopup(this);
         }
 
-        /// <summary>Customers whose name, surname or phone contains every word typed.</summary>
-        private IEnumerable<ICustomer> Found()
-        {
-            var words = search.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0)
-                return Enumerable.Empty<ICustomer>();
-            return app.Store.Customers.Where(c => words.All(w =>
-                c.Name.Contains(w, System.StringComparison.OrdinalIgnoreCase)
-                || c.Surname.Contains(w, System.StringComparison.OrdinalIgnoreCase)
-                || c.Phones.Any(p => p.Contains(w))));
-        }
+        /// <summary>The customers on file that the search text finds.</summary>
+        private IEnumerable<ICustomer> Found() => app.Store.FindCustomers(search);
+
+        /// <summary>The customer picked in the list, else the first one found.</summary>
+        private Customer Chosen => (Customer)(items.Items.Contains(items.SelectedItem) ? items.SelectedItem : items.Items[0]);
+
+        /// <summary>Starts a new delivery for the customer chosen.</summary>
+        private void Choose(Customer customer) => app.Edit.OpenNew(orderType, customer);
     }
 }

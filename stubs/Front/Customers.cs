@@ -1,0 +1,104 @@
+// Stand-in for the Front application: the customers on file, how a delivery stores its customer,
+// and how the customer search finds them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Brarovo.Front.Stub
+{
+    /// <summary>What a customer on file holds beyond the name and the phones.</summary>
+    internal sealed partial class Customer
+    {
+        /// <summary>The customer's number on file; 0 for a customer not stored yet.</summary>
+        public int Id { get; set; }
+
+        public string CardNumber { get; set; } = string.Empty;
+        public string Comments { get; set; } = string.Empty;
+        public bool InBlackList { get; set; }
+        public string BlackListReason { get; set; }
+
+        /// <summary>Whether the customer was deleted at the office: such a customer is never found.</summary>
+        public bool IsDeleted { get; set; }
+
+        IList<string> Automation.Interfaces.Models.ICustomer.Phones => Phones;
+
+        /// <summary>The words a search can match: those of the name, surname, card and comment.</summary>
+        public IEnumerable<string> Words => new[] { Name, Surname, CardNumber, Comments }
+            .SelectMany(text => (text ?? string.Empty).Split(' ', StringSplitOptions.RemoveEmptyEntries));
+
+        /// <summary>Takes over the data typed for this customer on a delivery.</summary>
+        public void CopyFrom(Customer typed)
+        {
+            Name = typed.Name;
+            Surname = typed.Surname;
+            Phones = new List<string>(typed.Phones);
+            CardNumber = typed.CardNumber;
+            Comments = typed.Comments;
+            InBlackList = typed.InBlackList;
+            BlackListReason = typed.BlackListReason;
+        }
+    }
+
+    /// <summary>The customers on file.</summary>
+    internal sealed partial class Store
+    {
+        private int lastCustomerId;
+
+        /// <summary>Files a customer the store starts with.</summary>
+        public void AddCustomer(Customer customer)
+        {
+            customer.Id = ++lastCustomerId;
+            Customers.Add(customer);
+        }
+
+        /// <summary>
+        /// Stores the customer of a saved delivery: a customer chosen from file is updated, a typed
+        /// one is filed as a new customer. Returns the record on file, which the kept delivery shows.
+        /// </summary>
+        private Customer KeepCustomer(Customer typed)
+        {
+            var kept = Customers.FirstOrDefault(c => c.Id == typed.Id && typed.Id != 0);
+            if (kept == null)
+            {
+                if (string.IsNullOrEmpty(typed.Name) && typed.Phones.All(string.IsNullOrEmpty))
+                    return typed.Clone();
+                kept = new Customer();
+                AddCustomer(kept);
+                typed.Id = kept.Id;
+            }
+            kept.CopyFrom(typed);
+            return kept;
+        }
+
+        /// <summary>
+        /// The customers not deleted for whom every word of the text is a word of their name, surname,
+        /// card or comment, or one of their phones.
+        /// </summary>
+        public IEnumerable<Customer> FindCustomers(string text)
+        {
+            var words = (text ?? string.Empty).Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return Enumerable.Empty<Customer>();
+            return Customers.Where(c => !c.IsDeleted && words.All(w =>
+                c.Words.Any(cw => string.Equals(cw, w, StringComparison.OrdinalIgnoreCase))
+                || c.Phones.Any(p => SamePhone(p, w))));
+        }
+
+        /// <summary>Two phones are the same number when their digits agree, a leading 8 counting as 7.</summary>
+        private static bool SamePhone(string phone, string word)
+        {
+            var a = PhoneDigits(phone);
+            return a.Length > 0 && a == PhoneDigits(word);
+        }
+
+        private static string PhoneDigits(string phone)
+        {
+            var digits = new string((phone ?? string.Empty).Where(char.IsDigit).ToArray());
+            if (digits.Length == 10)
+                return "7" + digits;
+            if (digits.Length == 11 && digits[0] == '8')
+                return "7" + digits.Substring(1);
+            return digits;
+        }
+    }
+}
