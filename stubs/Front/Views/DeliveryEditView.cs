@@ -105,6 +105,11 @@ namespace Brarovo.Front.Stub
                 app.Message.Show("Не заполнены обязательные поля доставки.", onOk: () => { });
                 return;
             }
+            if (!draft.IsSaved && app.Store.BlackListWarning(draft) is string warning)
+            {
+                app.BlackListWarning.Show(warning, StoreAndLeave);
+                return;
+            }
             StoreAndLeave();
         }
 

@@ -47,7 +47,13 @@ namespace Brarovo.Front.Stub
         /// <summary>The customer picked in the list, else the first one found.</summary>
         private Customer Chosen => (Customer)(items.Items.Contains(items.SelectedItem) ? items.SelectedItem : items.Items[0]);
 
-        /// <summary>Starts a new delivery for the customer chosen.</summary>
-        private void Choose(Customer customer) => app.Edit.OpenNew(orderType, customer);
+        /// <summary>Starts a new delivery for the customer chosen, after a warning if the customer is high-risk.</summary>
+        private void Choose(Customer customer)
+        {
+            if (customer.InBlackList)
+                app.BlackListWarning.Show(Store.CustomerWarning(customer), () => app.Edit.OpenNew(orderType, customer));
+            else
+                app.Edit.OpenNew(orderType, customer);
+        }
     }
 }

@@ -1,0 +1,13 @@
+// Stand-in for the Front application: the popups about customers.
+namespace Brarovo.Front.Stub
+{
+    /// <summary>The high-risk popups.</summary>
+    public sealed partial class FrontApplication
+    {
+        private CustomerBlackListInfoEditPopup blackListInfo;
+        private CustomerInBlackListWarningPopup blackListWarning;
+
+        internal CustomerBlackListInfoEditPopup BlackListInfo => blackListInfo ??= new CustomerBlackListInfoEditPopup(this);
+        internal CustomerInBlackListWarningPopup BlackListWarning => blackListWarning ??= new CustomerInBlackListWarningPopup(this);
+    }
+}
