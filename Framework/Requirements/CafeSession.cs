@@ -1,6 +1,7 @@
 using Brarovo.Front.Automation.Interfaces;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Cafe;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Requirements
@@ -14,9 +15,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
             var viewManager = FixtureManager.Application.ViewManager;
             viewManager.ForceNavigateToLoginView();
             UserLogin.LoginByCard(user);
-            var operations = viewManager.WaitForNavigate<IAdditionalOperationsView>();
-            if (operations.btnOpenCafeSession.IsActive)
-                operations.btnOpenCafeSession.Click();
+            viewManager.WaitForNavigate<IAdditionalOperationsView>().OpenSession();
         }
     }
 

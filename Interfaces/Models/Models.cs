@@ -27,6 +27,13 @@ namespace Brarovo.Front.Automation.Interfaces.Models
         decimal Price { get; }
     }
 
+    /// <summary>A way of taking dishes off an order, or a cause for cancelling one.</summary>
+    public interface IRemovalType
+    {
+        /// <summary>The name shown.</summary>
+        string Name { get; }
+    }
+
     /// <summary>A line of an order.</summary>
     public interface IOrderItem
     {

@@ -21,5 +21,11 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
+
+        /// <summary>Sends a courier delivery: it then waits for its courier.</summary>
+        IButton btnSendDelivery { get; }
+
+        /// <summary>Deletes the line selected in <see cref="lstOrderItems"/>.</summary>
+        IButton btnDelete { get; }
     }
 }

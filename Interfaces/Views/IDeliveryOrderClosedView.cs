@@ -7,5 +7,17 @@ namespace Brarovo.Front.Automation.Interfaces.Views
     {
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
+
+        /// <summary>Sends the courier on the way with the delivery bill.</summary>
+        IButton btnSendDelivery { get; }
+
+        /// <summary>Marks the delivery delivered, at a time asked for.</summary>
+        IButton btnDelivered { get; }
+
+        /// <summary>Closes the delivery.</summary>
+        IButton btnClose { get; }
+
+        /// <summary>Cancels the delivery, for a cause asked for.</summary>
+        IButton btnCancelDelivery { get; }
     }
 }

@@ -12,5 +12,11 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnDeliveryDataTab { get; }
         IButton btnDeliveryOrderTab { get; }
         ITextBox txtCustomerName { get; }
+
+        /// <summary>Prints the delivery bill ("Накладная").</summary>
+        IButton btnPrintDeliveryBill { get; }
+
+        /// <summary>Prints a copy of the bill printed before ("Копия накладной").</summary>
+        IButton btnPrintDeliveryBillCopy { get; }
     }
 }

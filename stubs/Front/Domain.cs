@@ -29,6 +29,13 @@ namespace Brarovo.Front.Stub
         public override string ToString() => Name;
     }
 
+    /// <summary>A way of taking dishes off an order, or a cause for cancelling a delivery.</summary>
+    internal sealed class RemovalType : IRemovalType
+    {
+        public string Name { get; set; }
+        public override string ToString() => Name;
+    }
+
     /// <summary>A line of an order, with its kitchen progress.</summary>
     internal sealed class OrderLine : IOrderItem
     {
@@ -109,6 +116,9 @@ namespace Brarovo.Front.Stub
 
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
+        /// <summary>Whether the required customer data is filled.</summary>
+        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && Phones.IsValid(Customer.MainPhone);
+
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;
         ICustomer IDelivery.Customer => Customer;
@@ -135,6 +145,8 @@ namespace Brarovo.Front.Stub
         public List<OrderTypeInfo> OrderTypes { get; } = new List<OrderTypeInfo>();
         public List<Customer> Customers { get; } = new List<Customer>();
         public List<Delivery> Deliveries { get; } = new List<Delivery>();
+        public List<RemovalType> RemovalTypes { get; } = new List<RemovalType>();
+        public List<RemovalType> CancelCauses { get; } = new List<RemovalType>();
 
         public OrderTypeInfo CourierType => OrderTypes.First(t => t.IsCourier);
         public OrderTypeInfo PickupType => OrderTypes.First(t => !t.IsCourier);

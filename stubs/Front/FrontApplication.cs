@@ -34,6 +34,9 @@ namespace Brarovo.Front.Stub
             Payment = new PaymentView(this);
             CustomerSearch = new StringSearchCustomerPopup(this);
             Message = new MessagePopup(this);
+            RemovalTypeChoice = new ChooseRemovalTypePopup(this);
+            CancelCauseChoice = new ChooseCancelCauseTypePopup(this);
+            DateTimeChoice = new DateTimePopup(this);
             view = Login;
         }
 
@@ -52,6 +55,9 @@ namespace Brarovo.Front.Stub
         internal PaymentView Payment { get; }
         internal StringSearchCustomerPopup CustomerSearch { get; }
         internal MessagePopup Message { get; }
+        internal ChooseRemovalTypePopup RemovalTypeChoice { get; }
+        internal ChooseCancelCauseTypePopup CancelCauseChoice { get; }
+        internal DateTimePopup DateTimeChoice { get; }
 
         public IViewManager ViewManager => this;
 

@@ -22,6 +22,11 @@ namespace Brarovo.Front.Stub
             })
                 store.Menu.Add(new MenuItem { Name = name, Price = price });
 
+            foreach (var name in new[] { "Со списанием", "Без списания" })
+                store.RemovalTypes.Add(new RemovalType { Name = name });
+            foreach (var name in new[] { "Отказ клиента", "Ошибка оператора" })
+                store.CancelCauses.Add(new RemovalType { Name = name });
+
             store.Customers.Add(new Customer
             {
                 Name = "Петр", Surname = "Сергеевич", Phones = new List<string> { "+79161234567" }

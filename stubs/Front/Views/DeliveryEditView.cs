@@ -31,6 +31,7 @@ namespace Brarovo.Front.Stub
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
+            InitCourse();
         }
 
         public IDeliveryViewModel Model => draft;
@@ -51,7 +52,7 @@ namespace Brarovo.Front.Stub
         public bool IsDataTab => dataTab;
 
         /// <summary>Whether the required customer data is filled.</summary>
-        private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && Phones.IsValid(draft.Customer.MainPhone);
+        private bool IsValid => draft.HasRequiredData;
 
         /// <summary>Opens a kept delivery for editing.</summary>
         public void Open(Delivery delivery)

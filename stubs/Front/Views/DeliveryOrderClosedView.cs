@@ -19,6 +19,7 @@ namespace Brarovo.Front.Stub
             btnDeliveryOrderTab = new Button("Заказ", null, () => dataTab = false);
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished);
             btnCancel = new Button("Выход", null, () => app.Show(app.List));
+            InitCourse();
         }
 
         public IDeliveryViewModel Model => draft;

@@ -1,0 +1,58 @@
+using Brarovo.Front.Automation.Interfaces.Data;
+using Brarovo.Front.Automation.Interfaces.Views;
+
+namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
+{
+    public static partial class DeliveryClosedExtensions
+    {
+        private static Brarovo.Front.Automation.Interfaces.IViewManager ViewManager => FixtureManager.Application.ViewManager;
+
+        /// <summary>
+        /// Sends the courier on the way with the bill (<paramref name="cookAll"/>), else just leaves,
+        /// and waits for the list. A delivery shown here has had its send (<paramref name="goNext"/>).
+        /// </summary>
+        public static void SendDelivery(this IDeliveryOrderClosedView view, bool goNext, bool cookAll)
+        {
+            (cookAll ? view.btnSendDelivery : view.btnCancel).Click();
+            ViewManager.WaitForNavigate<IDeliveriesListView>();
+        }
+
+        /// <summary>Marks the delivery delivered now, sending the courier first if it still waits, and waits for the list.</summary>
+        public static void DeliveredDelivery(this IDeliveryOrderClosedView view)
+        {
+            SendOnWayFirst(view);
+            view.btnDelivered.Click();
+            ViewManager.WaitForNavigate<IDateTimePopup>().btnOk.Click();
+            ViewManager.WaitForNavigate<IDeliveriesListView>();
+        }
+
+        /// <summary>Closes the delivery, sending the courier first if it still waits, and waits for the list.</summary>
+        public static void CloseDelivery(this IDeliveryOrderClosedView view)
+        {
+            SendOnWayFirst(view);
+            view.btnClose.Click();
+            ViewManager.WaitForNavigate<IDeliveriesListView>();
+        }
+
+        /// <summary>Cancels the delivery for the first cause offered and waits for the list.</summary>
+        public static void CancelDelivery(this IDeliveryOrderClosedView view)
+        {
+            view.btnCancelDelivery.Click();
+            var causes = ViewManager.WaitForNavigate<IChooseCancelCauseTypePopup>();
+            causes.lstRemovalTypes.Click(causes.lstRemovalTypes.Items[0]);
+            causes.btnOk.Click();
+            ViewManager.WaitForNavigate<IDeliveriesListView>();
+        }
+
+        /// <summary>A delivery waiting for its courier is sent on the way and opened again.</summary>
+        private static void SendOnWayFirst(IDeliveryOrderClosedView view)
+        {
+            if (view.Model.Status != DeliveryStatus.Confirmed)
+                return;
+            var number = view.Model.Number;
+            view.SendDelivery(false, true);
+            ViewManager.WaitForNavigate<IDeliveriesListView>().OpenDelivery(number);
+            ViewManager.WaitForNavigate<IDeliveryOrderClosedView>();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Models;
+
+namespace Brarovo.Front.Automation.Interfaces.Views
+{
+    /// <summary>Asks why a delivery is cancelled; cancel keeps it.</summary>
+    public interface IChooseCancelCauseTypePopup
+    {
+        /// <summary>The cancel causes.</summary>
+        IListBox<IRemovalType> lstRemovalTypes { get; }
+        IButton btnOk { get; }
+        IButton btnCancel { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using Brarovo.Front.Automation.Interfaces.Controls;
+
+namespace Brarovo.Front.Automation.Interfaces.Views
+{
+    /// <summary>Asks for a date and time, now by default.</summary>
+    public interface IDateTimePopup
+    {
+        IButton btnOk { get; }
+    }
+}

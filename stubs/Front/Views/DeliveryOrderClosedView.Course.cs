@@ -1,0 +1,67 @@
+// Stand-in for the Front application: the closed view's part in a delivery's course: the bill, the
+// courier on the way, delivered, closed, and the cancel from any of these.
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Data;
+
+namespace Brarovo.Front.Stub
+{
+    internal sealed partial class DeliveryOrderClosedView
+    {
+        public IButton btnPrintDeliveryBill { get; private set; }
+        public IButton btnPrintDeliveryBillCopy { get; private set; }
+        public IButton btnSendDelivery { get; private set; }
+        public IButton btnDelivered { get; private set; }
+        public IButton btnClose { get; private set; }
+        public IButton btnCancelDelivery { get; private set; }
+
+        private void InitCourse()
+        {
+            btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled, PrintBill);
+            btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
+            btnSendDelivery = new Button("В путь", () => draft.Status == DeliveryStatus.Confirmed && draft.HasRequiredData, SendOnWay);
+            btnDelivered = new Button("Доставлена", () => draft.Status == DeliveryStatus.OnWay,
+                () => app.DateTimeChoice.Show(() => StoreAs(DeliveryStatus.Delivered)));
+            btnClose = new Button("Закрыть", () => draft.Status == DeliveryStatus.OnWay || draft.Status == DeliveryStatus.Delivered, Close);
+            btnCancelDelivery = new Button("Отменить доставку", () => draft.Status != DeliveryStatus.Cancelled,
+                () => app.CancelCauseChoice.Show(cause => Cancel()));
+        }
+
+        /// <summary>Prints the bill; the delivery keeps that it has one.</summary>
+        private void PrintBill()
+        {
+            draft.BillPrinted = true;
+            app.Store.Find(draft.Number).BillPrinted = true;
+        }
+
+        /// <summary>The courier takes the delivery with its bill.</summary>
+        private void SendOnWay()
+        {
+            draft.BillPrinted = true;
+            StoreAs(DeliveryStatus.OnWay);
+        }
+
+        private void Close()
+        {
+            draft.Order.State = TableServiceState.Closed;
+            StoreAs(DeliveryStatus.Closed);
+        }
+
+        /// <summary>
+        /// Cancels the delivery. One still waiting for its courier never leaves, so its prepared bill
+        /// is withdrawn; one that has left keeps the bill it went with.
+        /// </summary>
+        private void Cancel()
+        {
+            if (draft.Status == DeliveryStatus.Confirmed)
+                draft.BillPrinted = false;
+            StoreAs(DeliveryStatus.Cancelled);
+        }
+
+        private void StoreAs(DeliveryStatus status)
+        {
+            draft.Status = status;
+            app.Store.Commit(draft);
+            app.Show(app.List);
+        }
+    }
+}
