@@ -83,6 +83,12 @@ namespace Brarovo.Front.Automation.Interfaces.Models
 
         /// <summary>The customer.</summary>
         ICustomer Customer { get; }
+
+        /// <summary>Whether the delivery is marked as a problem.</summary>
+        bool HasProblem { get; }
+
+        /// <summary>The comment on the problem; clearing the mark keeps it.</summary>
+        string ProblemComment { get; }
     }
 
     /// <summary>The model of a view that shows one delivery.</summary>

@@ -7,5 +7,14 @@ namespace Brarovo.Front.Automation.Interfaces.Views
     {
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
+
+        /// <summary>Marks the delivery delivered.</summary>
+        IButton btnDelivered { get; }
+
+        /// <summary>Closes the delivery.</summary>
+        IButton btnClose { get; }
+
+        /// <summary>Cancels the delivery.</summary>
+        IButton btnCancelDelivery { get; }
     }
 }

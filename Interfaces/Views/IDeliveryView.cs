@@ -12,5 +12,14 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnDeliveryDataTab { get; }
         IButton btnDeliveryOrderTab { get; }
         ITextBox txtCustomerName { get; }
+
+        /// <summary>Sends the delivery on to its next stage.</summary>
+        IButton btnSendDelivery { get; }
+
+        /// <summary>Opens the problem popup.</summary>
+        IButton btnProblem { get; }
+
+        /// <summary>The comment on the problem, as shown.</summary>
+        ILabel lblProblemComment { get; }
     }
 }

@@ -107,6 +107,9 @@ namespace Brarovo.Front.Stub
         /// <summary>Whether a delivery bill has been printed for the current lines.</summary>
         public bool BillPrinted { get; set; }
 
+        public bool HasProblem { get; set; }
+        public string ProblemComment { get; set; } = string.Empty;
+
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
         IOrderType IDelivery.OrderType => OrderType;

@@ -34,6 +34,7 @@ namespace Brarovo.Front.Stub
             Payment = new PaymentView(this);
             CustomerSearch = new StringSearchCustomerPopup(this);
             Message = new MessagePopup(this);
+            Problem = new DeliveryProblemPopup(this);
             view = Login;
         }
 
@@ -52,6 +53,7 @@ namespace Brarovo.Front.Stub
         internal PaymentView Payment { get; }
         internal StringSearchCustomerPopup CustomerSearch { get; }
         internal MessagePopup Message { get; }
+        internal DeliveryProblemPopup Problem { get; }
 
         public IViewManager ViewManager => this;
 
