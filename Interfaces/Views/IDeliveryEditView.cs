@@ -4,7 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>The edit view of an active delivery.</summary>
-    public interface IDeliveryEditView : IDeliveryView
+    public partial interface IDeliveryEditView : IDeliveryView
     {
         IListBox<IMenuItem> lstMenu { get; }
         IListBox<IOrderItem> lstOrderItems { get; }
@@ -21,9 +21,6 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
-
-        /// <summary>Sends a courier delivery: it then waits for its courier.</summary>
-        IButton btnSendDelivery { get; }
 
         /// <summary>Deletes the line selected in <see cref="lstOrderItems"/>.</summary>
         IButton btnDelete { get; }

@@ -4,7 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>What the edit view and the closed view of a delivery share.</summary>
-    public interface IDeliveryView
+    public partial interface IDeliveryView
     {
         /// <summary>The delivery shown, as edited.</summary>
         IDeliveryViewModel Model { get; }
@@ -18,5 +18,17 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Prints a copy of the bill printed before ("Копия накладной").</summary>
         IButton btnPrintDeliveryBillCopy { get; }
+
+        /// <summary>
+        /// Sends the delivery on to its next stage: an active courier delivery comes to wait for its
+        /// courier, a waiting one goes on its way with the bill.
+        /// </summary>
+        IButton btnSendDelivery { get; }
+
+        /// <summary>Opens the problem popup.</summary>
+        IButton btnProblem { get; }
+
+        /// <summary>The comment on the problem, as shown.</summary>
+        ILabel lblProblemComment { get; }
     }
 }

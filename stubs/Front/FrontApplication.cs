@@ -37,6 +37,7 @@ namespace Brarovo.Front.Stub
             RemovalTypeChoice = new ChooseRemovalTypePopup(this);
             CancelCauseChoice = new ChooseCancelCauseTypePopup(this);
             DateTimeChoice = new DateTimePopup(this);
+            Problem = new DeliveryProblemPopup(this);
             view = Login;
         }
 
@@ -58,6 +59,7 @@ namespace Brarovo.Front.Stub
         internal ChooseRemovalTypePopup RemovalTypeChoice { get; }
         internal ChooseCancelCauseTypePopup CancelCauseChoice { get; }
         internal DateTimePopup DateTimeChoice { get; }
+        internal DeliveryProblemPopup Problem { get; }
 
         public IViewManager ViewManager => this;
 

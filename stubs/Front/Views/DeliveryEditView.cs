@@ -31,7 +31,7 @@ namespace Brarovo.Front.Stub
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
-            InitCourse();
+            InitLifecycle();
         }
 
         public IDeliveryViewModel Model => draft;

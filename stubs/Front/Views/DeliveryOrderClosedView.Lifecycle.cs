@@ -14,7 +14,7 @@ namespace Brarovo.Front.Stub
         public IButton btnClose { get; private set; }
         public IButton btnCancelDelivery { get; private set; }
 
-        private void InitCourse()
+        private void InitLifecycle()
         {
             btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled, PrintBill);
             btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });

@@ -13,7 +13,7 @@ namespace Brarovo.Front.Stub
         public IButton btnSendDelivery { get; private set; }
         public IButton btnDelete { get; private set; }
 
-        private void InitCourse()
+        private void InitLifecycle()
         {
             btnPrintDeliveryBill = new Button("Накладная", () => IsValid && draft.Order.Lines.Any(), PrintBill);
             btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
