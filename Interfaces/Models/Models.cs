@@ -27,6 +27,13 @@ namespace Brarovo.Front.Automation.Interfaces.Models
         decimal Price { get; }
     }
 
+    /// <summary>A way of taking dishes off an order, or a cause for cancelling one.</summary>
+    public interface IRemovalType
+    {
+        /// <summary>The name shown.</summary>
+        string Name { get; }
+    }
+
     /// <summary>A line of an order.</summary>
     public interface IOrderItem
     {
@@ -101,6 +108,12 @@ namespace Brarovo.Front.Automation.Interfaces.Models
 
         /// <summary>The customer.</summary>
         ICustomer Customer { get; }
+
+        /// <summary>Whether the delivery is marked as a problem.</summary>
+        bool HasProblem { get; }
+
+        /// <summary>The comment on the problem; clearing the mark keeps it.</summary>
+        string ProblemComment { get; }
     }
 
     /// <summary>The model of a view that shows one delivery.</summary>

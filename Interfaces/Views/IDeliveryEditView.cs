@@ -21,5 +21,8 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
+
+        /// <summary>Deletes the line selected in <see cref="lstOrderItems"/>.</summary>
+        IButton btnDelete { get; }
     }
 }

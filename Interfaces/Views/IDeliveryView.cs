@@ -12,5 +12,23 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnDeliveryDataTab { get; }
         IButton btnDeliveryOrderTab { get; }
         ITextBox txtCustomerName { get; }
+
+        /// <summary>Prints the delivery bill ("Накладная").</summary>
+        IButton btnPrintDeliveryBill { get; }
+
+        /// <summary>Prints a copy of the bill printed before ("Копия накладной").</summary>
+        IButton btnPrintDeliveryBillCopy { get; }
+
+        /// <summary>
+        /// Sends the delivery on to its next stage: an active courier delivery comes to wait for its
+        /// courier, a waiting one goes on its way with the bill.
+        /// </summary>
+        IButton btnSendDelivery { get; }
+
+        /// <summary>Opens the problem popup.</summary>
+        IButton btnProblem { get; }
+
+        /// <summary>The comment on the problem, as shown.</summary>
+        ILabel lblProblemComment { get; }
     }
 }
