@@ -42,8 +42,16 @@ namespace Brarovo.Front.Stub
             edited = false;
         }
 
-        /// <summary>Stores the courier delivery as waiting for its courier.</summary>
+        /// <summary>Stores the courier delivery as waiting for its courier, after a warning if its customer is high-risk.</summary>
         private void Send()
+        {
+            if (draft.Customer.InBlackList)
+                app.BlackListWarning.Show(Store.CustomerWarning(draft.Customer), SendNow);
+            else
+                SendNow();
+        }
+
+        private void SendNow()
         {
             draft.Status = DeliveryStatus.Confirmed;
             StoreAndLeave();

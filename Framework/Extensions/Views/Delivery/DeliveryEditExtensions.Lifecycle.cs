@@ -13,7 +13,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
 
         /// <summary>
         /// Sends a courier delivery (<paramref name="goNext"/>): it then waits for its courier; with
-        /// <paramref name="cookAll"/> the courier then takes it on the way with the bill. Ends on the list.
+        /// <paramref name="cookAll"/> the courier then takes it on the way with the bill. The warning about a
+        /// high-risk customer is confirmed. Ends on the list.
         /// </summary>
         /// <param name="printCheck">Prints the delivery bill before the send.</param>
         /// <param name="confirmPrint">Prints the delivery bill before the send.</param>
@@ -30,6 +31,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             if (goNext)
             {
                 view.btnSendDelivery.Click();
+                if (ViewManager.ActiveView is ICustomerInBlackListWarningPopup warning)
+                    warning.btnOk.Click();
                 if (ViewManager.ActiveView is IMessagePopup question && question.btnYes.IsActive)
                     (confirmPrintPopup || canEditView ? question.btnYes : question.btnNo).Click();
                 if (fastPayment && ViewManager.ActiveView is IPaymentView payment)

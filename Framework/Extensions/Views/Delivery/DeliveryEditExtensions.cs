@@ -71,9 +71,17 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
 
-        /// <summary>Takes the order to the payment screen.</summary>
-        public static void CloseDelivery(this IDeliveryEditView view)
+        /// <summary>
+        /// Takes the order to the payment screen; a sent delivery, shown in <paramref name="closedView"/>,
+        /// is closed there instead.
+        /// </summary>
+        public static void CloseDelivery(this IDeliveryEditView view, IDeliveryOrderClosedView closedView = null)
         {
+            if (closedView != null)
+            {
+                closedView.CloseDelivery();
+                return;
+            }
             view.btnCloseOrder.Click();
             ViewManager.WaitForNavigate<IPaymentView>();
         }
