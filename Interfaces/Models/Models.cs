@@ -83,6 +83,9 @@ namespace Brarovo.Front.Automation.Interfaces.Models
 
         /// <summary>The customer.</summary>
         ICustomer Customer { get; }
+
+        /// <summary>The delivery address.</summary>
+        IAddress Address { get; }
     }
 
     /// <summary>The model of a view that shows one delivery.</summary>

@@ -15,6 +15,10 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnCreateCourierDelivery { get; }
         IButton btnCreateSelfServiceDelivery { get; }
 
+        /// <summary>Keeps only the deliveries whose text contains it.</summary>
+        ITextBox txtSearchString { get; }
+        IButton btnClearSearchString { get; }
+
         /// <summary>The statuses the selected delivery can be given; a click gives it.</summary>
         IListBox<DeliveryStatus> lstStatuses { get; }
     }

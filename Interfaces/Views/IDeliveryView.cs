@@ -12,5 +12,8 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnDeliveryDataTab { get; }
         IButton btnDeliveryOrderTab { get; }
         ITextBox txtCustomerName { get; }
+
+        /// <summary>The house number of the address.</summary>
+        ITextBox txtHouse { get; }
     }
 }

@@ -100,6 +100,7 @@ namespace Brarovo.Front.Stub
         public OrderTypeInfo OrderType { get; set; }
         public Order Order { get; private set; }
         public Customer Customer { get; set; } = new Customer();
+        public Address Address { get; set; } = new Address();
 
         /// <summary>Whether the delivery has been stored.</summary>
         public bool IsSaved { get; set; }
@@ -112,12 +113,14 @@ namespace Brarovo.Front.Stub
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;
         ICustomer IDelivery.Customer => Customer;
+        IAddress IDelivery.Address => Address;
         IDelivery IDeliveryViewModel.Delivery => this;
 
         public Delivery Clone()
         {
             var copy = (Delivery)MemberwiseClone();
             copy.Customer = Customer.Clone();
+            copy.Address = Address.Clone();
             copy.Order = new Order(copy) { State = Order.State, Lines = Order.Lines.Select(l => l.Clone()).ToList() };
             return copy;
         }
@@ -126,7 +129,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>Everything the Front keeps: users, menu, customers and deliveries.</summary>
-    internal sealed class Store
+    internal sealed partial class Store
     {
         private int lastNumber;
 

@@ -33,6 +33,7 @@ namespace Brarovo.Front.Stub
             Closed = new DeliveryOrderClosedView(this);
             Payment = new PaymentView(this);
             CustomerSearch = new StringSearchCustomerPopup(this);
+            StreetSearch = new StringSearchStreetPopup(this);
             Message = new MessagePopup(this);
             view = Login;
         }
@@ -51,6 +52,7 @@ namespace Brarovo.Front.Stub
         internal DeliveryOrderClosedView Closed { get; }
         internal PaymentView Payment { get; }
         internal StringSearchCustomerPopup CustomerSearch { get; }
+        internal StringSearchStreetPopup StreetSearch { get; }
         internal MessagePopup Message { get; }
 
         public IViewManager ViewManager => this;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>Fills a new store with the users, menu, order types and customers.</summary>
+    /// <summary>Fills a new store with the users, menu, order types, customers, cities and streets.</summary>
     internal static class SeedData
     {
         public static void Fill(Store store)
@@ -26,6 +26,14 @@ namespace Brarovo.Front.Stub
             {
                 Name = "Петр", Surname = "Сергеевич", Phones = new List<string> { "+79161234567" }
             });
+
+            // Moscow has more than one phone code, so a local number there gets none.
+            var moscow = new CityInfo { Name = "Москва", IsDefault = true };
+            var kazan = new CityInfo { Name = "Казань", PhoneCode = "843" };
+            store.Cities.Add(moscow);
+            store.Cities.Add(kazan);
+            foreach (var name in new[] { "Ленина", "Тверская", "Арбат" })
+                store.Streets.Add(new StreetInfo { Name = name, City = moscow });
         }
     }
 }

@@ -13,6 +13,7 @@ namespace Brarovo.Front.Stub
     {
         private readonly FrontApplication app;
         private readonly ListBox<IDelivery> deliveries;
+        private string search = string.Empty;
 
         public DeliveriesListView(FrontApplication app)
         {
@@ -25,6 +26,8 @@ namespace Brarovo.Front.Stub
             btnBack = new Button("Назад", null, () => app.Show(app.Operations));
             btnCreateCourierDelivery = new Button("Курьер", null, () => app.CustomerSearch.Show(app.Store.CourierType));
             btnCreateSelfServiceDelivery = new Button("Самовывоз", null, () => app.CustomerSearch.Show(app.Store.PickupType));
+            txtSearchString = new TextBox(() => search, text => search = text);
+            btnClearSearchString = new Button("Очистить", () => search.Length > 0, () => search = string.Empty);
         }
 
         public IListBox<IDelivery> lstDeliveries => deliveries;
@@ -35,11 +38,23 @@ namespace Brarovo.Front.Stub
         public IButton btnBack { get; }
         public IButton btnCreateCourierDelivery { get; }
         public IButton btnCreateSelfServiceDelivery { get; }
+        public ITextBox txtSearchString { get; }
+        public IButton btnClearSearchString { get; }
 
         private IEnumerable<IDelivery> Visible() => app.Store.Deliveries
             .Where(d => (d.Status != DeliveryStatus.Closed || chkShowClosed.IsChecked)
-                        && (d.Status != DeliveryStatus.Cancelled || chkShowCancelled.IsChecked))
+                        && (d.Status != DeliveryStatus.Cancelled || chkShowCancelled.IsChecked)
+                        && Matches(d))
             .OrderBy(d => d.Number);
+
+        /// <summary>Whether the delivery's address or customer contains the search text.</summary>
+        private bool Matches(Delivery delivery)
+        {
+            var text = search.Trim();
+            return text.Length == 0
+                || new[] { delivery.Address.StringViewWithRegion, delivery.Customer.FullName }.Concat(delivery.Customer.Phones)
+                    .Any(field => field.Contains(text, System.StringComparison.OrdinalIgnoreCase));
+        }
 
         private Delivery Selected => deliveries.SelectedItem is Delivery d ? app.Store.Find(d.Number) : null;
 

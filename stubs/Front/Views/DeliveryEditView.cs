@@ -31,6 +31,7 @@ namespace Brarovo.Front.Stub
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
+            InitAddressControls();
         }
 
         public IDeliveryViewModel Model => draft;
@@ -50,8 +51,8 @@ namespace Brarovo.Front.Stub
         /// <summary>Whether the tab with the customer and address is shown.</summary>
         public bool IsDataTab => dataTab;
 
-        /// <summary>Whether the required customer data is filled.</summary>
-        private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && Phones.IsValid(draft.Customer.MainPhone);
+        /// <summary>Whether the required customer data and address are filled.</summary>
+        private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && Phones.IsValid(draft.Customer.MainPhone) && IsAddressValid;
 
         /// <summary>Opens a kept delivery for editing.</summary>
         public void Open(Delivery delivery)

@@ -18,6 +18,7 @@ namespace Brarovo.Front.Stub
             btnDeliveryDataTab = new Button("Доставка", null, () => dataTab = true);
             btnDeliveryOrderTab = new Button("Заказ", null, () => dataTab = false);
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished);
+            txtHouse = new TextBox(() => draft.Address.House, text => draft.Address.House = text, () => !draft.IsFinished);
             btnCancel = new Button("Выход", null, () => app.Show(app.List));
         }
 
@@ -25,6 +26,7 @@ namespace Brarovo.Front.Stub
         public IButton btnDeliveryDataTab { get; }
         public IButton btnDeliveryOrderTab { get; }
         public ITextBox txtCustomerName { get; }
+        public ITextBox txtHouse { get; }
         public IButton btnCancel { get; }
 
         /// <summary>Whether the tab with the customer and address is shown.</summary>
