@@ -3,34 +3,29 @@ using Brarovo.Front.Automation.Interfaces.Controls;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>The address of the delivery being edited.</summary>
+    /// <summary>The address of the delivery being edited; typing into it is an edit of the delivery.</summary>
     internal sealed partial class DeliveryEditView
     {
-        public IButton btnCustomerAddressSelect { get; private set; }
-        public ITextBox txtHouse { get; private set; }
-        public ITextBox txtBuilding { get; private set; }
-        public ITextBox txtHousingEstate { get; private set; }
-        public ITextBox txtFlat { get; private set; }
-        public ITextBox txtEntrance { get; private set; }
-        public ITextBox txtFloor { get; private set; }
-        public ITextBox txtDoorphone { get; private set; }
-        public ITextBox txtAddressComments { get; private set; }
+        private Button addressSelect;
+        private TextBox house, building, housingEstate, flat, entrance, floor, doorphone, addressComments;
+
+        /// <summary>Opens the street search; the street chosen there becomes the address's street.</summary>
+        public IButton btnCustomerAddressSelect => addressSelect ??= new Button("Адрес", null,
+            () => app.StreetSearch.Show(street => Edit(() => draft.Address.Street = street)));
+
+        public ITextBox txtHouse => house ??= AddressBox(() => draft.Address.House, text => draft.Address.House = text);
+        public ITextBox txtBuilding => building ??= AddressBox(() => draft.Address.Building, text => draft.Address.Building = text);
+        public ITextBox txtHousingEstate => housingEstate ??= AddressBox(() => draft.Address.HousingEstate, text => draft.Address.HousingEstate = text);
+        public ITextBox txtFlat => flat ??= AddressBox(() => draft.Address.Flat, text => draft.Address.Flat = text);
+        public ITextBox txtEntrance => entrance ??= AddressBox(() => draft.Address.Entrance, text => draft.Address.Entrance = text);
+        public ITextBox txtFloor => floor ??= AddressBox(() => draft.Address.Floor, text => draft.Address.Floor = text);
+        public ITextBox txtDoorphone => doorphone ??= AddressBox(() => draft.Address.Doorphone, text => draft.Address.Doorphone = text);
+        public ITextBox txtAddressComments => addressComments ??= AddressBox(() => draft.Address.AdditionalInfo, text => draft.Address.AdditionalInfo = text);
 
         /// <summary>Whether a courier can find the address: a courier delivery needs a street and a house.</summary>
         private bool IsAddressValid => !draft.OrderType.IsCourier || draft.Address.IsComplete;
 
-        private void InitAddressControls()
-        {
-            btnCustomerAddressSelect = new Button("Адрес", null,
-                () => app.StreetSearch.Show(street => Edit(() => draft.Address.Street = street)));
-            txtHouse = new TextBox(() => draft.Address.House, text => Edit(() => draft.Address.House = text));
-            txtBuilding = new TextBox(() => draft.Address.Building, text => Edit(() => draft.Address.Building = text));
-            txtHousingEstate = new TextBox(() => draft.Address.HousingEstate, text => Edit(() => draft.Address.HousingEstate = text));
-            txtFlat = new TextBox(() => draft.Address.Flat, text => Edit(() => draft.Address.Flat = text));
-            txtEntrance = new TextBox(() => draft.Address.Entrance, text => Edit(() => draft.Address.Entrance = text));
-            txtFloor = new TextBox(() => draft.Address.Floor, text => Edit(() => draft.Address.Floor = text));
-            txtDoorphone = new TextBox(() => draft.Address.Doorphone, text => Edit(() => draft.Address.Doorphone = text));
-            txtAddressComments = new TextBox(() => draft.Address.AdditionalInfo, text => Edit(() => draft.Address.AdditionalInfo = text));
-        }
+        private TextBox AddressBox(System.Func<string> get, System.Action<string> set) =>
+            new TextBox(get, text => Edit(() => set(text)));
     }
 }

@@ -31,7 +31,6 @@ namespace Brarovo.Front.Stub
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
-            InitAddressControls();
         }
 
         public IDeliveryViewModel Model => draft;
