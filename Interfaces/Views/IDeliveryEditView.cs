@@ -21,8 +21,5 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
-
-        /// <summary>Cancels the saved delivery and returns its order.</summary>
-        IButton btnCancelOrder { get; }
     }
 }

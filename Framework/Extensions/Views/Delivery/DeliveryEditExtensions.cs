@@ -26,11 +26,14 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         /// <summary>A phone number that passes the Front's format check.</summary>
         public static string GetRandomPhone(this IDeliveryEditView view) => $"8999{Random.Next(1000000, 9999999)}";
 
-        /// <summary>Fills the required customer fields with random values.</summary>
+        /// <summary>Fills the required customer fields with random values, and a courier delivery's address.</summary>
         public static void SetRandomRequiredCustomerProperties(this IDeliveryEditView view)
         {
+            view.OpenDeliveryDataTab();
             view.txtCustomerName.Text = $"Клиент {Random.Next(100000, 999999)}";
             view.txtCustomerPhone.Text = view.GetRandomPhone();
+            if (view.Model.OrderType.Name == OrderTypes.DeliveryCourier.Name)
+                view.SetRandomAddress(false);
         }
 
         /// <summary>The customer's full name as the Front writes it on the order.</summary>
