@@ -15,5 +15,14 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>The house number of the address.</summary>
         ITextBox txtHouse { get; }
+
+        /// <summary>Sends the delivery on to its next stage.</summary>
+        IButton btnSendDelivery { get; }
+
+        /// <summary>Opens the problem popup.</summary>
+        IButton btnProblem { get; }
+
+        /// <summary>The comment on the problem, as shown.</summary>
+        ILabel lblProblemComment { get; }
     }
 }

@@ -35,6 +35,7 @@ namespace Brarovo.Front.Stub
             CustomerSearch = new StringSearchCustomerPopup(this);
             StreetSearch = new StringSearchStreetPopup(this);
             Message = new MessagePopup(this);
+            Problem = new DeliveryProblemPopup(this);
             view = Login;
         }
 
@@ -54,6 +55,7 @@ namespace Brarovo.Front.Stub
         internal StringSearchCustomerPopup CustomerSearch { get; }
         internal StringSearchStreetPopup StreetSearch { get; }
         internal MessagePopup Message { get; }
+        internal DeliveryProblemPopup Problem { get; }
 
         public IViewManager ViewManager => this;
 
