@@ -35,6 +35,9 @@ namespace Brarovo.Front.Stub
             CustomerSearch = new StringSearchCustomerPopup(this);
             StreetSearch = new StringSearchStreetPopup(this);
             Message = new MessagePopup(this);
+            RemovalTypeChoice = new ChooseRemovalTypePopup(this);
+            CancelCauseChoice = new ChooseCancelCauseTypePopup(this);
+            DateTimeChoice = new DateTimePopup(this);
             Problem = new DeliveryProblemPopup(this);
             view = Login;
         }
@@ -55,6 +58,9 @@ namespace Brarovo.Front.Stub
         internal StringSearchCustomerPopup CustomerSearch { get; }
         internal StringSearchStreetPopup StreetSearch { get; }
         internal MessagePopup Message { get; }
+        internal ChooseRemovalTypePopup RemovalTypeChoice { get; }
+        internal ChooseCancelCauseTypePopup CancelCauseChoice { get; }
+        internal DateTimePopup DateTimeChoice { get; }
         internal DeliveryProblemPopup Problem { get; }
 
         public IViewManager ViewManager => this;

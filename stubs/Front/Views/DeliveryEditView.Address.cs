@@ -22,9 +22,6 @@ namespace Brarovo.Front.Stub
         public ITextBox txtDoorphone => doorphone ??= AddressBox(() => draft.Address.Doorphone, text => draft.Address.Doorphone = text);
         public ITextBox txtAddressComments => addressComments ??= AddressBox(() => draft.Address.AdditionalInfo, text => draft.Address.AdditionalInfo = text);
 
-        /// <summary>Whether a courier can find the address: a courier delivery needs a street and a house.</summary>
-        private bool IsAddressValid => !draft.OrderType.IsCourier || draft.Address.IsComplete;
-
         private TextBox AddressBox(System.Func<string> get, System.Action<string> set) =>
             new TextBox(get, text => Edit(() => set(text)));
     }

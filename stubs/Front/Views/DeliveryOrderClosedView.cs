@@ -20,6 +20,7 @@ namespace Brarovo.Front.Stub
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished);
             txtHouse = new TextBox(() => draft.Address.House, text => draft.Address.House = text, () => !draft.IsFinished);
             btnCancel = new Button("Выход", null, () => app.Show(app.List));
+            InitLifecycle();
         }
 
         public IDeliveryViewModel Model => draft;
