@@ -13,6 +13,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnDeliveryOrderTab { get; }
         ITextBox txtCustomerName { get; }
 
+        /// <summary>The house number of the address.</summary>
+        ITextBox txtHouse { get; }
+
         /// <summary>Prints the delivery bill ("Накладная").</summary>
         IButton btnPrintDeliveryBill { get; }
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>Fills a new store with the users, menu, order types and customers.</summary>
+    /// <summary>Fills a new store with the users, menu, order types, customers, cities and streets.</summary>
     internal static class SeedData
     {
         public static void Fill(Store store)
@@ -29,6 +29,14 @@ namespace Brarovo.Front.Stub
 
             foreach (var customer in Customers())
                 store.AddCustomer(customer);
+
+            // Moscow has more than one phone code, so a local number there gets none.
+            var moscow = new CityInfo { Name = "Москва", IsDefault = true };
+            var kazan = new CityInfo { Name = "Казань", PhoneCode = "843" };
+            store.Cities.Add(moscow);
+            store.Cities.Add(kazan);
+            foreach (var name in new[] { "Ленина", "Тверская", "Арбат" })
+                store.Streets.Add(new StreetInfo { Name = name, City = moscow });
         }
 
         /// <summary>The customers on file, as the office sent them.</summary>
