@@ -23,12 +23,36 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
 
         /// <summary>Why the customer was marked high-risk; null if never marked.</summary>
         public string BlackListReason { get; set; }
+
+        /// <summary>The addresses on file, in the order they were filed.</summary>
+        public ClientAddress[] Address { get; set; } = new ClientAddress[0];
+    }
+
+    /// <summary>An address of a delivery customer on file.</summary>
+    public class ClientAddress
+    {
+        /// <summary>The city, that of the street.</summary>
+        public City City => Street.City;
+        public Street Street { get; set; }
+        public string House { get; set; } = string.Empty;
+
+        /// <summary>The building (корпус).</summary>
+        public string Building { get; set; } = string.Empty;
+
+        public string Flat { get; set; } = string.Empty;
+        public string Entrance { get; set; } = string.Empty;
+        public string Floor { get; set; } = string.Empty;
+        public string Doorphone { get; set; } = string.Empty;
     }
 
     /// <summary>The delivery customers of the test database.</summary>
     public static class DeliveryClients
     {
-        public static readonly DeliveryClient PetrSergeevich = new DeliveryClient { Name = "Петр", Surname = "Сергеевич", PhoneNumber = new[] { "+79161234567" } };
+        public static readonly DeliveryClient PetrSergeevich = new DeliveryClient
+        {
+            Name = "Петр", Surname = "Сергеевич", PhoneNumber = new[] { "+79161234567" },
+            Address = new[] { new ClientAddress { Street = Streets.LeninaMoscow, House = "1", Flat = "1", Entrance = "1", Floor = "1", Doorphone = "1" } }
+        };
 
         /// <summary>A customer from the office with a name, patronymic and one phone.</summary>
         public static readonly DeliveryClient MariyaPavlovna = new DeliveryClient { Name = "Мария Павловна", PhoneNumber = new[] { "+79035550101" } };
@@ -44,7 +68,12 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
         public static readonly DeliveryClient Ivan = new DeliveryClient
         {
             Name = "Иван", Surname = "Кузнецов", PhoneNumber = new[] { "+79035550301", "+79265550302" }, DeliveryClientCard = "5550301",
-            Other = "Код домофона сообщит по телефону", BlackListReason = "Не забрал заказ, отметка снята"
+            Other = "Код домофона сообщит по телефону", BlackListReason = "Не забрал заказ, отметка снята",
+            Address = new[]
+            {
+                new ClientAddress { Street = Streets.TverskayaMoscow, House = "12", Building = "2", Flat = "45", Entrance = "3", Floor = "5", Doorphone = "45К" },
+                new ClientAddress { Street = Streets.ArbatMoscow, House = "7", Building = "1", Flat = "18", Entrance = "1", Floor = "2", Doorphone = "18" }
+            }
         };
 
         /// <summary>A high-risk customer from the office whose data are all of the longest length.</summary>
@@ -58,7 +87,15 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
                     "дальше пешком, не звонить в домофон после десяти вечера, оставлять сдачу мелкими купюрами, чек класть в пакет.",
             BlackList = true,
             BlackListReason = "Трижды не забирал заказ и не отвечал на звонки курьера, дважды отказался платить за доставленный заказ, " +
-                              "грубил операторам доставки, просил внести в список высокого риска до особого распоряжения управляющего."
+                              "грубил операторам доставки, просил внести в список высокого риска до особого распоряжения управляющего.",
+            Address = new[]
+            {
+                new ClientAddress
+                {
+                    Street = Streets.LongStreetMoscow, House = "123456789/12345", Building = "корпус 12345", Flat = "1234567890",
+                    Entrance = "123456", Floor = "12345", Doorphone = "1234567890#12345"
+                }
+            }
         };
 
         /// <summary>A customer deleted at the office.</summary>

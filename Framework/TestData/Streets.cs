@@ -16,5 +16,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
         public static readonly Street LeninaMoscow = new Street { Name = "Ленина", City = Cities.Moscow };
         public static readonly Street TverskayaMoscow = new Street { Name = "Тверская", City = Cities.Moscow };
         public static readonly Street ArbatMoscow = new Street { Name = "Арбат", City = Cities.Moscow };
+
+        /// <summary>The street with the longest name.</summary>
+        public static readonly Street LongStreetMoscow = new Street { Name = "Проспект Маршала Жукова-Рокоссовского и Героев Панфиловцев", City = Cities.Moscow };
     }
 }

@@ -26,7 +26,10 @@ namespace Brarovo.Front.Stub
         public IEnumerable<string> Words => new[] { Name, Surname, CardNumber, Comments }
             .SelectMany(text => (text ?? string.Empty).Split(' ', StringSplitOptions.RemoveEmptyEntries));
 
-        /// <summary>Takes over the data typed for this customer on a delivery.</summary>
+        /// <summary>The addresses on file, in the order they came.</summary>
+        public List<Address> Addresses { get; set; } = new List<Address>();
+
+        /// <summary>Takes over the data typed for this customer on a delivery; addresses are only added.</summary>
         public void CopyFrom(Customer typed)
         {
             Name = typed.Name;
@@ -36,7 +39,21 @@ namespace Brarovo.Front.Stub
             Comments = typed.Comments;
             InBlackList = typed.InBlackList;
             BlackListReason = typed.BlackListReason;
+            foreach (var address in typed.Addresses)
+                AddAddress(address);
         }
+
+        /// <summary>Files an address a courier can find, after the others, unless the same place is on file.</summary>
+        public void AddAddress(Address address)
+        {
+            if (address.IsComplete && !Addresses.Any(a => SamePlace(a, address)))
+                Addresses.Add(address.Clone());
+        }
+
+        /// <summary>Two addresses are the same place when street, house, building and flat agree.</summary>
+        public static bool SamePlace(Address a, Address b) =>
+            a.Street != null && b.Street != null && a.Street.Name == b.Street.Name && a.Street.City.Name == b.Street.City.Name
+            && a.House == b.House && a.Building == b.Building && a.Flat == b.Flat;
     }
 
     /// <summary>The customers on file.</summary>
@@ -55,8 +72,9 @@ namespace Brarovo.Front.Stub
         /// Stores the customer of a saved delivery: a customer chosen from file is updated, a typed
         /// one is filed as a new customer. Returns the record on file, which the kept delivery shows.
         /// </summary>
-        private Customer KeepCustomer(Customer typed)
+        private Customer KeepCustomer(Delivery delivery)
         {
+            var typed = delivery.Customer;
             var kept = Customers.FirstOrDefault(c => c.Id == typed.Id && typed.Id != 0);
             if (kept == null)
             {
@@ -67,7 +85,20 @@ namespace Brarovo.Front.Stub
                 typed.Id = kept.Id;
             }
             kept.CopyFrom(typed);
+            kept.AddAddress(delivery.Address);
             return kept;
+        }
+
+        /// <summary>
+        /// The address a new delivery for the customer starts with: that of the customer's last
+        /// delivery, else the first on file; empty for a new customer.
+        /// </summary>
+        public Address AddressFor(Customer customer)
+        {
+            if (customer == null)
+                return new Address();
+            var last = Deliveries.Where(d => d.Customer.Id == customer.Id && d.Address.IsComplete).OrderBy(d => d.Number).LastOrDefault();
+            return (last?.Address ?? customer.Addresses.FirstOrDefault())?.Clone() ?? new Address();
         }
 
         /// <summary>

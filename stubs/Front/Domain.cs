@@ -67,6 +67,7 @@ namespace Brarovo.Front.Stub
         {
             var copy = (Customer)MemberwiseClone();
             copy.Phones = new List<string>(Phones);
+            copy.Addresses = Addresses.Select(a => a.Clone()).ToList();
             return copy;
         }
 
@@ -166,7 +167,7 @@ namespace Brarovo.Front.Stub
         public Delivery Commit(Delivery draft)
         {
             var kept = draft.Clone();
-            kept.Customer = KeepCustomer(draft.Customer);
+            kept.Customer = KeepCustomer(draft);
             kept.IsSaved = true;
             draft.IsSaved = true;
             var index = Deliveries.FindIndex(d => d.Number == draft.Number);

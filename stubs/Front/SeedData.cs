@@ -1,6 +1,7 @@
 // Stand-in for the Front application: the data its database starts with. The tests' TestData
 // mirrors it.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Brarovo.Front.Stub
 {
@@ -27,22 +28,33 @@ namespace Brarovo.Front.Stub
             foreach (var name in new[] { "Отказ клиента", "Ошибка оператора" })
                 store.CancelCauses.Add(new RemovalType { Name = name });
 
-            foreach (var customer in Customers())
-                store.AddCustomer(customer);
-
             // Moscow has more than one phone code, so a local number there gets none.
             var moscow = new CityInfo { Name = "Москва", IsDefault = true };
             var kazan = new CityInfo { Name = "Казань", PhoneCode = "843" };
             store.Cities.Add(moscow);
             store.Cities.Add(kazan);
-            foreach (var name in new[] { "Ленина", "Тверская", "Арбат" })
+            foreach (var name in new[] { "Ленина", "Тверская", "Арбат", LongStreet })
                 store.Streets.Add(new StreetInfo { Name = name, City = moscow });
+
+            foreach (var customer in Customers(store))
+                store.AddCustomer(customer);
         }
 
         /// <summary>The customers on file, as the office sent them.</summary>
-        private static IEnumerable<Customer> Customers()
+        private static IEnumerable<Customer> Customers(Store store)
         {
-            yield return new Customer { Name = "Петр", Surname = "Сергеевич", Phones = { "+79161234567" } };
+            Address At(string street, string house, string building, string flat, string entrance, string floor, string doorphone) =>
+                new Address
+                {
+                    Street = store.Streets.First(s => s.Name == street), House = house, Building = building, Flat = flat,
+                    Entrance = entrance, Floor = floor, Doorphone = doorphone
+                };
+
+            yield return new Customer
+            {
+                Name = "Петр", Surname = "Сергеевич", Phones = { "+79161234567" },
+                Addresses = { At("Ленина", "1", "", "1", "1", "1", "1") }
+            };
             yield return new Customer { Name = "Мария Павловна", Phones = { "+79035550101" } };
             yield return new Customer
             {
@@ -52,18 +64,21 @@ namespace Brarovo.Front.Stub
             yield return new Customer
             {
                 Name = "Иван", Surname = "Кузнецов", Phones = { "+79035550301", "+79265550302" }, CardNumber = "5550301",
-                Comments = "Код домофона сообщит по телефону", BlackListReason = "Не забрал заказ, отметка снята"
+                Comments = "Код домофона сообщит по телефону", BlackListReason = "Не забрал заказ, отметка снята",
+                Addresses = { At("Тверская", "12", "2", "45", "3", "5", "45К"), At("Арбат", "7", "1", "18", "1", "2", "18") }
             };
             yield return new Customer
             {
                 Name = LongName, Surname = LongSurname, Phones = { "+79035550401" }, CardNumber = "40000000000000000401",
-                Comments = LongComment, InBlackList = true, BlackListReason = LongReason
+                Comments = LongComment, InBlackList = true, BlackListReason = LongReason,
+                Addresses = { At(LongStreet, "123456789/12345", "корпус 12345", "1234567890", "123456", "12345", "1234567890#12345") }
             };
             yield return new Customer { Name = "Удалён", Surname = "Удалёнов", Phones = { "+79035550501" }, IsDeleted = true };
             yield return new Customer { Name = "Игорь", Surname = "Игорев", Phones = { "+79035550601" } };
             yield return new Customer { Name = "Павел", Surname = "Павлов", Phones = { "+79035550701" } };
         }
 
+        private const string LongStreet = "Проспект Маршала Жукова-Рокоссовского и Героев Панфиловцев";
         private const string LongName = "Константин-Александр Вольдемарович-Эммануилович";
         private const string LongSurname = "Преображенский-Краснохолмский-Новодевичий-Задунайский";
         private const string LongComment =

@@ -9,9 +9,13 @@ namespace Brarovo.Front.Stub
         private Button addressSelect;
         private TextBox house, building, housingEstate, flat, entrance, floor, doorphone, addressComments;
 
-        /// <summary>Opens the street search; the street chosen there becomes the address's street.</summary>
-        public IButton btnCustomerAddressSelect => addressSelect ??= new Button("Адрес", null,
-            () => app.StreetSearch.Show(street => Edit(() => draft.Address.Street = street)));
+        /// <summary>
+        /// Opens the customer's addresses on file, else the street search; the street chosen there
+        /// becomes the address's street.
+        /// </summary>
+        public IButton btnCustomerAddressSelect => addressSelect ??= new Button("Адрес", null, ChooseAddress);
+
+        private void ChooseStreet() => app.StreetSearch.Show(street => Edit(() => draft.Address.Street = street));
 
         public ITextBox txtHouse => house ??= AddressBox(() => draft.Address.House, text => draft.Address.House = text);
         public ITextBox txtBuilding => building ??= AddressBox(() => draft.Address.Building, text => draft.Address.Building = text);

@@ -16,5 +16,16 @@ namespace Brarovo.Front.Stub
 
         public ITextBox txtCustomerComment =>
             customerComment ??= new TextBox(() => draft.Customer.Comments, text => Edit(() => draft.Customer.Comments = text));
+
+        /// <summary>A customer with addresses on file picks one of them, or goes on to the street search.</summary>
+        private void ChooseAddress()
+        {
+            if (draft.Customer.Addresses.Count == 0)
+            {
+                ChooseStreet();
+                return;
+            }
+            app.CustomerAddressSearch.Show(draft.Customer.Addresses, address => Edit(() => draft.Address = address.Clone()), ChooseStreet);
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace Brarovo.Front.Stub
     {
         private readonly FrontApplication app;
         private Delivery draft;
+        private IDeliveryViewModel model;
         private bool edited;
         private bool dataTab = true;
 
@@ -34,7 +35,7 @@ namespace Brarovo.Front.Stub
             InitLifecycle();
         }
 
-        public IDeliveryViewModel Model => draft;
+        public IDeliveryViewModel Model => model ??= LiveModel.Of(() => draft);
         public IButton btnDeliveryDataTab { get; }
         public IButton btnDeliveryOrderTab { get; }
         public IListBox<IMenuItem> lstMenu { get; }
@@ -71,9 +72,11 @@ namespace Brarovo.Front.Stub
                 Number = app.Store.NextNumber(),
                 OrderType = orderType,
                 Status = DeliveryStatus.New,
-                Customer = customer?.Clone() ?? new Customer()
+                Customer = customer?.Clone() ?? new Customer(),
+                Address = app.Store.AddressFor(customer)
             };
-            edited = false;
+            // A customer chosen from file is already an unsaved change of the new delivery.
+            edited = customer != null;
             dataTab = true;
             app.Show(this);
         }

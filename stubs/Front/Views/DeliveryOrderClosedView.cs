@@ -10,6 +10,7 @@ namespace Brarovo.Front.Stub
     {
         private readonly FrontApplication app;
         private Delivery draft;
+        private IDeliveryViewModel model;
         private bool dataTab = true;
 
         public DeliveryOrderClosedView(FrontApplication app)
@@ -23,7 +24,7 @@ namespace Brarovo.Front.Stub
             InitLifecycle();
         }
 
-        public IDeliveryViewModel Model => draft;
+        public IDeliveryViewModel Model => model ??= LiveModel.Of(() => draft);
         public IButton btnDeliveryDataTab { get; }
         public IButton btnDeliveryOrderTab { get; }
         public ITextBox txtCustomerName { get; }

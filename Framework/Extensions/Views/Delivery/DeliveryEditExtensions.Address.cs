@@ -73,11 +73,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
                 Random.Next(1, 25).ToString(), flat, $"{flat}В", $"Адрес {Random.Next(100000, 999999)}");
         }
 
-        /// <summary>Opens the street search from the data tab.</summary>
+        /// <summary>Opens the street search from the data tab, past the customer's addresses on file.</summary>
         private static IStringSearchStreetPopup OpenStreetSearch(this IDeliveryEditView view)
         {
             view.OpenDeliveryDataTab();
             view.btnCustomerAddressSelect.Click();
+            if (ViewManager.ActiveView is IStringSearchCustomerAddressPopup customerAddresses)
+                customerAddresses.btnCreateNew.Click();
             return ViewManager.WaitForNavigate<IStringSearchStreetPopup>();
         }
 
