@@ -10,17 +10,24 @@ namespace Brarovo.Front.Stub
     /// <summary>A button whose activity is computed and whose click runs an action.</summary>
     internal sealed class Button : IButton
     {
+        private readonly Func<string> text;
         private readonly Func<bool> isActive;
         private readonly Action onClick;
 
         public Button(string text, Func<bool> isActive, Action onClick)
+            : this(() => text, isActive, onClick)
         {
-            Text = text;
+        }
+
+        /// <summary>A button whose caption is computed, such as one showing a value.</summary>
+        public Button(Func<string> text, Func<bool> isActive, Action onClick)
+        {
+            this.text = text;
             this.isActive = isActive ?? (() => true);
             this.onClick = onClick;
         }
 
-        public string Text { get; }
+        public string Text => text() ?? string.Empty;
 
         public bool IsActive => isActive();
 

@@ -25,7 +25,7 @@ namespace Brarovo.Front.Stub
             lstOrderItems = new ListBox<IOrderItem>(() => draft.Order.Items);
             lstOrderTypes = new ListBox<IOrderType>(() => app.Store.OrderTypes, type => Edit(() => draft.OrderType = (OrderTypeInfo)type));
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text));
-            txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)));
+            txtCustomerPhone = new TextBox(() => Phones.Format(draft.Customer.MainPhone), text => Edit(() => SetMainPhone(Phones.Normalize(text))));
             btnApply = new Button("Сохранить", () => edited, Save);
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
@@ -51,7 +51,7 @@ namespace Brarovo.Front.Stub
         public bool IsDataTab => dataTab;
 
         /// <summary>Whether the required customer data is filled.</summary>
-        private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && Phones.IsValid(draft.Customer.MainPhone);
+        private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && IsPhoneValid;
 
         /// <summary>Opens a kept delivery for editing.</summary>
         public void Open(Delivery delivery)
@@ -72,7 +72,8 @@ namespace Brarovo.Front.Stub
                 Status = DeliveryStatus.New,
                 Customer = customer?.Clone() ?? new Customer()
             };
-            edited = false;
+            // A delivery started with a customer's data holds changes not saved yet.
+            edited = customer != null;
             dataTab = true;
             app.Show(this);
         }
@@ -100,6 +101,11 @@ namespace Brarovo.Front.Stub
 
         private void Save()
         {
+            if (!IsPhoneValid)
+            {
+                app.Message.Show(Phones.FormatMessage, onOk: () => { });
+                return;
+            }
             if (!IsValid)
             {
                 app.Message.Show("Не заполнены обязательные поля доставки.", onOk: () => { });
@@ -125,6 +131,7 @@ namespace Brarovo.Front.Stub
 
         private void CloseOrder()
         {
+            KeepPhone();
             app.Payment.Open(app.Store.Commit(draft));
         }
 
@@ -141,6 +148,7 @@ namespace Brarovo.Front.Stub
 
         private void StoreAndLeave()
         {
+            KeepPhone();
             app.Store.Commit(draft);
             app.Show(app.List);
         }

@@ -22,7 +22,7 @@ namespace Brarovo.Front.Stub
             items = new ListBox<ICustomer>(Found);
             btnOk = new Button("OK", () => items.Items.Count > 0, () => Choose(Chosen));
             btnCancel = new Button("Отмена", null, () => app.ClosePopup(this));
-            btnCreateNew = new Button("Новый клиент", null, () => app.Edit.OpenNew(orderType, null));
+            btnCreateNew = new Button("Новый клиент", null, () => app.Edit.OpenNew(orderType, SearchText.NewCustomer(search)));
             btnClearSearchString = new Button("Очистить", () => search.Length > 0, () => txtSearchString.Text = string.Empty);
         }
 
@@ -33,10 +33,11 @@ namespace Brarovo.Front.Stub
         public IButton btnCreateNew { get; }
         public IButton btnClearSearchString { get; }
 
+        /// <summary>Shows the search for a new delivery of that type; it takes over the list's search text.</summary>
         public void Show(OrderTypeInfo type)
         {
             orderType = type;
-            search = string.Empty;
+            search = app.List.TakeSearchText();
             items.Clear();
             app.ShowPopup(this);
         }

@@ -35,6 +35,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             var popup = ViewManager.WaitForNavigate<IStringSearchCustomerPopup>();
             if (string.IsNullOrEmpty(query))
             {
+                // A new customer starts from an empty search, whatever text was left in it.
+                if (popup.btnClearSearchString.IsActive)
+                    popup.btnClearSearchString.Click();
                 popup.btnCreateNew.Click();
             }
             else
