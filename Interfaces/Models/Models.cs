@@ -27,6 +27,13 @@ namespace Brarovo.Front.Automation.Interfaces.Models
         decimal Price { get; }
     }
 
+    /// <summary>A way of taking dishes off an order, or a cause for cancelling one.</summary>
+    public interface IRemovalType
+    {
+        /// <summary>The name shown.</summary>
+        string Name { get; }
+    }
+
     /// <summary>A line of an order.</summary>
     public interface IOrderItem
     {
@@ -101,6 +108,9 @@ namespace Brarovo.Front.Automation.Interfaces.Models
 
         /// <summary>The customer.</summary>
         ICustomer Customer { get; }
+
+        /// <summary>The delivery address.</summary>
+        IAddress Address { get; }
 
         /// <summary>Whether the delivery is marked as a problem.</summary>
         bool HasProblem { get; }

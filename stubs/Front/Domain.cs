@@ -29,6 +29,13 @@ namespace Brarovo.Front.Stub
         public override string ToString() => Name;
     }
 
+    /// <summary>A way of taking dishes off an order, or a cause for cancelling a delivery.</summary>
+    internal sealed class RemovalType : IRemovalType
+    {
+        public string Name { get; set; }
+        public override string ToString() => Name;
+    }
+
     /// <summary>A line of an order, with its kitchen progress.</summary>
     internal sealed class OrderLine : IOrderItem
     {
@@ -100,6 +107,7 @@ namespace Brarovo.Front.Stub
         public OrderTypeInfo OrderType { get; set; }
         public Order Order { get; private set; }
         public Customer Customer { get; set; } = new Customer();
+        public Address Address { get; set; } = new Address();
 
         /// <summary>Whether the delivery has been stored.</summary>
         public bool IsSaved { get; set; }
@@ -112,15 +120,34 @@ namespace Brarovo.Front.Stub
 
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
+        /// <summary>Whether the required customer data is filled, and for a courier the address.</summary>
+        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && HasValidPhone
+            && (!OrderType.IsCourier || Address.IsComplete);
+
+        /// <summary>The phone code of the address's city; none without an address.</summary>
+        public string CityPhoneCode => Address.Street?.City.PhoneCode;
+
+        /// <summary>Whether the main phone is full, a local one taking the city's code.</summary>
+        public bool HasValidPhone => Phones.IsValid(Phones.WithCityCode(Customer.MainPhone, CityPhoneCode));
+
+        /// <summary>A local main phone is kept with the city's code.</summary>
+        public void KeepLocalPhone()
+        {
+            if (Customer.Phones.Count > 0)
+                Customer.Phones[0] = Phones.WithCityCode(Customer.Phones[0], CityPhoneCode);
+        }
+
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;
         ICustomer IDelivery.Customer => Customer;
+        IAddress IDelivery.Address => Address;
         IDelivery IDeliveryViewModel.Delivery => this;
 
         public Delivery Clone()
         {
             var copy = (Delivery)MemberwiseClone();
             copy.Customer = Customer.Clone();
+            copy.Address = Address.Clone();
             copy.Order = new Order(copy) { State = Order.State, Lines = Order.Lines.Select(l => l.Clone()).ToList() };
             return copy;
         }
@@ -138,6 +165,8 @@ namespace Brarovo.Front.Stub
         public List<OrderTypeInfo> OrderTypes { get; } = new List<OrderTypeInfo>();
         public List<Customer> Customers { get; } = new List<Customer>();
         public List<Delivery> Deliveries { get; } = new List<Delivery>();
+        public List<RemovalType> RemovalTypes { get; } = new List<RemovalType>();
+        public List<RemovalType> CancelCauses { get; } = new List<RemovalType>();
 
         public OrderTypeInfo CourierType => OrderTypes.First(t => t.IsCourier);
         public OrderTypeInfo PickupType => OrderTypes.First(t => !t.IsCourier);
@@ -149,6 +178,7 @@ namespace Brarovo.Front.Stub
         /// <summary>Stores the edited copy in place of the kept record.</summary>
         public Delivery Commit(Delivery draft)
         {
+            draft.KeepLocalPhone();
             var kept = draft.Clone();
             kept.Customer = KeepCustomer(draft.Customer);
             kept.IsSaved = true;

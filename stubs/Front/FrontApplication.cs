@@ -17,7 +17,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>The stand-in Front: its state, its screens and its card reader.</summary>
-    public sealed class FrontApplication : IFrontApplication, IViewManager
+    public sealed partial class FrontApplication : IFrontApplication, IViewManager
     {
         private static readonly TimeSpan DefaultTimeout = TimeSpan.FromSeconds(2);
         private readonly List<object> popups = new List<object>();
@@ -33,7 +33,11 @@ namespace Brarovo.Front.Stub
             Closed = new DeliveryOrderClosedView(this);
             Payment = new PaymentView(this);
             CustomerSearch = new StringSearchCustomerPopup(this);
+            StreetSearch = new StringSearchStreetPopup(this);
             Message = new MessagePopup(this);
+            RemovalTypeChoice = new ChooseRemovalTypePopup(this);
+            CancelCauseChoice = new ChooseCancelCauseTypePopup(this);
+            DateTimeChoice = new DateTimePopup(this);
             Problem = new DeliveryProblemPopup(this);
             view = Login;
         }
@@ -52,7 +56,11 @@ namespace Brarovo.Front.Stub
         internal DeliveryOrderClosedView Closed { get; }
         internal PaymentView Payment { get; }
         internal StringSearchCustomerPopup CustomerSearch { get; }
+        internal StringSearchStreetPopup StreetSearch { get; }
         internal MessagePopup Message { get; }
+        internal ChooseRemovalTypePopup RemovalTypeChoice { get; }
+        internal ChooseCancelCauseTypePopup CancelCauseChoice { get; }
+        internal DateTimePopup DateTimeChoice { get; }
         internal DeliveryProblemPopup Problem { get; }
 
         public IViewManager ViewManager => this;

@@ -21,18 +21,5 @@ namespace Brarovo.Front.Stub
                 app.Message.Show("Не заполнены обязательные поля доставки. Перейти на экран доставки?",
                     onOk: () => dataTab = true, onCancel: () => { });
         });
-
-        /// <summary>The phone code of the address's city; none without an address.</summary>
-        private string CityPhoneCode => draft.Address.Street?.City.PhoneCode;
-
-        /// <summary>Whether the main phone is full, a local one taking the city's code.</summary>
-        private bool IsPhoneValid => Phones.IsValid(Phones.WithCityCode(draft.Customer.MainPhone, CityPhoneCode));
-
-        /// <summary>A local main phone is stored with the city's code.</summary>
-        private void KeepPhone()
-        {
-            if (draft.Customer.Phones.Count > 0)
-                draft.Customer.Phones[0] = Phones.WithCityCode(draft.Customer.Phones[0], CityPhoneCode);
-        }
     }
 }
