@@ -39,5 +39,15 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
         {
             FixtureManager.Application.SlideCard(cardNumber);
         }
+
+        /// <summary>
+        /// Answers the permission popup with the administrator's card, whose holder has every
+        /// right: the action waiting on the popup goes ahead.
+        /// </summary>
+        public static void Auth()
+        {
+            FixtureManager.Application.ViewManager.WaitForNavigate<IPermissionPopup>();
+            Auth(Users.Admin.Card);
+        }
     }
 }

@@ -8,6 +8,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
 
         /// <summary>The dish's price.</summary>
         public decimal Price { get; set; }
+
+        /// <summary>The dish's price in the cafe's price list, which the Front sells it at.</summary>
+        public decimal PriceInPriceList => Price;
     }
 
     /// <summary>The menu of the test database.</summary>

@@ -46,6 +46,9 @@ namespace Brarovo.Front.Automation.Interfaces.Models
         /// <summary>The sum of the lines.</summary>
         decimal Sum { get; }
 
+        /// <summary>The sum to pay: the lines with their discounts and increases.</summary>
+        decimal TotalSum { get; }
+
         /// <summary>The guests.</summary>
         IList<IGuest> Guests { get; }
 
@@ -90,5 +93,8 @@ namespace Brarovo.Front.Automation.Interfaces.Models
     {
         /// <summary>The delivery shown.</summary>
         IDelivery Delivery { get; }
+
+        /// <summary>The sum to pay for the delivery's order.</summary>
+        decimal TotalSum { get; }
     }
 }

@@ -10,5 +10,8 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Opens the deliveries list.</summary>
         IButton btnDelivery { get; }
+
+        /// <summary>Opens the guests list.</summary>
+        IButton btnGuests { get; }
     }
 }

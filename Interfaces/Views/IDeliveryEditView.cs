@@ -13,6 +13,12 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Saves, from the data tab.</summary>
         IButton btnApply { get; }
+
+        /// <summary>Saves, from the order tab.</summary>
+        IButton btnApplyOpened { get; }
+
+        /// <summary>Opens the discounts and increases of the order.</summary>
+        IButton btnDiscounts { get; }
         IButton btnPrint { get; }
         IButton btnCooked { get; }
 

@@ -11,6 +11,7 @@ namespace Brarovo.Front.Stub
     {
         public string Name { get; set; }
         public string Card { get; set; }
+        public HashSet<Right> Rights { get; } = new HashSet<Right>();
     }
 
     /// <summary>An order type.</summary>
@@ -26,6 +27,12 @@ namespace Brarovo.Front.Stub
     {
         public string Name { get; set; }
         public decimal Price { get; set; }
+
+        /// <summary>The menu category, which category discounts go by.</summary>
+        public string Category { get; set; }
+
+        /// <summary>The department that makes the dish, which department discounts go by.</summary>
+        public string Department { get; set; }
         public override string ToString() => Name;
     }
 
@@ -34,6 +41,8 @@ namespace Brarovo.Front.Stub
     {
         public string Name { get; set; }
         public decimal Price { get; set; }
+        public string Category { get; set; }
+        public string Department { get; set; }
         public bool IsPrinted { get; set; }
         public bool IsCooked { get; set; }
         public OrderLine Clone() => (OrderLine)MemberwiseClone();
@@ -52,6 +61,9 @@ namespace Brarovo.Front.Stub
         public string Name { get; set; } = string.Empty;
         public string Surname { get; set; } = string.Empty;
         public List<string> Phones { get; set; } = new List<string>();
+
+        /// <summary>The customer's discount card, free text; a card of a discount gives that discount.</summary>
+        public string CardNumber { get; set; } = string.Empty;
 
         public string MainPhone => Phones.FirstOrDefault() ?? string.Empty;
         public string FullName => $"{Name} {Surname}".Trim();
@@ -79,6 +91,12 @@ namespace Brarovo.Front.Stub
         public List<OrderLine> Lines { get; set; } = new List<OrderLine>();
         public TableServiceState State { get; set; }
         public decimal Sum => Lines.Sum(l => l.Price);
+
+        /// <summary>The discounts and increases put on the order.</summary>
+        public List<DiscountType> Discounts { get; set; } = new List<DiscountType>();
+
+        /// <summary>Each line at its price with the percentages of the discounts that reach it.</summary>
+        public decimal TotalSum => Lines.Sum(l => DiscountType.PriceOf(l, Discounts));
 
         public IList<IGuest> Guests => string.IsNullOrEmpty(delivery.Customer.FullName)
             ? new List<IGuest>()
@@ -109,6 +127,8 @@ namespace Brarovo.Front.Stub
 
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
+        public decimal TotalSum => Order.TotalSum;
+
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;
         ICustomer IDelivery.Customer => Customer;
@@ -118,7 +138,12 @@ namespace Brarovo.Front.Stub
         {
             var copy = (Delivery)MemberwiseClone();
             copy.Customer = Customer.Clone();
-            copy.Order = new Order(copy) { State = Order.State, Lines = Order.Lines.Select(l => l.Clone()).ToList() };
+            copy.Order = new Order(copy)
+            {
+                State = Order.State,
+                Lines = Order.Lines.Select(l => l.Clone()).ToList(),
+                Discounts = new List<DiscountType>(Order.Discounts)
+            };
             return copy;
         }
 
@@ -135,6 +160,7 @@ namespace Brarovo.Front.Stub
         public List<OrderTypeInfo> OrderTypes { get; } = new List<OrderTypeInfo>();
         public List<Customer> Customers { get; } = new List<Customer>();
         public List<Delivery> Deliveries { get; } = new List<Delivery>();
+        public List<DiscountType> DiscountTypes { get; } = new List<DiscountType>();
 
         public OrderTypeInfo CourierType => OrderTypes.First(t => t.IsCourier);
         public OrderTypeInfo PickupType => OrderTypes.First(t => !t.IsCourier);
@@ -146,6 +172,10 @@ namespace Brarovo.Front.Stub
         /// <summary>Stores the edited copy in place of the kept record.</summary>
         public Delivery Commit(Delivery draft)
         {
+            // The customer's discount card gives its discount from the save on.
+            var cardDiscount = DiscountTypes.FirstOrDefault(t => t.Cards.Contains(draft.Customer.CardNumber));
+            if (cardDiscount != null)
+                cardDiscount.PutOn(draft.Order);
             var kept = draft.Clone();
             kept.IsSaved = true;
             draft.IsSaved = true;

@@ -17,7 +17,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>The stand-in Front: its state, its screens and its card reader.</summary>
-    public sealed class FrontApplication : IFrontApplication, IViewManager
+    public sealed partial class FrontApplication : IFrontApplication, IViewManager
     {
         private static readonly TimeSpan DefaultTimeout = TimeSpan.FromSeconds(2);
         private readonly List<object> popups = new List<object>();
@@ -34,6 +34,8 @@ namespace Brarovo.Front.Stub
             Payment = new PaymentView(this);
             CustomerSearch = new StringSearchCustomerPopup(this);
             Message = new MessagePopup(this);
+            Discounts = new DiscountsPopup(this);
+            GuestEdit = new RestaurantGuestEditView(this);
             view = Login;
         }
 
@@ -52,6 +54,8 @@ namespace Brarovo.Front.Stub
         internal PaymentView Payment { get; }
         internal StringSearchCustomerPopup CustomerSearch { get; }
         internal MessagePopup Message { get; }
+        internal DiscountsPopup Discounts { get; }
+        internal RestaurantGuestEditView GuestEdit { get; }
 
         public IViewManager ViewManager => this;
 

@@ -9,7 +9,7 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.Stub
 {
     /// <summary>The edit view of a new or active delivery.</summary>
-    internal sealed partial class DeliveryEditView : IDeliveryEditView
+    internal sealed partial class DeliveryEditView : IDeliveryEditView, ICardReader
     {
         private readonly FrontApplication app;
         private Delivery draft;
@@ -27,6 +27,8 @@ namespace Brarovo.Front.Stub
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text));
             txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)));
             btnApply = new Button("Сохранить", () => edited, Save);
+            btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, Save);
+            btnDiscounts = new Button("Скидки", () => !dataTab, () => app.Discounts.Show());
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
@@ -42,6 +44,8 @@ namespace Brarovo.Front.Stub
         public ITextBox txtCustomerName { get; }
         public ITextBox txtCustomerPhone { get; }
         public IButton btnApply { get; }
+        public IButton btnApplyOpened { get; }
+        public IButton btnDiscounts { get; }
         public IButton btnPrint { get; }
         public IButton btnCooked { get; }
         public IButton btnCloseOrder { get; }
@@ -83,11 +87,16 @@ namespace Brarovo.Front.Stub
             edited = true;
         }
 
-        /// <summary>A new line drops the printed bill: it no longer shows the order.</summary>
+        /// <summary>
+        /// A new line drops the printed bill: it no longer shows the order. Its department's automatic
+        /// discount comes with it.
+        /// </summary>
         private void AddLine(MenuItem item) => Edit(() =>
         {
-            draft.Order.Lines.Add(new OrderLine { Name = item.Name, Price = item.Price });
+            draft.Order.Lines.Add(new OrderLine { Name = item.Name, Price = item.Price, Category = item.Category, Department = item.Department });
             draft.BillPrinted = false;
+            foreach (var automatic in app.Store.DiscountTypes.Where(t => t.Department != null && t.Department == item.Department))
+                automatic.PutOn(draft.Order);
         });
 
         private void SetMainPhone(string phone)

@@ -36,10 +36,12 @@ namespace Brarovo.Front.Stub
         {
             btnOpenCafeSession = new Button("Открыть смену", () => !app.CafeSessionOpen, () => app.CafeSessionOpen = true);
             btnDelivery = new Button("Доставка", () => app.CafeSessionOpen, () => app.Show(app.List));
+            btnGuests = new Button("Гости", null, () => app.CustomerSearch.ShowGuests());
         }
 
         public IButton btnOpenCafeSession { get; }
         public IButton btnDelivery { get; }
+        public IButton btnGuests { get; }
     }
 
     /// <summary>A message with the answers that apply to it.</summary>

@@ -31,7 +31,7 @@ namespace Brarovo.Front.Stub
         public ICheckBox chkPrintCheque { get; }
         public IButton btnPay { get; }
 
-        private decimal Due => delivery.Order.Sum;
+        private decimal Due => delivery.Order.TotalSum;
 
         private static decimal Amount(string text) =>
             decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0;

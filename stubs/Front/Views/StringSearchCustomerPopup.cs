@@ -7,7 +7,10 @@ using Brarovo.Front.Automation.Interfaces.Views;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>Finds a customer on file for a new delivery, or starts one for a new customer.</summary>
+    /// <summary>
+    /// Finds a customer on file for a new delivery, or starts one for a new customer. Opened as the
+    /// guests list, it has no order type and enters new guests.
+    /// </summary>
     internal sealed partial class StringSearchCustomerPopup : IStringSearchCustomerPopup
     {
         private readonly FrontApplication app;
@@ -20,9 +23,9 @@ namespace Brarovo.Front.Stub
             this.app = app;
             txtSearchString = new TextBox(() => search, text => { search = text; items.Clear(); });
             items = new ListBox<ICustomer>(Found);
-            btnOk = new Button("OK", () => items.SelectedItem != null, () => app.Edit.OpenNew(orderType, (Customer)items.SelectedItem));
+            btnOk = new Button("OK", () => items.SelectedItem != null && orderType != null, () => app.Edit.OpenNew(orderType, (Customer)items.SelectedItem));
             btnCancel = new Button("Отмена", null, () => app.ClosePopup(this));
-            btnCreateNew = new Button("Новый клиент", null, () => app.Edit.OpenNew(orderType, null));
+            btnCreateNew = new Button("Новый клиент", null, CreateNew);
             btnClearSearchString = new Button("Очистить", () => search.Length > 0, () => txtSearchString.Text = string.Empty);
         }
 
@@ -39,6 +42,17 @@ namespace Brarovo.Front.Stub
             search = string.Empty;
             items.Clear();
             app.ShowPopup(this);
+        }
+
+        /// <summary>Opens the guests list.</summary>
+        public void ShowGuests() => Show(null);
+
+        private void CreateNew()
+        {
+            if (orderType == null)
+                app.GuestEdit.ShowNew();
+            else
+                app.Edit.OpenNew(orderType, null);
         }
 
         /// <summary>Customers whose name, surname or phone contains every word typed.</summary>

@@ -24,7 +24,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         }
 
         /// <summary>A phone number that passes the Front's format check.</summary>
-        public static string GetRandomPhone(this IDeliveryEditView view) => $"8999{Random.Next(1000000, 9999999)}";
+        public static string GetRandomPhone(this IDeliveryEditView view) => RandomPhone();
+
+        /// <summary>A phone number that passes the Front's format check.</summary>
+        internal static string RandomPhone() => $"8999{Random.Next(1000000, 9999999)}";
 
         /// <summary>Fills the required customer fields with random values.</summary>
         public static void SetRandomRequiredCustomerProperties(this IDeliveryEditView view)
