@@ -56,14 +56,11 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>A customer on file, or the customer being entered on a delivery.</summary>
-    internal sealed class Customer : ICustomer
+    internal sealed partial class Customer : ICustomer
     {
         public string Name { get; set; } = string.Empty;
         public string Surname { get; set; } = string.Empty;
         public List<string> Phones { get; set; } = new List<string>();
-
-        /// <summary>The customer's discount card, free text; a card of a discount gives that discount.</summary>
-        public string CardNumber { get; set; } = string.Empty;
 
         public string MainPhone => Phones.FirstOrDefault() ?? string.Empty;
         public string FullName => $"{Name} {Surname}".Trim();
@@ -125,6 +122,9 @@ namespace Brarovo.Front.Stub
         /// <summary>Whether a delivery bill has been printed for the current lines.</summary>
         public bool BillPrinted { get; set; }
 
+        public bool HasProblem { get; set; }
+        public string ProblemComment { get; set; } = string.Empty;
+
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
         public decimal TotalSum => Order.TotalSum;
@@ -151,7 +151,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>Everything the Front keeps: users, menu, customers and deliveries.</summary>
-    internal sealed class Store
+    internal sealed partial class Store
     {
         private int lastNumber;
 
@@ -177,6 +177,7 @@ namespace Brarovo.Front.Stub
             if (cardDiscount != null)
                 cardDiscount.PutOn(draft.Order);
             var kept = draft.Clone();
+            kept.Customer = KeepCustomer(draft.Customer);
             kept.IsSaved = true;
             draft.IsSaved = true;
             var index = Deliveries.FindIndex(d => d.Number == draft.Number);

@@ -36,6 +36,7 @@ namespace Brarovo.Front.Stub
             Message = new MessagePopup(this);
             Discounts = new DiscountsPopup(this);
             GuestEdit = new RestaurantGuestEditView(this);
+            Problem = new DeliveryProblemPopup(this);
             view = Login;
         }
 
@@ -56,6 +57,7 @@ namespace Brarovo.Front.Stub
         internal MessagePopup Message { get; }
         internal DiscountsPopup Discounts { get; }
         internal RestaurantGuestEditView GuestEdit { get; }
+        internal DeliveryProblemPopup Problem { get; }
 
         public IViewManager ViewManager => this;
 

@@ -33,7 +33,7 @@ namespace Brarovo.Front.Stub
 
         private void Save()
         {
-            app.Store.Customers.Add(guest);
+            app.Store.AddCustomer(guest);
             app.ClosePopup(this);
         }
     }
