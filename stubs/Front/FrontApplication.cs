@@ -36,6 +36,9 @@ namespace Brarovo.Front.Stub
             Message = new MessagePopup(this);
             Discounts = new DiscountsPopup(this);
             GuestEdit = new RestaurantGuestEditView(this);
+            RemovalTypeChoice = new ChooseRemovalTypePopup(this);
+            CancelCauseChoice = new ChooseCancelCauseTypePopup(this);
+            DateTimeChoice = new DateTimePopup(this);
             Problem = new DeliveryProblemPopup(this);
             view = Login;
         }
@@ -57,6 +60,9 @@ namespace Brarovo.Front.Stub
         internal MessagePopup Message { get; }
         internal DiscountsPopup Discounts { get; }
         internal RestaurantGuestEditView GuestEdit { get; }
+        internal ChooseRemovalTypePopup RemovalTypeChoice { get; }
+        internal ChooseCancelCauseTypePopup CancelCauseChoice { get; }
+        internal DateTimePopup DateTimeChoice { get; }
         internal DeliveryProblemPopup Problem { get; }
 
         public IViewManager ViewManager => this;
