@@ -33,6 +33,7 @@ namespace Brarovo.Front.Stub
             Closed = new DeliveryOrderClosedView(this);
             Payment = new PaymentView(this);
             CustomerSearch = new StringSearchCustomerPopup(this);
+            StreetSearch = new StringSearchStreetPopup(this);
             Message = new MessagePopup(this);
             Discounts = new DiscountsPopup(this);
             GuestEdit = new RestaurantGuestEditView(this);
@@ -57,6 +58,7 @@ namespace Brarovo.Front.Stub
         internal DeliveryOrderClosedView Closed { get; }
         internal PaymentView Payment { get; }
         internal StringSearchCustomerPopup CustomerSearch { get; }
+        internal StringSearchStreetPopup StreetSearch { get; }
         internal MessagePopup Message { get; }
         internal DiscountsPopup Discounts { get; }
         internal RestaurantGuestEditView GuestEdit { get; }
