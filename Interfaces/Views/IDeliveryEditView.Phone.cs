@@ -2,13 +2,10 @@ using Brarovo.Front.Automation.Interfaces.Controls;
 
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
-    /// <summary>The customer's phone and the order tab's save in the edit view.</summary>
+    /// <summary>The customer's phone in the edit view.</summary>
     public partial interface IDeliveryEditView
     {
         /// <summary>Shows the customer's main phone.</summary>
         IButton btnCustomerPhoneSelect { get; }
-
-        /// <summary>Saves, from the order tab.</summary>
-        IButton btnApplyOpened { get; }
     }
 }

@@ -1,25 +1,25 @@
 // Stand-in for the Front application: the customer's phone in the edit view, and saving from the
-// order tab.
+// order tab with required data missing.
 using Brarovo.Front.Automation.Interfaces.Controls;
 
 namespace Brarovo.Front.Stub
 {
     internal sealed partial class DeliveryEditView
     {
-        private Button phoneSelectButton, applyOpenedButton;
+        private Button phoneSelectButton;
 
         /// <summary>Shows the main phone.</summary>
         public IButton btnCustomerPhoneSelect => phoneSelectButton ??=
             new Button(() => Phones.Format(draft.Customer.MainPhone), () => false, null);
 
         /// <summary>Saves from the order tab; with required data missing it offers the data tab.</summary>
-        public IButton btnApplyOpened => applyOpenedButton ??= new Button("Сохранить", () => edited, () =>
+        private void ApplyOpened()
         {
             if (IsValid)
                 Save();
             else
                 app.Message.Show("Не заполнены обязательные поля доставки. Перейти на экран доставки?",
                     onOk: () => dataTab = true, onCancel: () => { });
-        });
+        }
     }
 }

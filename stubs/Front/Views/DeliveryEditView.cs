@@ -27,7 +27,7 @@ namespace Brarovo.Front.Stub
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text));
             txtCustomerPhone = new TextBox(() => Phones.Format(draft.Customer.MainPhone), text => Edit(() => SetMainPhone(Phones.Normalize(text))));
             btnApply = new Button("Сохранить", () => edited, Save);
-            btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, Save);
+            btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, ApplyOpened);
             btnDiscounts = new Button("Скидки", () => !dataTab, () => app.Discounts.Show());
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
