@@ -97,7 +97,8 @@ namespace Brarovo.Front.Stub
         {
             if (customer == null)
                 return new Address();
-            var last = Deliveries.Where(d => d.Customer.Id == customer.Id && d.Address.IsComplete).OrderBy(d => d.Number).LastOrDefault();
+            var last = Deliveries.Where(d => customer.Id != 0 && d.Customer.Id == customer.Id && d.Address.IsComplete)
+                .OrderBy(d => d.Number).LastOrDefault();
             return (last?.Address ?? customer.Addresses.FirstOrDefault())?.Clone() ?? new Address();
         }
 

@@ -11,6 +11,7 @@ namespace Brarovo.Front.Stub
     {
         public string Name { get; set; }
         public string Card { get; set; }
+        public HashSet<Right> Rights { get; } = new HashSet<Right>();
     }
 
     /// <summary>An order type.</summary>
@@ -26,6 +27,12 @@ namespace Brarovo.Front.Stub
     {
         public string Name { get; set; }
         public decimal Price { get; set; }
+
+        /// <summary>The menu category, which category discounts go by.</summary>
+        public string Category { get; set; }
+
+        /// <summary>The department that makes the dish, which department discounts go by.</summary>
+        public string Department { get; set; }
         public override string ToString() => Name;
     }
 
@@ -41,6 +48,8 @@ namespace Brarovo.Front.Stub
     {
         public string Name { get; set; }
         public decimal Price { get; set; }
+        public string Category { get; set; }
+        public string Department { get; set; }
         public bool IsPrinted { get; set; }
         public bool IsCooked { get; set; }
         public OrderLine Clone() => (OrderLine)MemberwiseClone();
@@ -88,6 +97,12 @@ namespace Brarovo.Front.Stub
         public TableServiceState State { get; set; }
         public decimal Sum => Lines.Sum(l => l.Price);
 
+        /// <summary>The discounts and increases put on the order.</summary>
+        public List<DiscountType> Discounts { get; set; } = new List<DiscountType>();
+
+        /// <summary>Each line at its price with the percentages of the discounts that reach it.</summary>
+        public decimal TotalSum => Lines.Sum(l => DiscountType.PriceOf(l, Discounts));
+
         public IList<IGuest> Guests => string.IsNullOrEmpty(delivery.Customer.FullName)
             ? new List<IGuest>()
             : new List<IGuest> { new Guest { Name = delivery.Customer.FullName } };
@@ -121,9 +136,24 @@ namespace Brarovo.Front.Stub
 
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
+        public decimal TotalSum => Order.TotalSum;
+
         /// <summary>Whether the required customer data is filled, and for a courier the address.</summary>
-        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && Phones.IsValid(Customer.MainPhone)
+        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && HasValidPhone
             && (!OrderType.IsCourier || Address.IsComplete);
+
+        /// <summary>The phone code of the address's city; none without an address.</summary>
+        public string CityPhoneCode => Address.Street?.City.PhoneCode;
+
+        /// <summary>Whether the main phone is full, a local one taking the city's code.</summary>
+        public bool HasValidPhone => Phones.IsValid(Phones.WithCityCode(Customer.MainPhone, CityPhoneCode));
+
+        /// <summary>A local main phone is kept with the city's code.</summary>
+        public void KeepLocalPhone()
+        {
+            if (Customer.Phones.Count > 0)
+                Customer.Phones[0] = Phones.WithCityCode(Customer.Phones[0], CityPhoneCode);
+        }
 
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;
@@ -136,7 +166,12 @@ namespace Brarovo.Front.Stub
             var copy = (Delivery)MemberwiseClone();
             copy.Customer = Customer.Clone();
             copy.Address = Address.Clone();
-            copy.Order = new Order(copy) { State = Order.State, Lines = Order.Lines.Select(l => l.Clone()).ToList() };
+            copy.Order = new Order(copy)
+            {
+                State = Order.State,
+                Lines = Order.Lines.Select(l => l.Clone()).ToList(),
+                Discounts = new List<DiscountType>(Order.Discounts)
+            };
             return copy;
         }
 
@@ -153,6 +188,7 @@ namespace Brarovo.Front.Stub
         public List<OrderTypeInfo> OrderTypes { get; } = new List<OrderTypeInfo>();
         public List<Customer> Customers { get; } = new List<Customer>();
         public List<Delivery> Deliveries { get; } = new List<Delivery>();
+        public List<DiscountType> DiscountTypes { get; } = new List<DiscountType>();
         public List<RemovalType> RemovalTypes { get; } = new List<RemovalType>();
         public List<RemovalType> CancelCauses { get; } = new List<RemovalType>();
 
@@ -166,6 +202,11 @@ namespace Brarovo.Front.Stub
         /// <summary>Stores the edited copy in place of the kept record.</summary>
         public Delivery Commit(Delivery draft)
         {
+            draft.KeepLocalPhone();
+            // The customer's discount card gives its discount from the save on.
+            var cardDiscount = DiscountTypes.FirstOrDefault(t => t.Cards.Contains(draft.Customer.CardNumber));
+            if (cardDiscount != null)
+                cardDiscount.PutOn(draft.Order);
             var kept = draft.Clone();
             kept.Customer = KeepCustomer(draft);
             kept.IsSaved = true;
