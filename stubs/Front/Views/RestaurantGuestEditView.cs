@@ -15,7 +15,7 @@ namespace Brarovo.Front.Stub
         {
             this.app = app;
             txtName = new TextBox(() => guest.Name, text => guest.Name = text);
-            txtPhone = new TextBox(() => guest.MainPhone, text => guest.Phones = new List<string> { text });
+            txtPhone = new TextBox(() => Phones.Format(guest.MainPhone), text => guest.Phones = new List<string> { Phones.Normalize(text) });
             btnOk = new Button("Сохранить", () => !string.IsNullOrWhiteSpace(guest.Name), Save);
             btnCancel = new Button("Отмена", null, () => app.ClosePopup(this));
         }
