@@ -8,6 +8,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Opens the cafe session.</summary>
         IButton btnOpenCafeSession { get; }
 
+        /// <summary>Opens the current user's personal session.</summary>
+        IButton btnOpenPersonalSession { get; }
+
         /// <summary>Opens the deliveries list.</summary>
         IButton btnDelivery { get; }
     }

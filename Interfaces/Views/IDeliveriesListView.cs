@@ -15,6 +15,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnCreateCourierDelivery { get; }
         IButton btnCreateSelfServiceDelivery { get; }
 
+        /// <summary>Locks the Front: logs the user out to the login screen.</summary>
+        IButton btnLock { get; }
+
         /// <summary>The statuses the selected delivery can be given; a click gives it.</summary>
         IListBox<DeliveryStatus> lstStatuses { get; }
     }

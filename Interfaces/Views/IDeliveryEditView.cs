@@ -19,6 +19,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Opens the payment.</summary>
         IButton btnCloseOrder { get; }
 
+        /// <summary>Takes a prepayment for the order.</summary>
+        IButton btnPrepayment { get; }
+
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
     }

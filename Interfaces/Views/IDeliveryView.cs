@@ -12,5 +12,8 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnDeliveryDataTab { get; }
         IButton btnDeliveryOrderTab { get; }
         ITextBox txtCustomerName { get; }
+
+        /// <summary>Locks the Front: logs the user out to the login screen.</summary>
+        IButton btnLock { get; }
     }
 }

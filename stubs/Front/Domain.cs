@@ -11,6 +11,7 @@ namespace Brarovo.Front.Stub
     {
         public string Name { get; set; }
         public string Card { get; set; }
+        public HashSet<Right> Rights { get; } = new HashSet<Right>();
     }
 
     /// <summary>An order type.</summary>
@@ -103,6 +104,12 @@ namespace Brarovo.Front.Stub
 
         /// <summary>Whether the delivery has been stored.</summary>
         public bool IsSaved { get; set; }
+
+        /// <summary>The prepayment taken.</summary>
+        public decimal Prepaid { get; set; }
+
+        /// <summary>What is left to pay.</summary>
+        public decimal Due => System.Math.Max(0, Order.Sum - Prepaid);
 
         /// <summary>Whether a delivery bill has been printed for the current lines.</summary>
         public bool BillPrinted { get; set; }

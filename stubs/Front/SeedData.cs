@@ -1,15 +1,21 @@
 // Stand-in for the Front application: the data its database starts with. The tests' TestData
 // mirrors it.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>Fills a new store with the users, menu, order types and customers.</summary>
+    /// <summary>Fills a new store with the users and their rights, menu, order types and customers.</summary>
     internal static class SeedData
     {
         public static void Fill(Store store)
         {
-            store.Users.Add(new StaffUser { Name = "Администратор", Card = "1000001" });
+            AddUser(store, "Администратор", "1000001", Rights.All.ToArray());
+            AddUser(store, "Курьер", "1000003", Rights.EditDelivery, Rights.AcceptPayments);
+            AddUser(store, "Менеджер АЗС", "1000004", Rights.EditDelivery, Rights.ManageDelivery, Rights.AcceptPayments);
+            AddUser(store, "Менеджер офиса", "1000005",
+                Rights.EditDelivery, Rights.ManageDelivery, Rights.CloseDelivery, Rights.AcceptPayments);
+            AddUser(store, "Официант", "1000006", Rights.CloseDelivery);
 
             store.OrderTypes.Add(new OrderTypeInfo { Name = "Доставка курьером", IsCourier = true });
             store.OrderTypes.Add(new OrderTypeInfo { Name = "Доставка самовывоз", IsCourier = false });
@@ -26,6 +32,13 @@ namespace Brarovo.Front.Stub
             {
                 Name = "Петр", Surname = "Сергеевич", Phones = new List<string> { "+79161234567" }
             });
+        }
+
+        private static void AddUser(Store store, string name, string card, params Right[] rights)
+        {
+            var user = new StaffUser { Name = name, Card = card };
+            user.Rights.UnionWith(rights);
+            store.Users.Add(user);
         }
     }
 }

@@ -24,13 +24,14 @@ namespace Brarovo.Front.Stub
             lstMenu = new ListBox<IMenuItem>(() => app.Store.Menu, item => AddLine((MenuItem)item));
             lstOrderItems = new ListBox<IOrderItem>(() => draft.Order.Items);
             lstOrderTypes = new ListBox<IOrderType>(() => app.Store.OrderTypes, type => Edit(() => draft.OrderType = (OrderTypeInfo)type));
-            txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text));
-            txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)));
+            txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text), CustomerEditable);
+            txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)), CustomerEditable);
             btnApply = new Button("Сохранить", () => edited, Save);
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
+            btnPrepayment = new Button("Аванс", () => IsValid && draft.Due > 0, Prepay);
         }
 
         public IDeliveryViewModel Model => draft;
@@ -46,9 +47,13 @@ namespace Brarovo.Front.Stub
         public IButton btnCooked { get; }
         public IButton btnCloseOrder { get; }
         public IButton btnCancel { get; }
+        public IButton btnPrepayment { get; }
 
         /// <summary>Whether the tab with the customer and address is shown.</summary>
         public bool IsDataTab => dataTab;
+
+        /// <summary>The customer's data can be changed by a user with the right to.</summary>
+        private bool CustomerEditable() => app.Allows(Rights.EditCustomer);
 
         /// <summary>Whether the required customer data is filled.</summary>
         private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && Phones.IsValid(draft.Customer.MainPhone);
@@ -123,10 +128,14 @@ namespace Brarovo.Front.Stub
             StoreAndLeave();
         }
 
+        /// <summary>Closing needs the right to close deliveries, or a card of a user who has it.</summary>
         private void CloseOrder()
         {
-            app.Payment.Open(app.Store.Commit(draft));
+            app.Authorize(Rights.CloseDelivery, () => app.Payment.Open(app.Store.Commit(draft)));
         }
+
+        /// <summary>A prepayment stores the delivery as it is and takes the money.</summary>
+        private void Prepay() => app.Payment.OpenPrepayment(app.Store.Commit(draft));
 
         private void Exit()
         {

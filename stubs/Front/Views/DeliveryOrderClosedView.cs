@@ -17,7 +17,7 @@ namespace Brarovo.Front.Stub
             this.app = app;
             btnDeliveryDataTab = new Button("Доставка", null, () => dataTab = true);
             btnDeliveryOrderTab = new Button("Заказ", null, () => dataTab = false);
-            txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished);
+            txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished && app.Allows(Rights.EditCustomer));
             btnCancel = new Button("Выход", null, () => app.Show(app.List));
         }
 

@@ -29,16 +29,19 @@ namespace Brarovo.Front.Stub
         }
     }
 
-    /// <summary>The main menu.</summary>
+    /// <summary>The main menu; the deliveries need the user's personal session open.</summary>
     internal sealed partial class AdditionalOperationsView : IAdditionalOperationsView
     {
         public AdditionalOperationsView(FrontApplication app)
         {
             btnOpenCafeSession = new Button("Открыть смену", () => !app.CafeSessionOpen, () => app.CafeSessionOpen = true);
-            btnDelivery = new Button("Доставка", () => app.CafeSessionOpen, () => app.Show(app.List));
+            btnOpenPersonalSession = new Button("Открыть личную смену",
+                () => app.CafeSessionOpen && !app.PersonalSessionOpen, app.OpenPersonalSession);
+            btnDelivery = new Button("Доставка", () => app.CafeSessionOpen && app.PersonalSessionOpen, () => app.Show(app.List));
         }
 
         public IButton btnOpenCafeSession { get; }
+        public IButton btnOpenPersonalSession { get; }
         public IButton btnDelivery { get; }
     }
 

@@ -6,11 +6,12 @@ using Brarovo.Front.Automation.Interfaces.Views;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>Takes the guest's cash for the order and closes the delivery.</summary>
+    /// <summary>Takes the guest's cash for the order and closes the delivery, or takes a prepayment.</summary>
     internal sealed partial class PaymentView : IPaymentView
     {
         private readonly FrontApplication app;
         private Delivery delivery;
+        private bool prepayment;
         private string cash = string.Empty, card = string.Empty, bonus = string.Empty;
 
         public PaymentView(FrontApplication app)
@@ -21,7 +22,8 @@ namespace Brarovo.Front.Stub
             txtCard = new TextBox(() => card, text => card = text);
             txtBonus = new TextBox(() => bonus, text => bonus = text);
             chkPrintCheque = new CheckBox(true);
-            btnPay = new Button("Оплатить", () => Amount(cash) + Amount(card) + Amount(bonus) >= Due, Pay);
+            btnPay = new Button("Оплатить", () => Amount(cash) + Amount(card) + Amount(bonus) >= Due,
+                () => app.Authorize(Rights.AcceptPayments, Pay));
         }
 
         public ILabel lblSum { get; }
@@ -31,25 +33,51 @@ namespace Brarovo.Front.Stub
         public ICheckBox chkPrintCheque { get; }
         public IButton btnPay { get; }
 
-        private decimal Due => delivery.Order.Sum;
+        private decimal Due => delivery.Due;
 
         private static decimal Amount(string text) =>
             decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out var value) ? value : 0;
 
+        /// <summary>Takes the rest due and closes the delivery; with nothing due it closes at once.</summary>
         public void Open(Delivery kept)
         {
+            if (kept.Due == 0)
+            {
+                Close(kept);
+                return;
+            }
+            Show(kept, false);
+        }
+
+        /// <summary>Takes a prepayment of what is due; the delivery stays open.</summary>
+        public void OpenPrepayment(Delivery kept) => Show(kept, true);
+
+        private void Show(Delivery kept, bool isPrepayment)
+        {
             delivery = kept;
+            prepayment = isPrepayment;
             cash = card = bonus = string.Empty;
             app.Show(this);
         }
 
-        /// <summary>Closes the delivery; a pickup order takes its bill with it.</summary>
         private void Pay()
         {
-            delivery.Status = DeliveryStatus.Closed;
-            delivery.Order.State = TableServiceState.Closed;
-            if (!delivery.OrderType.IsCourier)
-                delivery.BillPrinted = true;
+            if (prepayment)
+            {
+                delivery.Prepaid += Due;
+                app.Edit.Open(delivery);
+                return;
+            }
+            Close(delivery);
+        }
+
+        /// <summary>Closes the delivery; a pickup order takes its bill with it.</summary>
+        private void Close(Delivery kept)
+        {
+            kept.Status = DeliveryStatus.Closed;
+            kept.Order.State = TableServiceState.Closed;
+            if (!kept.OrderType.IsCourier)
+                kept.BillPrinted = true;
             app.Show(app.List);
         }
     }

@@ -71,11 +71,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
 
-        /// <summary>Takes the order to the payment screen.</summary>
+        /// <summary>
+        /// Presses Close: the payment screen follows, or the permission popup when the user may
+        /// not close deliveries.
+        /// </summary>
         public static void CloseDelivery(this IDeliveryEditView view)
         {
             view.btnCloseOrder.Click();
-            ViewManager.WaitForNavigate<IPaymentView>();
         }
 
         /// <summary>Checks the buttons of a new delivery at each stage.</summary>

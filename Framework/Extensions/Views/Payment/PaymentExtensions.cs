@@ -29,6 +29,17 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment
             view.PayOrderFast(true, sum, 0, 0);
         }
 
+        /// <summary>
+        /// Pays in cash the sum given, or the sum due when it is 0, and presses Pay without waiting
+        /// for what follows: the list, or the permission popup when the user may not take payments.
+        /// </summary>
+        public static void PayOrder(this IPaymentView view, bool isPrintChecks, decimal sum)
+        {
+            view.chkPrintCheque.IsChecked = isPrintChecks;
+            view.txtCash.Text = Format(sum == 0 ? Due(view) : sum);
+            view.btnPay.Click();
+        }
+
         private static decimal Due(IPaymentView view) => decimal.Parse(view.lblSum.Text, CultureInfo.InvariantCulture);
 
         private static string Format(decimal sum) => sum.ToString(CultureInfo.InvariantCulture);

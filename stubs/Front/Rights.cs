@@ -1,0 +1,88 @@
+// Stand-in for the Front application: the rights a user may hold, and what the Front does when the
+// current user lacks the right an action needs.
+using System;
+using System.Collections.Generic;
+
+namespace Brarovo.Front.Stub
+{
+    /// <summary>A right that a user may hold; the permission popup asks for it by its name.</summary>
+    internal sealed class Right
+    {
+        public Right(string code, string name, bool confirmedByCard = false)
+        {
+            Code = code;
+            Name = name;
+            ConfirmedByCard = confirmedByCard;
+        }
+
+        /// <summary>The key under which the right is granted.</summary>
+        public string Code { get; }
+
+        /// <summary>The name the permission popup shows.</summary>
+        public string Name { get; }
+
+        /// <summary>Whether every use asks for a card, even from a user who holds the right.</summary>
+        public bool ConfirmedByCard { get; }
+
+        public override string ToString() => Name;
+    }
+
+    /// <summary>The rights the Front checks.</summary>
+    internal static class Rights
+    {
+        /// <summary>Working on a delivery: its actions, but not its customer's data.</summary>
+        public static readonly Right EditDelivery = new Right("Brarovo.Delivery.Edit", "Редактирование доставки");
+
+        /// <summary>Managing deliveries (D_MD): moving, dispatching and closing them out.</summary>
+        public static readonly Right ManageDelivery = new Right("D_MD", "Управление доставкой");
+
+        /// <summary>Closing deliveries (D_CD).</summary>
+        public static readonly Right CloseDelivery = new Right("D_CD", "Закрытие доставки");
+
+        /// <summary>Taking the guest's money.</summary>
+        public static readonly Right AcceptPayments = new Right("Brarovo.Payments.Accept", "Принимать платежи");
+
+        /// <summary>Changing the customer's data of a delivery.</summary>
+        public static readonly Right EditCustomer = new Right("Brarovo.Delivery.Customer", "Изменение данных клиента");
+
+        /// <summary>Every right, as the administrator holds them.</summary>
+        public static IReadOnlyList<Right> All => new[] { EditDelivery, ManageDelivery, CloseDelivery, AcceptPayments, EditCustomer };
+    }
+
+    /// <summary>Who is logged in, what they may do, and their personal sessions.</summary>
+    public sealed partial class FrontApplication
+    {
+        private readonly HashSet<StaffUser> personalSessions = new HashSet<StaffUser>();
+        private PermissionPopup permission;
+
+        internal PermissionPopup Permission => permission ??= new PermissionPopup(this);
+
+        /// <summary>Whether the current user holds the right.</summary>
+        internal bool Allows(Right right) => CurrentUser != null && CurrentUser.Rights.Contains(right);
+
+        /// <summary>
+        /// Runs the action when the current user holds the right; otherwise asks for the card of a
+        /// user who does, and runs it once such a card is swiped.
+        /// </summary>
+        internal void Authorize(Right right, Action action)
+        {
+            if (Allows(right) && !right.ConfirmedByCard)
+                action();
+            else
+                Permission.Ask(right, action);
+        }
+
+        /// <summary>Whether the current user's personal session is open.</summary>
+        internal bool PersonalSessionOpen => CurrentUser != null && personalSessions.Contains(CurrentUser);
+
+        /// <summary>Opens the current user's personal session.</summary>
+        internal void OpenPersonalSession() => personalSessions.Add(CurrentUser);
+
+        /// <summary>Locks the Front: the user is logged out and the login screen is shown.</summary>
+        internal void Lock()
+        {
+            CurrentUser = null;
+            Show(Login);
+        }
+    }
+}
