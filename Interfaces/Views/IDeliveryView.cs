@@ -4,7 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>What the edit view and the closed view of a delivery share.</summary>
-    public interface IDeliveryView
+    public partial interface IDeliveryView
     {
         /// <summary>The delivery shown, as edited.</summary>
         IDeliveryViewModel Model { get; }
@@ -15,5 +15,14 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Locks the Front: logs the user out to the login screen.</summary>
         IButton btnLock { get; }
+
+        /// <summary>Sends the delivery on to its next stage.</summary>
+        IButton btnSendDelivery { get; }
+
+        /// <summary>Opens the problem popup.</summary>
+        IButton btnProblem { get; }
+
+        /// <summary>The comment on the problem, as shown.</summary>
+        ILabel lblProblemComment { get; }
     }
 }

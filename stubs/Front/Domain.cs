@@ -48,7 +48,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>A customer on file, or the customer being entered on a delivery.</summary>
-    internal sealed class Customer : ICustomer
+    internal sealed partial class Customer : ICustomer
     {
         public string Name { get; set; } = string.Empty;
         public string Surname { get; set; } = string.Empty;
@@ -114,6 +114,9 @@ namespace Brarovo.Front.Stub
         /// <summary>Whether a delivery bill has been printed for the current lines.</summary>
         public bool BillPrinted { get; set; }
 
+        public bool HasProblem { get; set; }
+        public string ProblemComment { get; set; } = string.Empty;
+
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
         IOrderType IDelivery.OrderType => OrderType;
@@ -133,7 +136,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>Everything the Front keeps: users, menu, customers and deliveries.</summary>
-    internal sealed class Store
+    internal sealed partial class Store
     {
         private int lastNumber;
 
@@ -154,6 +157,7 @@ namespace Brarovo.Front.Stub
         public Delivery Commit(Delivery draft)
         {
             var kept = draft.Clone();
+            kept.Customer = KeepCustomer(draft.Customer);
             kept.IsSaved = true;
             draft.IsSaved = true;
             var index = Deliveries.FindIndex(d => d.Number == draft.Number);

@@ -21,6 +21,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         {
             DeliveryViewExtensions.CheckDeliveryNotEditableCustomerFields(view);
             Assert.IsFalse(view.txtCustomerPhone.IsActive, "Поле \"Телефон клиента\" должно быть недоступно для редактирования");
+            Assert.IsFalse(view.txtCustomerSurname.IsActive, "Поле \"Фамилия клиента\" должно быть недоступно для редактирования");
+            Assert.IsFalse(view.txtCustomerCard.IsActive, "Поле \"Карта клиента\" должно быть недоступно для редактирования");
+            Assert.IsFalse(view.txtCustomerComment.IsActive, "Поле \"Комментарий о клиенте\" должно быть недоступно для редактирования");
         }
     }
 }
