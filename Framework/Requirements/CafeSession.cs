@@ -1,6 +1,7 @@
 using Brarovo.Front.Automation.Interfaces;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Core;
+using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Cafe;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Requirements
@@ -18,8 +19,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Requirements
             viewManager.ForceNavigateToLoginView();
             UserLogin.LoginByCard(user);
             var operations = viewManager.WaitForNavigate<IAdditionalOperationsView>();
-            if (operations.btnOpenCafeSession.IsActive)
-                operations.btnOpenCafeSession.Click();
+            operations.OpenSession();
             PersonalSession.OpenOwnPersonalSession(operations);
         }
     }

@@ -25,7 +25,7 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
 
-        /// <summary>Cancels the saved delivery and returns its order.</summary>
-        IButton btnCancelOrder { get; }
+        /// <summary>Deletes the line selected in <see cref="lstOrderItems"/>.</summary>
+        IButton btnDelete { get; }
     }
 }

@@ -16,7 +16,16 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Locks the Front: logs the user out to the login screen.</summary>
         IButton btnLock { get; }
 
-        /// <summary>Sends the delivery on to its next stage.</summary>
+        /// <summary>Prints the delivery bill ("Накладная").</summary>
+        IButton btnPrintDeliveryBill { get; }
+
+        /// <summary>Prints a copy of the bill printed before ("Копия накладной").</summary>
+        IButton btnPrintDeliveryBillCopy { get; }
+
+        /// <summary>
+        /// Sends the delivery on to its next stage: an active courier delivery comes to wait for its
+        /// courier, a waiting one goes on its way with the bill.
+        /// </summary>
         IButton btnSendDelivery { get; }
 
         /// <summary>Opens the problem popup.</summary>

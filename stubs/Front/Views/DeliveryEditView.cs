@@ -32,6 +32,7 @@ namespace Brarovo.Front.Stub
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
             btnPrepayment = new Button("Аванс", () => IsValid && draft.Due > 0, Prepay);
+            InitLifecycle();
         }
 
         public IDeliveryViewModel Model => draft;
@@ -56,7 +57,7 @@ namespace Brarovo.Front.Stub
         private bool CustomerEditable() => app.Allows(Rights.EditCustomer);
 
         /// <summary>Whether the required customer data is filled.</summary>
-        private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && Phones.IsValid(draft.Customer.MainPhone);
+        private bool IsValid => draft.HasRequiredData;
 
         /// <summary>Opens a kept delivery for editing.</summary>
         public void Open(Delivery delivery)

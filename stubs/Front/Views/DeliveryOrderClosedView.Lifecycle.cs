@@ -1,4 +1,5 @@
-// Stand-in for the Front application: the stages of a sent delivery and its cancelling.
+// Stand-in for the Front application: the closed view's part in a delivery's course: the bill, the
+// courier on the way, delivered, closed, and the cancel from any of these.
 using Brarovo.Front.Automation.Interfaces.Controls;
 using Brarovo.Front.Automation.Interfaces.Data;
 
@@ -6,26 +7,57 @@ namespace Brarovo.Front.Stub
 {
     internal sealed partial class DeliveryOrderClosedView
     {
-        private Button sendButton, deliveredButton, closeButton, cancelDeliveryButton;
+        public IButton btnPrintDeliveryBill { get; private set; }
+        public IButton btnPrintDeliveryBillCopy { get; private set; }
+        public IButton btnSendDelivery { get; private set; }
+        public IButton btnDelivered { get; private set; }
+        public IButton btnClose { get; private set; }
+        public IButton btnCancelDelivery { get; private set; }
 
-        /// <summary>A delivery waiting to be sent goes on its way.</summary>
-        public IButton btnSendDelivery => sendButton ??= new Button("Отправить",
-            () => draft.Status == DeliveryStatus.Confirmed, () => Move(DeliveryStatus.OnWay));
+        private void InitLifecycle()
+        {
+            btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled, PrintBill);
+            btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
+            btnSendDelivery = new Button("В путь", () => draft.Status == DeliveryStatus.Confirmed && draft.HasRequiredData, SendOnWay);
+            btnDelivered = new Button("Доставлена", () => draft.Status == DeliveryStatus.OnWay,
+                () => app.DateTimeChoice.Show(() => StoreAs(DeliveryStatus.Delivered)));
+            btnClose = new Button("Закрыть", () => draft.Status == DeliveryStatus.OnWay || draft.Status == DeliveryStatus.Delivered, Close);
+            btnCancelDelivery = new Button("Отменить доставку", () => draft.Status != DeliveryStatus.Cancelled,
+                () => app.CancelCauseChoice.Show(cause => Cancel()));
+        }
 
-        public IButton btnDelivered => deliveredButton ??= new Button("Доставлена",
-            () => draft.Status == DeliveryStatus.OnWay, () => Move(DeliveryStatus.Delivered));
+        /// <summary>Prints the bill; the delivery keeps that it has one.</summary>
+        private void PrintBill()
+        {
+            draft.BillPrinted = true;
+            app.Store.Find(draft.Number).BillPrinted = true;
+        }
 
-        /// <summary>A sent courier delivery is closed without a payment screen.</summary>
-        public IButton btnClose => closeButton ??= new Button("Закрыть",
-            () => draft.OrderType.IsCourier && (draft.Status == DeliveryStatus.Confirmed
-                || draft.Status == DeliveryStatus.OnWay || draft.Status == DeliveryStatus.Delivered),
-            () => Move(DeliveryStatus.Closed));
+        /// <summary>The courier takes the delivery with its bill.</summary>
+        private void SendOnWay()
+        {
+            draft.BillPrinted = true;
+            StoreAs(DeliveryStatus.OnWay);
+        }
 
-        public IButton btnCancelDelivery => cancelDeliveryButton ??= new Button("Отменить доставку",
-            () => draft.Status != DeliveryStatus.Cancelled, () => Move(DeliveryStatus.Cancelled));
+        private void Close()
+        {
+            draft.Order.State = TableServiceState.Closed;
+            StoreAs(DeliveryStatus.Closed);
+        }
 
-        /// <summary>Stores the delivery with its new status and goes back to the list.</summary>
-        private void Move(DeliveryStatus status)
+        /// <summary>
+        /// Cancels the delivery. One still waiting for its courier never leaves, so its prepared bill
+        /// is withdrawn; one that has left keeps the bill it went with.
+        /// </summary>
+        private void Cancel()
+        {
+            if (draft.Status == DeliveryStatus.Confirmed)
+                draft.BillPrinted = false;
+            StoreAs(DeliveryStatus.Cancelled);
+        }
+
+        private void StoreAs(DeliveryStatus status)
         {
             draft.Status = status;
             app.Store.Commit(draft);
