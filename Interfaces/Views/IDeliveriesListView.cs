@@ -18,6 +18,10 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Locks the Front: logs the user out to the login screen.</summary>
         IButton btnLock { get; }
 
+        /// <summary>Keeps only the deliveries whose text contains it.</summary>
+        ITextBox txtSearchString { get; }
+        IButton btnClearSearchString { get; }
+
         /// <summary>The statuses the selected delivery can be given; a click gives it.</summary>
         IListBox<DeliveryStatus> lstStatuses { get; }
     }

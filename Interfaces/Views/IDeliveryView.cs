@@ -16,6 +16,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Locks the Front: logs the user out to the login screen.</summary>
         IButton btnLock { get; }
 
+        /// <summary>The house number of the address.</summary>
+        ITextBox txtHouse { get; }
+
         /// <summary>Prints the delivery bill ("Накладная").</summary>
         IButton btnPrintDeliveryBill { get; }
 

@@ -108,6 +108,7 @@ namespace Brarovo.Front.Stub
         public OrderTypeInfo OrderType { get; set; }
         public Order Order { get; private set; }
         public Customer Customer { get; set; } = new Customer();
+        public Address Address { get; set; } = new Address();
 
         /// <summary>Whether the delivery has been stored.</summary>
         public bool IsSaved { get; set; }
@@ -126,18 +127,21 @@ namespace Brarovo.Front.Stub
 
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
-        /// <summary>Whether the required customer data is filled.</summary>
-        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && Phones.IsValid(Customer.MainPhone);
+        /// <summary>Whether the required customer data is filled, and for a courier the address.</summary>
+        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && Phones.IsValid(Customer.MainPhone)
+            && (!OrderType.IsCourier || Address.IsComplete);
 
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;
         ICustomer IDelivery.Customer => Customer;
+        IAddress IDelivery.Address => Address;
         IDelivery IDeliveryViewModel.Delivery => this;
 
         public Delivery Clone()
         {
             var copy = (Delivery)MemberwiseClone();
             copy.Customer = Customer.Clone();
+            copy.Address = Address.Clone();
             copy.Order = new Order(copy) { State = Order.State, Lines = Order.Lines.Select(l => l.Clone()).ToList() };
             return copy;
         }

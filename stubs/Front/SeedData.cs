@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>Fills a new store with the users and their rights, menu, order types and customers.</summary>
+    /// <summary>Fills a new store with the users and their rights, menu, order types, customers, cities and streets.</summary>
     internal static class SeedData
     {
         public static void Fill(Store store)
@@ -35,6 +35,14 @@ namespace Brarovo.Front.Stub
 
             foreach (var customer in Customers())
                 store.AddCustomer(customer);
+
+            // Moscow has more than one phone code, so a local number there gets none.
+            var moscow = new CityInfo { Name = "Москва", IsDefault = true };
+            var kazan = new CityInfo { Name = "Казань", PhoneCode = "843" };
+            store.Cities.Add(moscow);
+            store.Cities.Add(kazan);
+            foreach (var name in new[] { "Ленина", "Тверская", "Арбат" })
+                store.Streets.Add(new StreetInfo { Name = name, City = moscow });
         }
 
         private static void AddUser(Store store, string name, string card, params Right[] rights)

@@ -1,0 +1,24 @@
+using Brarovo.Front.Automation.Interfaces.Controls;
+
+namespace Brarovo.Front.Automation.Interfaces.Views
+{
+    /// <summary>The address fields of the edit view.</summary>
+    public partial interface IDeliveryEditView
+    {
+        /// <summary>Opens the street search for the address.</summary>
+        IButton btnCustomerAddressSelect { get; }
+
+        /// <summary>The building (корпус).</summary>
+        ITextBox txtBuilding { get; }
+
+        /// <summary>The housing estate (микрорайон).</summary>
+        ITextBox txtHousingEstate { get; }
+        ITextBox txtFlat { get; }
+        ITextBox txtEntrance { get; }
+        ITextBox txtFloor { get; }
+        ITextBox txtDoorphone { get; }
+
+        /// <summary>The comment to the address.</summary>
+        ITextBox txtAddressComments { get; }
+    }
+}
