@@ -76,10 +76,16 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
 
         /// <summary>
         /// Presses Close: the payment screen follows, or the permission popup when the user may
-        /// not close deliveries.
+        /// not close deliveries; a sent delivery, shown in <paramref name="closedView"/>, is closed
+        /// there instead.
         /// </summary>
-        public static void CloseDelivery(this IDeliveryEditView view)
+        public static void CloseDelivery(this IDeliveryEditView view, IDeliveryOrderClosedView closedView = null)
         {
+            if (closedView != null)
+            {
+                closedView.CloseDelivery();
+                return;
+            }
             view.btnCloseOrder.Click();
         }
 
