@@ -35,6 +35,8 @@ namespace Brarovo.Front.Stub
             CustomerSearch = new StringSearchCustomerPopup(this);
             StreetSearch = new StringSearchStreetPopup(this);
             Message = new MessagePopup(this);
+            Discounts = new DiscountsPopup(this);
+            GuestEdit = new RestaurantGuestEditView(this);
             RemovalTypeChoice = new ChooseRemovalTypePopup(this);
             CancelCauseChoice = new ChooseCancelCauseTypePopup(this);
             DateTimeChoice = new DateTimePopup(this);
@@ -58,6 +60,8 @@ namespace Brarovo.Front.Stub
         internal StringSearchCustomerPopup CustomerSearch { get; }
         internal StringSearchStreetPopup StreetSearch { get; }
         internal MessagePopup Message { get; }
+        internal DiscountsPopup Discounts { get; }
+        internal RestaurantGuestEditView GuestEdit { get; }
         internal ChooseRemovalTypePopup RemovalTypeChoice { get; }
         internal ChooseCancelCauseTypePopup CancelCauseChoice { get; }
         internal DateTimePopup DateTimeChoice { get; }

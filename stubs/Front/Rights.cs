@@ -45,8 +45,12 @@ namespace Brarovo.Front.Stub
         /// <summary>Changing the customer's data of a delivery.</summary>
         public static readonly Right EditCustomer = new Right("Brarovo.Delivery.Customer", "Изменение данных клиента");
 
+        /// <summary>Giving manual discounts and increases; every one is confirmed by card.</summary>
+        public static readonly Right ManualDiscounts = new Right("Brarovo.Discounts.Manual", "Ручные скидки и надбавки", confirmedByCard: true);
+
         /// <summary>Every right, as the administrator holds them.</summary>
-        public static IReadOnlyList<Right> All => new[] { EditDelivery, ManageDelivery, CloseDelivery, AcceptPayments, EditCustomer };
+        public static IReadOnlyList<Right> All =>
+            new[] { EditDelivery, ManageDelivery, CloseDelivery, AcceptPayments, EditCustomer, ManualDiscounts };
     }
 
     /// <summary>Who is logged in, what they may do, and their personal sessions.</summary>

@@ -38,11 +38,13 @@ namespace Brarovo.Front.Stub
             btnOpenPersonalSession = new Button("Открыть личную смену",
                 () => app.CafeSessionOpen && !app.PersonalSessionOpen, app.OpenPersonalSession);
             btnDelivery = new Button("Доставка", () => app.CafeSessionOpen && app.PersonalSessionOpen, () => app.Show(app.List));
+            btnGuests = new Button("Гости", null, () => app.CustomerSearch.ShowGuests());
         }
 
         public IButton btnOpenCafeSession { get; }
         public IButton btnOpenPersonalSession { get; }
         public IButton btnDelivery { get; }
+        public IButton btnGuests { get; }
     }
 
     /// <summary>A message with the answers that apply to it.</summary>
