@@ -144,8 +144,21 @@ namespace Brarovo.Front.Stub
         public decimal TotalSum => Order.TotalSum;
 
         /// <summary>Whether the required customer data is filled, and for a courier the address.</summary>
-        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && Phones.IsValid(Customer.MainPhone)
+        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && HasValidPhone
             && (!OrderType.IsCourier || Address.IsComplete);
+
+        /// <summary>The phone code of the address's city; none without an address.</summary>
+        public string CityPhoneCode => Address.Street?.City.PhoneCode;
+
+        /// <summary>Whether the main phone is full, a local one taking the city's code.</summary>
+        public bool HasValidPhone => Phones.IsValid(Phones.WithCityCode(Customer.MainPhone, CityPhoneCode));
+
+        /// <summary>A local main phone is kept with the city's code.</summary>
+        public void KeepLocalPhone()
+        {
+            if (Customer.Phones.Count > 0)
+                Customer.Phones[0] = Phones.WithCityCode(Customer.Phones[0], CityPhoneCode);
+        }
 
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;
@@ -194,6 +207,7 @@ namespace Brarovo.Front.Stub
         /// <summary>Stores the edited copy in place of the kept record.</summary>
         public Delivery Commit(Delivery draft)
         {
+            draft.KeepLocalPhone();
             // The customer's discount card gives its discount from the save on.
             var cardDiscount = DiscountTypes.FirstOrDefault(t => t.Cards.Contains(draft.Customer.CardNumber));
             if (cardDiscount != null)

@@ -25,9 +25,10 @@ namespace Brarovo.Front.Stub
             lstOrderItems = new ListBox<IOrderItem>(() => draft.Order.Items);
             lstOrderTypes = new ListBox<IOrderType>(() => app.Store.OrderTypes, type => Edit(() => draft.OrderType = (OrderTypeInfo)type));
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text), CustomerEditable);
-            txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)), CustomerEditable);
+            txtCustomerPhone = new TextBox(() => Phones.Format(draft.Customer.MainPhone), text => Edit(() => SetMainPhone(Phones.Normalize(text))),
+                CustomerEditable);
             btnApply = new Button("Сохранить", () => edited, Save);
-            btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, Save);
+            btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, ApplyOpened);
             btnDiscounts = new Button("Скидки", () => !dataTab, () => app.Discounts.Show());
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
@@ -82,7 +83,8 @@ namespace Brarovo.Front.Stub
                 Status = DeliveryStatus.New,
                 Customer = customer?.Clone() ?? new Customer()
             };
-            edited = false;
+            // A delivery started with a customer's data holds changes not saved yet.
+            edited = customer != null;
             dataTab = true;
             app.Show(this);
         }
@@ -115,6 +117,11 @@ namespace Brarovo.Front.Stub
 
         private void Save()
         {
+            if (!draft.HasValidPhone)
+            {
+                app.Message.Show(Phones.FormatMessage, onOk: () => { });
+                return;
+            }
             if (!IsValid)
             {
                 app.Message.Show("Не заполнены обязательные поля доставки.", onOk: () => { });

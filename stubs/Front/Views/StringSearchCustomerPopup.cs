@@ -36,10 +36,14 @@ namespace Brarovo.Front.Stub
         public IButton btnCreateNew { get; }
         public IButton btnClearSearchString { get; }
 
+        /// <summary>
+        /// Shows the search for a new delivery of that type, which takes over the list's search text;
+        /// the guests list starts empty.
+        /// </summary>
         public void Show(OrderTypeInfo type)
         {
             orderType = type;
-            search = string.Empty;
+            search = type == null ? string.Empty : app.List.TakeSearchText();
             items.Clear();
             app.ShowPopup(this);
         }
@@ -52,7 +56,7 @@ namespace Brarovo.Front.Stub
             if (orderType == null)
                 app.GuestEdit.ShowNew();
             else
-                app.Edit.OpenNew(orderType, null);
+                app.Edit.OpenNew(orderType, SearchText.NewCustomer(search));
         }
 
         /// <summary>The customers on file that the search text finds.</summary>

@@ -1,0 +1,11 @@
+using Brarovo.Front.Automation.Interfaces.Controls;
+
+namespace Brarovo.Front.Automation.Interfaces.Views
+{
+    /// <summary>The customer's phone in the edit view.</summary>
+    public partial interface IDeliveryEditView
+    {
+        /// <summary>Shows the customer's main phone.</summary>
+        IButton btnCustomerPhoneSelect { get; }
+    }
+}
