@@ -15,6 +15,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnCreateCourierDelivery { get; }
         IButton btnCreateSelfServiceDelivery { get; }
 
+        /// <summary>Locks the Front: logs the user out to the login screen.</summary>
+        IButton btnLock { get; }
+
         /// <summary>Keeps only the deliveries whose text contains it.</summary>
         ITextBox txtSearchString { get; }
         IButton btnClearSearchString { get; }
