@@ -13,6 +13,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         IButton btnDeliveryOrderTab { get; }
         ITextBox txtCustomerName { get; }
 
+        /// <summary>Locks the Front: logs the user out to the login screen.</summary>
+        IButton btnLock { get; }
+
         /// <summary>The house number of the address.</summary>
         ITextBox txtHouse { get; }
 

@@ -30,16 +30,33 @@ namespace Brarovo.Front.Stub
     /// <summary>The rights the Front checks.</summary>
     internal static class Rights
     {
+        /// <summary>Working on a delivery: its actions, but not its customer's data.</summary>
+        public static readonly Right EditDelivery = new Right("Brarovo.Delivery.Edit", "Редактирование доставки");
+
+        /// <summary>Managing deliveries (D_MD): moving, dispatching and closing them out.</summary>
+        public static readonly Right ManageDelivery = new Right("D_MD", "Управление доставкой");
+
+        /// <summary>Closing deliveries (D_CD).</summary>
+        public static readonly Right CloseDelivery = new Right("D_CD", "Закрытие доставки");
+
+        /// <summary>Taking the guest's money.</summary>
+        public static readonly Right AcceptPayments = new Right("Brarovo.Payments.Accept", "Принимать платежи");
+
+        /// <summary>Changing the customer's data of a delivery.</summary>
+        public static readonly Right EditCustomer = new Right("Brarovo.Delivery.Customer", "Изменение данных клиента");
+
         /// <summary>Giving manual discounts and increases; every one is confirmed by card.</summary>
         public static readonly Right ManualDiscounts = new Right("Brarovo.Discounts.Manual", "Ручные скидки и надбавки", confirmedByCard: true);
 
         /// <summary>Every right, as the administrator holds them.</summary>
-        public static IReadOnlyList<Right> All => new[] { ManualDiscounts };
+        public static IReadOnlyList<Right> All =>
+            new[] { EditDelivery, ManageDelivery, CloseDelivery, AcceptPayments, EditCustomer, ManualDiscounts };
     }
 
-    /// <summary>Who is logged in and what they may do.</summary>
+    /// <summary>Who is logged in, what they may do, and their personal sessions.</summary>
     public sealed partial class FrontApplication
     {
+        private readonly HashSet<StaffUser> personalSessions = new HashSet<StaffUser>();
         private PermissionPopup permission;
 
         internal PermissionPopup Permission => permission ??= new PermissionPopup(this);
@@ -57,6 +74,19 @@ namespace Brarovo.Front.Stub
                 action();
             else
                 Permission.Ask(right, action);
+        }
+
+        /// <summary>Whether the current user's personal session is open.</summary>
+        internal bool PersonalSessionOpen => CurrentUser != null && personalSessions.Contains(CurrentUser);
+
+        /// <summary>Opens the current user's personal session.</summary>
+        internal void OpenPersonalSession() => personalSessions.Add(CurrentUser);
+
+        /// <summary>Locks the Front: the user is logged out and the login screen is shown.</summary>
+        internal void Lock()
+        {
+            CurrentUser = null;
+            Show(Login);
         }
     }
 }

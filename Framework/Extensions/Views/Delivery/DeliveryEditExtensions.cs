@@ -78,8 +78,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         }
 
         /// <summary>
-        /// Takes the order to the payment screen; a sent delivery, shown in <paramref name="closedView"/>,
-        /// is closed there instead.
+        /// Presses Close: the payment screen follows, or the permission popup when the user may
+        /// not close deliveries; a sent delivery, shown in <paramref name="closedView"/>, is closed
+        /// there instead.
         /// </summary>
         public static void CloseDelivery(this IDeliveryEditView view, IDeliveryOrderClosedView closedView = null)
         {
@@ -89,7 +90,6 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
                 return;
             }
             view.btnCloseOrder.Click();
-            ViewManager.WaitForNavigate<IPaymentView>();
         }
 
         /// <summary>Checks the buttons of a new delivery at each stage.</summary>
