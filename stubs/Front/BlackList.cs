@@ -28,6 +28,9 @@ namespace Brarovo.Front.Stub
             var phoneOwner = others.FirstOrDefault(c => c.Phones.Any(p => customer.Phones.Any(typed => SamePhone(p, typed))));
             if (phoneOwner != null)
                 return OwnerWarning("Телефон", phoneOwner);
+            var addressOwner = others.FirstOrDefault(c => c.Addresses.Any(a => Customer.SamePlace(a, delivery.Address)));
+            if (addressOwner != null)
+                return OwnerWarning("Адрес", addressOwner);
             var cardOwner = others.FirstOrDefault(c => !string.IsNullOrEmpty(c.CardNumber) && c.CardNumber == customer.CardNumber);
             if (cardOwner != null)
                 return OwnerWarning("Номер карты", cardOwner);
