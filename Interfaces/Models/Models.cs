@@ -112,6 +112,9 @@ namespace Brarovo.Front.Automation.Interfaces.Models
         /// <summary>The delivery address.</summary>
         IAddress Address { get; }
 
+        /// <summary>The comment on the delivery.</summary>
+        string Comments { get; }
+
         /// <summary>Whether the delivery is marked as a problem.</summary>
         bool HasProblem { get; }
 

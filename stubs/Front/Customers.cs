@@ -55,7 +55,7 @@ namespace Brarovo.Front.Stub
         /// Stores the customer of a saved delivery: a customer chosen from file is updated, a typed
         /// one is filed as a new customer. Returns the record on file, which the kept delivery shows.
         /// </summary>
-        private Customer KeepCustomer(Customer typed)
+        public Customer KeepCustomer(Customer typed)
         {
             var kept = Customers.FirstOrDefault(c => c.Id == typed.Id && typed.Id != 0);
             if (kept == null)

@@ -120,9 +120,17 @@ namespace Brarovo.Front.Stub
 
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
-        /// <summary>Whether the required customer data is filled, and for a courier the address.</summary>
-        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && Phones.IsValid(Customer.MainPhone)
-            && (!OrderType.IsCourier || Address.IsComplete);
+        /// <summary>The comment on the delivery.</summary>
+        public string Comments { get; set; } = string.Empty;
+
+        /// <summary>Whether the customer's phone is in a valid format.</summary>
+        public bool HasValidPhone => Phones.IsValid(Customer.MainPhone);
+
+        /// <summary>Whether the customer's name and, for a courier, the address are filled.</summary>
+        public bool HasRequiredFields => !string.IsNullOrWhiteSpace(Customer.Name) && (!OrderType.IsCourier || Address.IsComplete);
+
+        /// <summary>Whether the required customer data is filled and valid, and for a courier the address.</summary>
+        public bool HasRequiredData => HasRequiredFields && HasValidPhone;
 
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;

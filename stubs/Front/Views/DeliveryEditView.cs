@@ -28,7 +28,7 @@ namespace Brarovo.Front.Stub
             txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)));
             btnApply = new Button("Сохранить", () => edited, Save);
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
-            btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
+            btnCooked = new Button("Приготовлено", () => IsValid && draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
             InitLifecycle();
@@ -97,21 +97,6 @@ namespace Brarovo.Front.Stub
                 draft.Customer.Phones.Add(phone);
             else
                 draft.Customer.Phones[0] = phone;
-        }
-
-        private void Save()
-        {
-            if (!IsValid)
-            {
-                app.Message.Show("Не заполнены обязательные поля доставки.", onOk: () => { });
-                return;
-            }
-            if (!draft.IsSaved && app.Store.BlackListWarning(draft) is string warning)
-            {
-                app.BlackListWarning.Show(warning, StoreAndLeave);
-                return;
-            }
-            StoreAndLeave();
         }
 
         /// <summary>Sends the unprinted lines to the kitchen.</summary>

@@ -16,7 +16,8 @@ namespace Brarovo.Front.Stub
 
         private void InitLifecycle()
         {
-            btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled, PrintBill);
+            // The bill names the customer and the address, so they must be complete, as on the edit view.
+            btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled && draft.HasRequiredData, PrintBill);
             btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
             btnSendDelivery = new Button("В путь", () => draft.Status == DeliveryStatus.Confirmed && draft.HasRequiredData, SendOnWay);
             btnDelivered = new Button("Доставлена", () => draft.Status == DeliveryStatus.OnWay,

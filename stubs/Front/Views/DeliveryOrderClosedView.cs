@@ -17,8 +17,8 @@ namespace Brarovo.Front.Stub
             this.app = app;
             btnDeliveryDataTab = new Button("Доставка", null, () => dataTab = true);
             btnDeliveryOrderTab = new Button("Заказ", null, () => dataTab = false);
-            txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished);
-            txtHouse = new TextBox(() => draft.Address.House, text => draft.Address.House = text, () => !draft.IsFinished);
+            txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text), () => !draft.IsFinished);
+            txtHouse = new TextBox(() => draft.Address.House, text => Edit(() => draft.Address.House = text), () => !draft.IsFinished);
             btnCancel = new Button("Выход", null, () => app.Show(app.List));
             InitLifecycle();
         }
@@ -36,6 +36,7 @@ namespace Brarovo.Front.Stub
         public void Open(Delivery delivery)
         {
             draft = delivery.Clone();
+            edited = false;
             dataTab = true;
             app.Show(this);
         }

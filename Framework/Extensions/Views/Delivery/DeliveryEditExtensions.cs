@@ -89,7 +89,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             ViewManager.WaitForNavigate<IPaymentView>();
         }
 
-        /// <summary>Checks the buttons of a new delivery at each stage.</summary>
+        /// <summary>Checks the buttons of a new delivery at each stage, pickup or courier.</summary>
         public static void CheckDeliveryActiveFields(this IDeliveryEditView view, DeliveryCommon.NewDeliveryState state)
         {
             bool save, print, cooked, close;
@@ -100,6 +100,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
                 case DeliveryCommon.NewDeliveryState.SAVE: (save, print, cooked, close) = (false, true, false, true); break;
                 case DeliveryCommon.NewDeliveryState.PRINT: (save, print, cooked, close) = (false, false, true, true); break;
                 case DeliveryCommon.NewDeliveryState.COOK: (save, print, cooked, close) = (false, false, false, true); break;
+                case DeliveryCommon.NewDeliveryState.New:
+                case DeliveryCommon.NewDeliveryState.Filled:
+                case DeliveryCommon.NewDeliveryState.AfterSaving:
+                case DeliveryCommon.NewDeliveryState.AfterPrinting:
+                case DeliveryCommon.NewDeliveryState.AfterCooking:
+                    CheckCourierStage(view, state);
+                    return;
                 default: throw new ArgumentOutOfRangeException(nameof(state), state, "Нет проверки для этого состояния");
             }
             Assert.AreEqual(save, view.btnApply.IsActive, $"Кнопка \"Сохранить\" ({state})");

@@ -1,0 +1,63 @@
+// Stand-in for the Front application: the edit view's checks on saving from either tab, the
+// delivery's comment, and the customer, route sheet and cash memo buttons.
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Controls;
+
+namespace Brarovo.Front.Stub
+{
+    internal sealed partial class DeliveryEditView
+    {
+        private Button applyOpened, saveCustomer, routeSheet, cashMemo;
+        private TextBox comments;
+
+        /// <summary>Saves from the order tab: the order is checked first, then the delivery's data.</summary>
+        public IButton btnApplyOpened => applyOpened ??= new Button("Сохранить", () => edited, SaveFromOrderTab);
+
+        public ITextBox txtComments => comments ??= new TextBox(() => draft.Comments, text => Edit(() => draft.Comments = text));
+
+        /// <summary>Files the customer, once the required data is valid.</summary>
+        public IButton btnSaveCustomer => saveCustomer ??= new Button("Сохранить клиента", () => IsValid,
+            () => app.Store.KeepCustomer(draft.Customer));
+
+        /// <summary>The route sheet of a courier delivery names the customer and the address.</summary>
+        public IButton btnPrintRouteSheet => routeSheet ??= new Button("Маршрутный лист",
+            () => draft.OrderType.IsCourier && IsValid, () => { });
+
+        /// <summary>The cash memo lists the dishes of the order.</summary>
+        public IButton btnPrintCashMemo => cashMemo ??= new Button("Товарный чек", () => draft.Order.Lines.Any(), () => { });
+
+        /// <summary>Saves from the data tab: its own fields are checked first, then the order.</summary>
+        private void Save()
+        {
+            if (!draft.HasValidPhone)
+                app.Message.Show(Messages.PhoneFormat, onOk: () => { });
+            else if (!draft.HasRequiredFields)
+                app.Message.Show(Messages.RequiredFields, onOk: () => { });
+            else if (!draft.Order.Lines.Any())
+                app.Message.Show(Messages.EmptyOrder + Messages.GoToOrderTab, onOk: () => dataTab = false, onCancel: () => { });
+            else
+                Keep();
+        }
+
+        private void SaveFromOrderTab()
+        {
+            if (!draft.Order.Lines.Any())
+                app.Message.Show(Messages.EmptyOrder, onOk: () => { });
+            else if (!IsValid)
+                app.Message.Show(Messages.RequiredFields + Messages.GoToDeliveryTab, onOk: () => dataTab = true, onCancel: () => { });
+            else
+                Keep();
+        }
+
+        /// <summary>Stores the checked delivery and leaves, after the high-risk warning of a first save.</summary>
+        private void Keep()
+        {
+            if (!draft.IsSaved && app.Store.BlackListWarning(draft) is string warning)
+            {
+                app.BlackListWarning.Show(warning, StoreAndLeave);
+                return;
+            }
+            StoreAndLeave();
+        }
+    }
+}
