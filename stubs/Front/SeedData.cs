@@ -1,15 +1,21 @@
 // Stand-in for the Front application: the data its database starts with. The tests' TestData
 // mirrors it.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>Fills a new store with the users, menu, order types, customers, cities and streets.</summary>
+    /// <summary>Fills a new store with the users and their rights, menu, order types, customers, discounts, cities and streets.</summary>
     internal static class SeedData
     {
         public static void Fill(Store store)
         {
-            store.Users.Add(new StaffUser { Name = "Администратор", Card = "1000001" });
+            AddUser(store, "Администратор", "1000001", Rights.All.ToArray());
+            AddUser(store, "Курьер", "1000003", Rights.EditDelivery, Rights.AcceptPayments);
+            AddUser(store, "Менеджер АЗС", "1000004", Rights.EditDelivery, Rights.ManageDelivery, Rights.AcceptPayments);
+            AddUser(store, "Менеджер офиса", "1000005",
+                Rights.EditDelivery, Rights.ManageDelivery, Rights.CloseDelivery, Rights.AcceptPayments);
+            AddUser(store, "Официант", "1000006", Rights.CloseDelivery);
 
             store.OrderTypes.Add(new OrderTypeInfo { Name = "Доставка курьером", IsCourier = true });
             store.OrderTypes.Add(new OrderTypeInfo { Name = "Доставка самовывоз", IsCourier = false });
@@ -21,6 +27,21 @@ namespace Brarovo.Front.Stub
                 ("Драники", 200), ("Блюдо для бара", 120), ("Морс облепиховый", 90)
             })
                 store.Menu.Add(new MenuItem { Name = name, Price = price });
+            store.Menu.Single(m => m.Name == "Драники").Category = "Пицца";
+            store.Menu.Single(m => m.Name == "Блюдо для бара").Department = "Бар";
+
+            store.DiscountTypes.AddRange(new[]
+            {
+                new DiscountType { Name = "Скидка 10%", Percent = 10, IsManual = true, Cards = Cards("D10-", 10) },
+                new DiscountType { Name = "Скидка 15%", Percent = 15, IsManual = true },
+                new DiscountType { Name = "Скидка 50%", Percent = 50, Cards = Cards("D50-", 10) },
+                new DiscountType { Name = "Скидка 100%", Percent = 100, IsManual = true },
+                new DiscountType { Name = "Некомбинируемая скидка 20%", Percent = 20, IsManual = true, IsCombinable = false },
+                new DiscountType { Name = "Некомбинируемая скидка 22%", Percent = 22, IsManual = true, IsCombinable = false },
+                new DiscountType { Name = "Скидка на пиццу 15%", Percent = 15, IsManual = true, Category = "Пицца" },
+                new DiscountType { Name = "Скидка бара 15%", Percent = 15, Department = "Бар" },
+                new DiscountType { Name = "Надбавка 60%", Percent = 60, IsIncrease = true, IsManual = true }
+            });
 
             foreach (var name in new[] { "Со списанием", "Без списания" })
                 store.RemovalTypes.Add(new RemovalType { Name = name });
@@ -38,6 +59,17 @@ namespace Brarovo.Front.Stub
             foreach (var name in new[] { "Ленина", "Тверская", "Арбат" })
                 store.Streets.Add(new StreetInfo { Name = name, City = moscow });
         }
+
+        private static void AddUser(Store store, string name, string card, params Right[] rights)
+        {
+            var user = new StaffUser { Name = name, Card = card };
+            user.Rights.UnionWith(rights);
+            store.Users.Add(user);
+        }
+
+        /// <summary>The numbers of a discount's cards: the prefix and 0, 1, 2 and so on.</summary>
+        private static List<string> Cards(string prefix, int count) =>
+            Enumerable.Range(0, count).Select(i => prefix + i).ToList();
 
         /// <summary>The customers on file, as the office sent them.</summary>
         private static IEnumerable<Customer> Customers()

@@ -1,4 +1,4 @@
-// Stand-in for the Front application: the edit view's checks on saving from either tab, the
+// Stand-in for the Front application: the edit view's checks on saving from the data tab, the
 // delivery's comment, and the customer, route sheet and cash memo buttons.
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Controls;
@@ -7,11 +7,8 @@ namespace Brarovo.Front.Stub
 {
     internal sealed partial class DeliveryEditView
     {
-        private Button applyOpened, saveCustomer, routeSheet, cashMemo;
+        private Button saveCustomer, routeSheet, cashMemo;
         private TextBox comments;
-
-        /// <summary>Saves from the order tab: the order is checked first, then the delivery's data.</summary>
-        public IButton btnApplyOpened => applyOpened ??= new Button("Сохранить", () => edited, SaveFromOrderTab);
 
         public ITextBox txtComments => comments ??= new TextBox(() => draft.Comments, text => Edit(() => draft.Comments = text));
 
@@ -30,21 +27,11 @@ namespace Brarovo.Front.Stub
         private void Save()
         {
             if (!draft.HasValidPhone)
-                app.Message.Show(Messages.PhoneFormat, onOk: () => { });
+                app.Message.Show(Phones.FormatMessage, onOk: () => { });
             else if (!draft.HasRequiredFields)
                 app.Message.Show(Messages.RequiredFields, onOk: () => { });
             else if (!draft.Order.Lines.Any())
                 app.Message.Show(Messages.EmptyOrder + Messages.GoToOrderTab, onOk: () => dataTab = false, onCancel: () => { });
-            else
-                Keep();
-        }
-
-        private void SaveFromOrderTab()
-        {
-            if (!draft.Order.Lines.Any())
-                app.Message.Show(Messages.EmptyOrder, onOk: () => { });
-            else if (!IsValid)
-                app.Message.Show(Messages.RequiredFields + Messages.GoToDeliveryTab, onOk: () => dataTab = true, onCancel: () => { });
             else
                 Keep();
         }

@@ -20,7 +20,7 @@ namespace Brarovo.Front.Stub
         public IButton btnApply => apply ??= new Button("Сохранить", () => edited, () =>
         {
             if (!draft.HasValidPhone)
-                app.Message.Show(Messages.PhoneFormat, onOk: () => { });
+                app.Message.Show(Phones.FormatMessage, onOk: () => { });
             else if (!draft.HasRequiredFields)
                 app.Message.Show(Messages.RequiredFields, onOk: () => { });
             else

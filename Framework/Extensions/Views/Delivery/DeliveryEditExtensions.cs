@@ -24,7 +24,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         }
 
         /// <summary>A phone number that passes the Front's format check.</summary>
-        public static string GetRandomPhone(this IDeliveryEditView view) => $"8999{Random.Next(1000000, 9999999)}";
+        public static string GetRandomPhone(this IDeliveryEditView view) => RandomPhone();
+
+        /// <summary>A phone number that passes the Front's format check.</summary>
+        internal static string RandomPhone() => $"8999{Random.Next(1000000, 9999999)}";
 
         /// <summary>Fills the required customer fields with random values, and a courier delivery's address.</summary>
         public static void SetRandomRequiredCustomerProperties(this IDeliveryEditView view)
@@ -75,8 +78,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         }
 
         /// <summary>
-        /// Takes the order to the payment screen; a sent delivery, shown in <paramref name="closedView"/>,
-        /// is closed there instead.
+        /// Presses Close: the payment screen follows, or the permission popup when the user may
+        /// not close deliveries; a sent delivery, shown in <paramref name="closedView"/>, is closed
+        /// there instead.
         /// </summary>
         public static void CloseDelivery(this IDeliveryEditView view, IDeliveryOrderClosedView closedView = null)
         {
@@ -86,7 +90,6 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
                 return;
             }
             view.btnCloseOrder.Click();
-            ViewManager.WaitForNavigate<IPaymentView>();
         }
 
         /// <summary>Checks the buttons of a new delivery at each stage, pickup or courier.</summary>
