@@ -76,6 +76,7 @@ namespace Brarovo.Front.Stub
         {
             var copy = (Customer)MemberwiseClone();
             copy.Phones = new List<string>(Phones);
+            copy.Addresses = Addresses.Select(a => a.Clone()).ToList();
             return copy;
         }
 
@@ -218,7 +219,7 @@ namespace Brarovo.Front.Stub
             if (cardDiscount != null)
                 cardDiscount.PutOn(draft.Order);
             var kept = draft.Clone();
-            kept.Customer = KeepCustomer(draft.Customer);
+            kept.Customer = KeepCustomer(draft);
             kept.IsSaved = true;
             draft.IsSaved = true;
             var index = Deliveries.FindIndex(d => d.Number == draft.Number);

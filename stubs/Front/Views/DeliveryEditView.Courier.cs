@@ -14,7 +14,7 @@ namespace Brarovo.Front.Stub
 
         /// <summary>Files the customer, once the required data is valid.</summary>
         public IButton btnSaveCustomer => saveCustomer ??= new Button("Сохранить клиента", () => IsValid,
-            () => app.Store.KeepCustomer(draft.Customer));
+            () => app.Store.KeepCustomer(draft));
 
         /// <summary>The route sheet of a courier delivery names the customer and the address.</summary>
         public IButton btnPrintRouteSheet => routeSheet ??= new Button("Маршрутный лист",

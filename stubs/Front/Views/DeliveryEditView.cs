@@ -13,6 +13,7 @@ namespace Brarovo.Front.Stub
     {
         private readonly FrontApplication app;
         private Delivery draft;
+        private IDeliveryViewModel model;
         private bool edited;
         private bool dataTab = true;
 
@@ -38,7 +39,7 @@ namespace Brarovo.Front.Stub
             InitLifecycle();
         }
 
-        public IDeliveryViewModel Model => draft;
+        public IDeliveryViewModel Model => model ??= LiveModel.Of(() => draft);
         public IButton btnDeliveryDataTab { get; }
         public IButton btnDeliveryOrderTab { get; }
         public IListBox<IMenuItem> lstMenu { get; }
@@ -81,7 +82,8 @@ namespace Brarovo.Front.Stub
                 Number = app.Store.NextNumber(),
                 OrderType = orderType,
                 Status = DeliveryStatus.New,
-                Customer = customer?.Clone() ?? new Customer()
+                Customer = customer?.Clone() ?? new Customer(),
+                Address = app.Store.AddressFor(customer)
             };
             // A delivery started with a customer's data holds changes not saved yet.
             edited = customer != null;

@@ -41,7 +41,7 @@ namespace Brarovo.Front.Stub
             () => draft.Status != DeliveryStatus.Cancelled);
 
         public IButton btnSaveCustomer => saveCustomer ??= new Button("Сохранить клиента", () => draft.HasRequiredData,
-            () => app.Store.KeepCustomer(draft.Customer));
+            () => app.Store.KeepCustomer(draft));
 
         public IButton btnPrintCashMemo => cashMemo ??= new Button("Товарный чек", () => draft.Order.Lines.Any(), () => { });
 
