@@ -142,11 +142,16 @@ namespace Brarovo.Front.Stub
 
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
 
+        /// <summary>The comment on the delivery.</summary>
+        public string Comments { get; set; } = string.Empty;
+
         public decimal TotalSum => Order.TotalSum;
 
-        /// <summary>Whether the required customer data is filled, and for a courier the address.</summary>
-        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && HasValidPhone
-            && (!OrderType.IsCourier || Address.IsComplete);
+        /// <summary>Whether the customer's name and, for a courier, the address are filled.</summary>
+        public bool HasRequiredFields => !string.IsNullOrWhiteSpace(Customer.Name) && (!OrderType.IsCourier || Address.IsComplete);
+
+        /// <summary>Whether the required customer data is filled and valid, and for a courier the address.</summary>
+        public bool HasRequiredData => HasRequiredFields && HasValidPhone;
 
         /// <summary>The phone code of the address's city; none without an address.</summary>
         public string CityPhoneCode => Address.Street?.City.PhoneCode;

@@ -1,5 +1,6 @@
 // Stand-in for the Front application: the customer's phone in the edit view, and saving from the
-// order tab with required data missing.
+// order tab.
+using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Controls;
 
 namespace Brarovo.Front.Stub
@@ -12,14 +13,18 @@ namespace Brarovo.Front.Stub
         public IButton btnCustomerPhoneSelect => phoneSelectButton ??=
             new Button(() => Phones.Format(draft.Customer.MainPhone), () => false, null);
 
-        /// <summary>Saves from the order tab; with required data missing it offers the data tab.</summary>
+        /// <summary>
+        /// Saves from the order tab: an empty order is refused first; with required data missing it
+        /// offers the data tab.
+        /// </summary>
         private void ApplyOpened()
         {
-            if (IsValid)
+            if (!draft.Order.Lines.Any())
+                app.Message.Show(Messages.EmptyOrder, onOk: () => { });
+            else if (IsValid)
                 Save();
             else
-                app.Message.Show("Не заполнены обязательные поля доставки. Перейти на экран доставки?",
-                    onOk: () => dataTab = true, onCancel: () => { });
+                app.Message.Show(Messages.RequiredFields + Messages.GoToDeliveryTab, onOk: () => dataTab = true, onCancel: () => { });
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Brarovo.Front.Stub
             btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, ApplyOpened);
             btnDiscounts = new Button("Скидки", () => !dataTab, () => app.Discounts.Show());
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
-            btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
+            btnCooked = new Button("Приготовлено", () => IsValid && draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
             btnPrepayment = new Button("Аванс", () => IsValid && draft.Due > 0, Prepay);
@@ -115,26 +115,6 @@ namespace Brarovo.Front.Stub
                 draft.Customer.Phones.Add(phone);
             else
                 draft.Customer.Phones[0] = phone;
-        }
-
-        private void Save()
-        {
-            if (!draft.HasValidPhone)
-            {
-                app.Message.Show(Phones.FormatMessage, onOk: () => { });
-                return;
-            }
-            if (!IsValid)
-            {
-                app.Message.Show("Не заполнены обязательные поля доставки.", onOk: () => { });
-                return;
-            }
-            if (!draft.IsSaved && app.Store.BlackListWarning(draft) is string warning)
-            {
-                app.BlackListWarning.Show(warning, StoreAndLeave);
-                return;
-            }
-            StoreAndLeave();
         }
 
         /// <summary>Sends the unprinted lines to the kitchen.</summary>
