@@ -18,8 +18,9 @@ namespace Brarovo.Front.Stub
 
         /// <summary>
         /// The warning due when a delivery is saved for the first time: another high-risk customer on
-        /// file has its phone, address or card, or its own customer is on file as high-risk and is
-        /// still marked. Null when there is none.
+        /// file has its phone, its card or its address (a customer's own marks before a place that a
+        /// household shares), or its own customer is on file as high-risk and is still marked. Null
+        /// when there is none.
         /// </summary>
         public string BlackListWarning(Delivery delivery)
         {
@@ -28,12 +29,12 @@ namespace Brarovo.Front.Stub
             var phoneOwner = others.FirstOrDefault(c => c.Phones.Any(p => customer.Phones.Any(typed => SamePhone(p, typed))));
             if (phoneOwner != null)
                 return OwnerWarning("Телефон", phoneOwner);
-            var addressOwner = others.FirstOrDefault(c => c.Addresses.Any(a => Customer.SamePlace(a, delivery.Address)));
-            if (addressOwner != null)
-                return OwnerWarning("Адрес", addressOwner);
             var cardOwner = others.FirstOrDefault(c => !string.IsNullOrEmpty(c.CardNumber) && c.CardNumber == customer.CardNumber);
             if (cardOwner != null)
                 return OwnerWarning("Номер карты", cardOwner);
+            var addressOwner = others.FirstOrDefault(c => c.Addresses.Any(a => Customer.SamePlace(a, delivery.Address)));
+            if (addressOwner != null)
+                return OwnerWarning("Адрес", addressOwner);
             var kept = Customers.FirstOrDefault(c => c.Id == customer.Id && customer.Id != 0);
             if (kept != null && kept.InBlackList && customer.InBlackList)
                 return CustomerWarning(kept);
