@@ -30,17 +30,23 @@ namespace Brarovo.Front.Stub
     /// <summary>The rights the Front checks.</summary>
     internal static class Rights
     {
-        /// <summary>Working on a delivery: its actions, but not its customer's data.</summary>
+        /// <summary>Working on an active delivery: filing its customer, but not changing the customer's data.</summary>
         public static readonly Right EditDelivery = new Right("Brarovo.Delivery.Edit", "Редактирование доставки");
 
-        /// <summary>Managing deliveries (D_MD): moving, dispatching and closing them out.</summary>
+        /// <summary>Managing deliveries (D_MD): the kitchen's progress, sending, and a sent delivery's data.</summary>
         public static readonly Right ManageDelivery = new Right("D_MD", "Управление доставкой");
 
-        /// <summary>Closing deliveries (D_CD).</summary>
+        /// <summary>Closing deliveries (D_CD), and taking back a delivered or closed one.</summary>
         public static readonly Right CloseDelivery = new Right("D_CD", "Закрытие доставки");
 
         /// <summary>Taking the guest's money.</summary>
         public static readonly Right AcceptPayments = new Right("Brarovo.Payments.Accept", "Принимать платежи");
+
+        /// <summary>Printing a delivery: the order for the kitchen and its first bill.</summary>
+        public static readonly Right Print = new Right("Brarovo.Delivery.Print", "Печать доставки");
+
+        /// <summary>Dispatching couriers: the route sheet, the cash memo, marking a delivery delivered.</summary>
+        public static readonly Right Dispatch = new Right("Brarovo.Delivery.Dispatch", "Диспетчеризация доставки");
 
         /// <summary>Changing the customer's data of a delivery.</summary>
         public static readonly Right EditCustomer = new Right("Brarovo.Delivery.Customer", "Изменение данных клиента");
@@ -50,7 +56,7 @@ namespace Brarovo.Front.Stub
 
         /// <summary>Every right, as the administrator holds them.</summary>
         public static IReadOnlyList<Right> All =>
-            new[] { EditDelivery, ManageDelivery, CloseDelivery, AcceptPayments, EditCustomer, ManualDiscounts };
+            new[] { EditDelivery, ManageDelivery, CloseDelivery, AcceptPayments, Print, Dispatch, EditCustomer, ManualDiscounts };
     }
 
     /// <summary>Who is logged in, what they may do, and their personal sessions.</summary>
@@ -63,6 +69,9 @@ namespace Brarovo.Front.Stub
 
         /// <summary>Whether the current user holds the right.</summary>
         internal bool Allows(Right right) => CurrentUser != null && CurrentUser.Rights.Contains(right);
+
+        /// <summary>Whether the current user may start closing: with the right, or to ask for a card that has it.</summary>
+        internal bool MayClose => Allows(Rights.CloseDelivery) || Allows(Rights.ManageDelivery);
 
         /// <summary>
         /// Runs the action when the current user holds the right; otherwise asks for the card of a

@@ -12,9 +12,10 @@ namespace Brarovo.Front.Stub
         {
             AddUser(store, "Администратор", "1000001", Rights.All.ToArray());
             AddUser(store, "Курьер", "1000003", Rights.EditDelivery, Rights.AcceptPayments);
-            AddUser(store, "Менеджер АЗС", "1000004", Rights.EditDelivery, Rights.ManageDelivery, Rights.AcceptPayments);
+            AddUser(store, "Менеджер АЗС", "1000004",
+                Rights.EditDelivery, Rights.ManageDelivery, Rights.Print, Rights.AcceptPayments);
             AddUser(store, "Менеджер офиса", "1000005",
-                Rights.EditDelivery, Rights.ManageDelivery, Rights.CloseDelivery, Rights.AcceptPayments);
+                Rights.EditDelivery, Rights.ManageDelivery, Rights.CloseDelivery, Rights.Print, Rights.AcceptPayments);
             AddUser(store, "Официант", "1000006", Rights.CloseDelivery);
 
             store.OrderTypes.Add(new OrderTypeInfo { Name = "Доставка курьером", IsCourier = true });

@@ -13,15 +13,16 @@ namespace Brarovo.Front.Stub
         public ITextBox txtComments => comments ??= new TextBox(() => draft.Comments, text => Edit(() => draft.Comments = text));
 
         /// <summary>Files the customer, once the required data is valid.</summary>
-        public IButton btnSaveCustomer => saveCustomer ??= new Button("Сохранить клиента", () => IsValid,
+        public IButton btnSaveCustomer => saveCustomer ??= new Button("Сохранить клиента", () => IsValid && app.Allows(Rights.EditDelivery),
             () => app.Store.KeepCustomer(draft));
 
         /// <summary>The route sheet of a courier delivery names the customer and the address.</summary>
         public IButton btnPrintRouteSheet => routeSheet ??= new Button("Маршрутный лист",
-            () => draft.OrderType.IsCourier && IsValid, () => { });
+            () => draft.OrderType.IsCourier && IsValid && app.Allows(Rights.Dispatch), () => { });
 
         /// <summary>The cash memo lists the dishes of the order.</summary>
-        public IButton btnPrintCashMemo => cashMemo ??= new Button("Товарный чек", () => draft.Order.Lines.Any(), () => { });
+        public IButton btnPrintCashMemo => cashMemo ??= new Button("Товарный чек",
+            () => draft.Order.Lines.Any() && app.Allows(Rights.Dispatch), () => { });
 
         /// <summary>Saves from the data tab: its own fields are checked first, then the order.</summary>
         private void Save()

@@ -15,9 +15,12 @@ namespace Brarovo.Front.Stub
 
         private void InitLifecycle()
         {
-            btnPrintDeliveryBill = new Button("Накладная", () => IsValid && draft.Order.Lines.Any(), PrintBill);
+            // A first bill needs the right to print; one printed already can be printed again.
+            btnPrintDeliveryBill = new Button("Накладная",
+                () => IsValid && draft.Order.Lines.Any() && (draft.BillPrinted || app.Allows(Rights.Print)), PrintBill);
             btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
-            btnSendDelivery = new Button("Отправить", () => draft.OrderType.IsCourier && IsValid && draft.Order.Lines.Any(), Send);
+            btnSendDelivery = new Button("Отправить",
+                () => draft.OrderType.IsCourier && IsValid && draft.Order.Lines.Any() && app.Allows(Rights.ManageDelivery), Send);
             btnDelete = new Button("Удалить", () => SelectedLine != null, DeleteSelected);
         }
 

@@ -31,9 +31,10 @@ namespace Brarovo.Front.Stub
             btnApply = new Button("Сохранить", () => edited, Save);
             btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, ApplyOpened);
             btnDiscounts = new Button("Скидки", () => !dataTab, () => app.Discounts.Show());
-            btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
-            btnCooked = new Button("Приготовлено", () => IsValid && draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
-            btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
+            btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted) && app.Allows(Rights.Print), Print);
+            btnCooked = new Button("Приготовлено",
+                () => IsValid && draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked) && app.Allows(Rights.ManageDelivery), Cooked);
+            btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier && app.MayClose, CloseOrder);
             btnCancel = new Button("Выход", null, Exit);
             btnPrepayment = new Button("Аванс", () => IsValid && draft.Due > 0, Prepay);
             InitLifecycle();

@@ -40,10 +40,13 @@ namespace Brarovo.Front.Stub
         public ITextBox txtComments => comments ??= new TextBox(() => draft.Comments, text => Edit(() => draft.Comments = text),
             () => draft.Status != DeliveryStatus.Cancelled);
 
-        public IButton btnSaveCustomer => saveCustomer ??= new Button("Сохранить клиента", () => draft.HasRequiredData,
+        /// <summary>The customer of a sent delivery is filed by a user who manages deliveries.</summary>
+        public IButton btnSaveCustomer => saveCustomer ??= new Button("Сохранить клиента",
+            () => draft.HasRequiredData && app.Allows(Rights.ManageDelivery),
             () => app.Store.KeepCustomer(draft));
 
-        public IButton btnPrintCashMemo => cashMemo ??= new Button("Товарный чек", () => draft.Order.Lines.Any(), () => { });
+        public IButton btnPrintCashMemo => cashMemo ??= new Button("Товарный чек",
+            () => draft.Order.Lines.Any() && app.Allows(Rights.Dispatch), () => { });
 
         /// <summary>A sent delivery's order is no longer changed: no dishes added or deleted, no other type.</summary>
         public IListBox<IMenuItem> lstMenu => menu ??= new ListBox<IMenuItem>(() => app.Store.Menu, isActive: () => false);
@@ -53,11 +56,11 @@ namespace Brarovo.Front.Stub
         public IListBox<IOrderType> lstOrderTypes => orderTypes ??= new ListBox<IOrderType>(() => app.Store.OrderTypes, isActive: () => false);
 
         public IButton btnUndoDelivered => undoDelivered ??= new Button("Вернуть в путь",
-            () => draft.Status == DeliveryStatus.Delivered, () => StoreAs(DeliveryStatus.OnWay));
+            () => draft.Status == DeliveryStatus.Delivered && app.Allows(Rights.CloseDelivery), () => StoreAs(DeliveryStatus.OnWay));
 
         /// <summary>A closed courier delivery is reopened as delivered; its order waits for payment again.</summary>
         public IButton btnUndoClose => undoClose ??= new Button("Отменить закрытие",
-            () => draft.Status == DeliveryStatus.Closed && draft.OrderType.IsCourier, () =>
+            () => draft.Status == DeliveryStatus.Closed && draft.OrderType.IsCourier && app.Allows(Rights.CloseDelivery), () =>
             {
                 draft.Order.State = TableServiceState.ReadyToPay;
                 StoreAs(DeliveryStatus.Delivered);

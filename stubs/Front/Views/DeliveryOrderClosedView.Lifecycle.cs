@@ -17,12 +17,17 @@ namespace Brarovo.Front.Stub
         private void InitLifecycle()
         {
             // The bill names the customer and the address, so they must be complete, as on the edit view.
-            btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled && draft.HasRequiredData, PrintBill);
+            // A first bill needs the right to print; one printed already can be printed again.
+            btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled && draft.HasRequiredData
+                && (draft.BillPrinted || app.Allows(Rights.Print)), PrintBill);
             btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
-            btnSendDelivery = new Button("В путь", () => draft.Status == DeliveryStatus.Confirmed && draft.HasRequiredData, SendOnWay);
-            btnDelivered = new Button("Доставлена", () => draft.Status == DeliveryStatus.OnWay,
+            btnSendDelivery = new Button("В путь",
+                () => draft.Status == DeliveryStatus.Confirmed && draft.HasRequiredData && app.Allows(Rights.ManageDelivery), SendOnWay);
+            btnDelivered = new Button("Доставлена", () => draft.Status == DeliveryStatus.OnWay && app.Allows(Rights.Dispatch),
                 () => app.DateTimeChoice.Show(() => StoreAs(DeliveryStatus.Delivered)));
-            btnClose = new Button("Закрыть", () => draft.Status == DeliveryStatus.OnWay || draft.Status == DeliveryStatus.Delivered, Close);
+            btnClose = new Button("Закрыть",
+                () => (draft.Status == DeliveryStatus.OnWay || draft.Status == DeliveryStatus.Delivered) && app.MayClose,
+                () => app.Authorize(Rights.CloseDelivery, Close));
             btnCancelDelivery = new Button("Отменить доставку", () => draft.Status != DeliveryStatus.Cancelled,
                 () => app.CancelCauseChoice.Show(cause => Cancel()));
         }
