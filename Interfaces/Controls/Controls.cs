@@ -32,6 +32,9 @@ namespace Brarovo.Front.Automation.Interfaces.Controls
     {
         /// <summary>The text; setting it acts as typing.</summary>
         string Text { get; set; }
+
+        /// <summary>Touches the box, which opens the on-screen keyboard for it.</summary>
+        void Click();
     }
 
     /// <summary>A read-only text.</summary>

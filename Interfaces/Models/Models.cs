@@ -28,7 +28,7 @@ namespace Brarovo.Front.Automation.Interfaces.Models
     }
 
     /// <summary>A line of an order.</summary>
-    public interface IOrderItem
+    public partial interface IOrderItem
     {
         /// <summary>The dish's name.</summary>
         string Name { get; }
@@ -57,7 +57,7 @@ namespace Brarovo.Front.Automation.Interfaces.Models
     }
 
     /// <summary>The customer of a delivery.</summary>
-    public interface ICustomer
+    public partial interface ICustomer
     {
         /// <summary>The first name.</summary>
         string Name { get; }
@@ -67,7 +67,7 @@ namespace Brarovo.Front.Automation.Interfaces.Models
     }
 
     /// <summary>A delivery.</summary>
-    public interface IDelivery
+    public partial interface IDelivery
     {
         /// <summary>The delivery's number.</summary>
         int Number { get; }

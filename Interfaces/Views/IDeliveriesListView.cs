@@ -5,7 +5,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>The list of deliveries.</summary>
-    public interface IDeliveriesListView
+    public partial interface IDeliveriesListView
     {
         IListBox<IDelivery> lstDeliveries { get; }
         ICheckBox chkKeyboard { get; }

@@ -4,7 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>The edit view of an active delivery.</summary>
-    public interface IDeliveryEditView : IDeliveryView
+    public partial interface IDeliveryEditView : IDeliveryView
     {
         IListBox<IMenuItem> lstMenu { get; }
         IListBox<IOrderItem> lstOrderItems { get; }

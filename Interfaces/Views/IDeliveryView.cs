@@ -4,7 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>What the edit view and the closed view of a delivery share.</summary>
-    public interface IDeliveryView
+    public partial interface IDeliveryView
     {
         /// <summary>The delivery shown, as edited.</summary>
         IDeliveryViewModel Model { get; }

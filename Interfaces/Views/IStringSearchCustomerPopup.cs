@@ -4,7 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>The customer search popup.</summary>
-    public interface IStringSearchCustomerPopup
+    public partial interface IStringSearchCustomerPopup
     {
         ITextBox txtSearchString { get; }
         IListBox<ICustomer> lstItems { get; }

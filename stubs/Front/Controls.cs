@@ -32,11 +32,12 @@ namespace Brarovo.Front.Stub
         }
     }
 
-    /// <summary>A check box that keeps its own state and reports changes.</summary>
+    /// <summary>A check box that keeps its own state and reports changes, or shows a setting of the application.</summary>
     internal sealed class CheckBox : ICheckBox
     {
         private readonly Func<bool> isActive;
         private readonly Action<bool> onChanged;
+        private readonly Func<bool> get;
         private bool isChecked;
 
         public CheckBox(bool isChecked, Action<bool> onChanged = null, Func<bool> isActive = null)
@@ -46,14 +47,21 @@ namespace Brarovo.Front.Stub
             this.isActive = isActive ?? (() => true);
         }
 
+        /// <summary>A check box bound to a setting: it shows the setting and a change sets it.</summary>
+        public CheckBox(Func<bool> get, Action<bool> set)
+            : this(false, set)
+        {
+            this.get = get;
+        }
+
         public bool IsActive => isActive();
 
         public bool IsChecked
         {
-            get => isChecked;
+            get => get?.Invoke() ?? isChecked;
             set
             {
-                if (isChecked == value)
+                if (IsChecked == value)
                     return;
                 isChecked = value;
                 onChanged?.Invoke(value);
@@ -75,6 +83,9 @@ namespace Brarovo.Front.Stub
             this.isActive = isActive ?? (() => true);
         }
 
+        /// <summary>Opens the on-screen keyboard with a text; OK hands the typed text back.</summary>
+        public static Action<string, Action<string>> OpenKeyboard { get; set; }
+
         public bool IsActive => isActive();
 
         public string Text
@@ -88,6 +99,14 @@ namespace Brarovo.Front.Stub
                 if ((value ?? string.Empty) != Text)
                     set(value ?? string.Empty);
             }
+        }
+
+        /// <summary>Touching the box opens the on-screen keyboard, which types into it.</summary>
+        public void Click()
+        {
+            if (!IsActive)
+                throw new InvalidOperationException("Поле недоступно для ввода");
+            OpenKeyboard(Text, text => Text = text);
         }
     }
 
@@ -126,15 +145,21 @@ namespace Brarovo.Front.Stub
 
         public T SelectedItem { get; private set; }
 
+        /// <summary>The items selected since the last click: a click selects one item, Select adds one.</summary>
+        public List<T> SelectedItems { get; } = new List<T>();
+
         public void Select(T item)
         {
             if (!Items.Contains(item))
                 throw new InvalidOperationException($"Элемент {item} не найден в списке");
             SelectedItem = item;
+            if (!SelectedItems.Contains(item))
+                SelectedItems.Add(item);
         }
 
         public void Click(T item)
         {
+            SelectedItems.Clear();
             Select(item);
             onClick?.Invoke(item);
         }
@@ -148,6 +173,10 @@ namespace Brarovo.Front.Stub
         }
 
         /// <summary>Forgets the selection.</summary>
-        public void Clear() => SelectedItem = default;
+        public void Clear()
+        {
+            SelectedItem = default;
+            SelectedItems.Clear();
+        }
     }
 }

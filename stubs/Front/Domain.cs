@@ -7,7 +7,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Stub
 {
     /// <summary>A user of the Front, who logs in with a card.</summary>
-    internal sealed class StaffUser
+    internal sealed partial class StaffUser
     {
         public string Name { get; set; }
         public string Card { get; set; }
@@ -30,7 +30,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>A line of an order, with its kitchen progress.</summary>
-    internal sealed class OrderLine : IOrderItem
+    internal sealed partial class OrderLine : IOrderItem
     {
         public string Name { get; set; }
         public decimal Price { get; set; }
@@ -47,7 +47,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>A customer on file, or the customer being entered on a delivery.</summary>
-    internal sealed class Customer : ICustomer
+    internal sealed partial class Customer : ICustomer
     {
         public string Name { get; set; } = string.Empty;
         public string Surname { get; set; } = string.Empty;
@@ -67,7 +67,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>The order of a delivery.</summary>
-    internal sealed class Order : IOrder
+    internal sealed partial class Order : IOrder
     {
         private readonly Delivery delivery;
 
@@ -88,7 +88,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>A delivery: the record that is kept, or the copy a view edits.</summary>
-    internal sealed class Delivery : IDeliveryViewModel
+    internal sealed partial class Delivery : IDeliveryViewModel
     {
         public Delivery()
         {
@@ -126,7 +126,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>Everything the Front keeps: users, menu, customers and deliveries.</summary>
-    internal sealed class Store
+    internal sealed partial class Store
     {
         private int lastNumber;
 

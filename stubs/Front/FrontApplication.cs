@@ -17,7 +17,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>The stand-in Front: its state, its screens and its card reader.</summary>
-    public sealed class FrontApplication : IFrontApplication, IViewManager
+    public sealed partial class FrontApplication : IFrontApplication, IViewManager
     {
         private static readonly TimeSpan DefaultTimeout = TimeSpan.FromSeconds(2);
         private readonly List<object> popups = new List<object>();
@@ -34,6 +34,7 @@ namespace Brarovo.Front.Stub
             Payment = new PaymentView(this);
             CustomerSearch = new StringSearchCustomerPopup(this);
             Message = new MessagePopup(this);
+            TextBox.OpenKeyboard = (text, onOk) => Keyboard.Show(text, onOk);
             view = Login;
         }
 

@@ -19,7 +19,7 @@ namespace Brarovo.Front.Stub
             this.app = app;
             deliveries = new ListBox<IDelivery>(Visible, d => Open((Delivery)d));
             lstStatuses = new ListBox<DeliveryStatus>(StatusesOfSelected, SetStatus);
-            chkKeyboard = new CheckBox(true);
+            chkKeyboard = new CheckBox(() => app.KeyboardOn, on => app.KeyboardOn = on);
             chkShowClosed = new CheckBox(false);
             chkShowCancelled = new CheckBox(false);
             btnBack = new Button("Назад", null, () => app.Show(app.Operations));

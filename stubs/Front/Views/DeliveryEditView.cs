@@ -26,11 +26,11 @@ namespace Brarovo.Front.Stub
             lstOrderTypes = new ListBox<IOrderType>(() => app.Store.OrderTypes, type => Edit(() => draft.OrderType = (OrderTypeInfo)type));
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text));
             txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)));
-            btnApply = new Button("Сохранить", () => edited, Save);
+            btnApply = new Button("Сохранить", () => edited && dataTab, Save);
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
-            btnCancel = new Button("Выход", null, Exit);
+            btnCancel = new Button("Выход", () => dataTab, Exit);
         }
 
         public IDeliveryViewModel Model => draft;
@@ -58,8 +58,7 @@ namespace Brarovo.Front.Stub
         {
             draft = delivery.Clone();
             edited = false;
-            dataTab = true;
-            app.Show(this);
+            OpenOnRememberedTab();
         }
 
         /// <summary>Opens a new delivery of that type, for a customer on file or for a new one.</summary>
@@ -73,8 +72,7 @@ namespace Brarovo.Front.Stub
                 Customer = customer?.Clone() ?? new Customer()
             };
             edited = false;
-            dataTab = true;
-            app.Show(this);
+            OpenOnRememberedTab();
         }
 
         private void Edit(System.Action change)

@@ -33,7 +33,7 @@ namespace Brarovo.Front.Stub
         public void Open(Delivery delivery)
         {
             draft = delivery.Clone();
-            dataTab = true;
+            dataTab = app.DataTabRemembered;
             app.Show(this);
         }
     }

@@ -25,6 +25,7 @@ namespace Brarovo.Front.Stub
                 return;
             }
             app.CurrentUser = user;
+            app.DataTabRemembered = false;
             app.Show(app.Operations);
         }
     }

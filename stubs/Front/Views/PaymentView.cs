@@ -39,6 +39,7 @@ namespace Brarovo.Front.Stub
         public void Open(Delivery kept)
         {
             delivery = kept;
+            prepaid = null;
             cash = card = bonus = string.Empty;
             app.Show(this);
         }
@@ -46,6 +47,11 @@ namespace Brarovo.Front.Stub
         /// <summary>Closes the delivery; a pickup order takes its bill with it.</summary>
         private void Pay()
         {
+            if (prepaid != null)
+            {
+                TakePrepayment();
+                return;
+            }
             delivery.Status = DeliveryStatus.Closed;
             delivery.Order.State = TableServiceState.Closed;
             if (!delivery.OrderType.IsCourier)

@@ -38,6 +38,7 @@ namespace Brarovo.Front.Stub
             orderType = type;
             search = string.Empty;
             items.Clear();
+            ExpandKeyboardAsSet();
             app.ShowPopup(this);
         }
 

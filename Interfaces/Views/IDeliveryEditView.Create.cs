@@ -1,0 +1,33 @@
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Models;
+
+namespace Brarovo.Front.Automation.Interfaces.Views
+{
+    /// <summary>The edit view's phones, courier, prepayment, order lines and the buttons of its order tab.</summary>
+    public partial interface IDeliveryEditView
+    {
+        /// <summary>Opens the list of the customer's phones.</summary>
+        IButton btnCustomerPhoneSelect { get; }
+
+        /// <summary>The customer's e-mail.</summary>
+        ITextBox txtCustomerEmail { get; }
+
+        /// <summary>The staff who can take the delivery; a click makes one the courier.</summary>
+        IListBox<ICourier> lstCouriers { get; }
+
+        /// <summary>Takes a prepayment for the order at the payment screen.</summary>
+        IButton btnPrepayment { get; }
+
+        /// <summary>Opens the keyboard for a comment on the clicked line.</summary>
+        IButton btnProductComment { get; }
+
+        /// <summary>Removes the selected lines.</summary>
+        IButton btnDelete { get; }
+
+        /// <summary>Leaves the delivery, from the order tab.</summary>
+        IButton btnCancelOpened { get; }
+
+        /// <summary>Goes back to the list, from the order tab.</summary>
+        IButton btnGoBackOpened { get; }
+    }
+}

@@ -1,0 +1,74 @@
+// Stand-in for the Front application: the edit view's phones list, courier, prepayment, comment
+// lines, the exits of its order tab and the tab it opens on.
+using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Controls;
+using Brarovo.Front.Automation.Interfaces.Models;
+
+namespace Brarovo.Front.Stub
+{
+    /// <summary>The parts of the edit view used while a delivery is made.</summary>
+    internal sealed partial class DeliveryEditView
+    {
+        private IButton customerPhoneSelect, prepayment, productComment, cancelOpened, goBackOpened;
+        private ITextBox customerEmail;
+        private IListBox<ICourier> couriers;
+
+        public IButton btnCustomerPhoneSelect => customerPhoneSelect ??= new Button("Телефоны", null,
+            () => app.StringList.Show(() => draft.Customer.Phones, EditPhone));
+
+        public ITextBox txtCustomerEmail => customerEmail ??=
+            new TextBox(() => draft.Customer.Email, text => Edit(() => draft.Customer.Email = text));
+
+        public IListBox<ICourier> lstCouriers => couriers ??=
+            new ListBox<ICourier>(() => app.Store.Users, user => Edit(() => draft.Courier = (StaffUser)user));
+
+        /// <summary>A prepayment stores the delivery, so it needs dishes and the data a save needs.</summary>
+        public IButton btnPrepayment => prepayment ??= new Button("Аванс",
+            () => IsValid && draft.Order.Lines.Any(l => !l.IsComment), TakePrepayment);
+
+        /// <summary>A comment goes on a dish clicked in the order.</summary>
+        public IButton btnProductComment => productComment ??= new Button("Комментарий",
+            () => ClickedLine is OrderLine line && !line.IsComment,
+            () => app.Keyboard.Show(string.Empty, AddComment));
+
+        public IButton btnCancelOpened => cancelOpened ??= new Button("Выход", () => !dataTab, Exit);
+
+        public IButton btnGoBackOpened => goBackOpened ??= new Button("Назад", () => !dataTab, Exit);
+
+        private OrderLine ClickedLine => ((ListBox<IOrderItem>)lstOrderItems).SelectedItem as OrderLine;
+
+        /// <summary>A delivery opens on the tab it was last sent from; the list forgets the lines chosen before.</summary>
+        private void OpenOnRememberedTab()
+        {
+            dataTab = app.DataTabRemembered;
+            ((ListBox<IOrderItem>)lstOrderItems).Clear();
+            app.Show(this);
+        }
+
+        /// <summary>Types a phone on the phone keyboard: a new one becomes the main phone, an edited one keeps its place.</summary>
+        private void EditPhone(string old) => app.PhoneKeyboard.Show(old, phone => Edit(() =>
+        {
+            var phones = draft.Customer.Phones;
+            if (old == null)
+                phones.Insert(0, phone);
+            else
+                phones[phones.IndexOf(old)] = phone;
+        }));
+
+        /// <summary>The comment becomes a line of its own right after the dish, at no price.</summary>
+        private void AddComment(string text)
+        {
+            var line = ClickedLine;
+            Edit(() => draft.Order.Lines.Insert(draft.Order.Lines.IndexOf(line) + 1, new OrderLine { Name = text, IsComment = true }));
+        }
+
+        /// <summary>Pays the order in advance at the payment screen, which stores the delivery.</summary>
+        private void TakePrepayment() => app.Payment.OpenPrepayment(draft, sum =>
+        {
+            draft.Prepayment = sum;
+            app.Store.Commit(draft);
+            edited = false;
+            app.Show(this);
+        });
+    }
+}
