@@ -3,13 +3,12 @@ using Brarovo.Front.Automation.Interfaces.Models;
 
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
-    /// <summary>Asks why a delivery is cancelled.</summary>
+    /// <summary>Asks why a delivery is cancelled; cancel keeps it.</summary>
     public interface IChooseCancelCauseTypePopup
     {
-        /// <summary>The causes; a click chooses one.</summary>
+        /// <summary>The cancel causes.</summary>
         IListBox<IRemovalType> lstRemovalTypes { get; }
-
-        /// <summary>Cancels the delivery for the chosen cause.</summary>
         IButton btnOk { get; }
+        IButton btnCancel { get; }
     }
 }

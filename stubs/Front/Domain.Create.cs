@@ -1,4 +1,4 @@
-// Stand-in for the Front application: what a delivery keeps of its courier, prepayment, comment lines
+// Stand-in for the Front application: what a delivery keeps of its courier, comment lines
 // and locked order, and the customer's e-mail.
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,12 @@ namespace Brarovo.Front.Stub
         public bool IsComment { get; set; }
     }
 
+    /// <summary>The way of removing dishes that writes nothing off.</summary>
+    internal sealed partial class RemovalType
+    {
+        public const string WithoutWriteOff = "Без списания";
+    }
+
     /// <summary>The customer's e-mail.</summary>
     internal sealed partial class Customer
     {
@@ -31,13 +37,10 @@ namespace Brarovo.Front.Stub
         public IList<IOrderItem> OrderItems => Items;
     }
 
-    /// <summary>The courier, the prepayment, when the delivery was made and whether its order is locked.</summary>
+    /// <summary>The courier, when the delivery was made and whether its order is locked.</summary>
     internal sealed partial class Delivery
     {
         public StaffUser Courier { get; set; }
-
-        /// <summary>The sum paid in advance.</summary>
-        public decimal Prepayment { get; set; }
 
         /// <summary>When the delivery was made.</summary>
         public DateTime Created { get; set; } = DateTime.Now;

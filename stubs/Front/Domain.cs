@@ -29,6 +29,13 @@ namespace Brarovo.Front.Stub
         public override string ToString() => Name;
     }
 
+    /// <summary>A way of taking dishes off an order, or a cause for cancelling a delivery.</summary>
+    internal sealed partial class RemovalType : IRemovalType
+    {
+        public string Name { get; set; }
+        public override string ToString() => Name;
+    }
+
     /// <summary>A line of an order, with its kitchen progress.</summary>
     internal sealed partial class OrderLine : IOrderItem
     {
@@ -107,7 +114,13 @@ namespace Brarovo.Front.Stub
         /// <summary>Whether a delivery bill has been printed for the current lines.</summary>
         public bool BillPrinted { get; set; }
 
+        public bool HasProblem { get; set; }
+        public string ProblemComment { get; set; } = string.Empty;
+
         public bool IsFinished => Status == DeliveryStatus.Closed || Status == DeliveryStatus.Cancelled;
+
+        /// <summary>Whether the required customer data is filled.</summary>
+        public bool HasRequiredData => !string.IsNullOrWhiteSpace(Customer.Name) && Phones.IsValid(Customer.MainPhone);
 
         IOrderType IDelivery.OrderType => OrderType;
         IOrder IDelivery.Order => Order;
@@ -135,6 +148,8 @@ namespace Brarovo.Front.Stub
         public List<OrderTypeInfo> OrderTypes { get; } = new List<OrderTypeInfo>();
         public List<Customer> Customers { get; } = new List<Customer>();
         public List<Delivery> Deliveries { get; } = new List<Delivery>();
+        public List<RemovalType> RemovalTypes { get; } = new List<RemovalType>();
+        public List<RemovalType> CancelCauses { get; } = new List<RemovalType>();
 
         public OrderTypeInfo CourierType => OrderTypes.First(t => t.IsCourier);
         public OrderTypeInfo PickupType => OrderTypes.First(t => !t.IsCourier);
@@ -147,6 +162,7 @@ namespace Brarovo.Front.Stub
         public Delivery Commit(Delivery draft)
         {
             var kept = draft.Clone();
+            kept.Customer = KeepCustomer(draft.Customer);
             kept.IsSaved = true;
             draft.IsSaved = true;
             var index = Deliveries.FindIndex(d => d.Number == draft.Number);

@@ -1,20 +1,16 @@
 // Stand-in for the Front application: the popups and settings used while a delivery is created.
 namespace Brarovo.Front.Stub
 {
-    /// <summary>The keyboards, the string list, the removal popups and the settings they follow.</summary>
+    /// <summary>The keyboards, the string list and the settings they follow.</summary>
     public sealed partial class FrontApplication
     {
         private KeyboardPopup keyboard;
         private StringListEditPopup stringList;
         private PhoneKeyboardPopup phoneKeyboard;
-        private ChooseRemovalTypePopup removalType;
-        private ChooseCancelCauseTypePopup cancelCause;
 
         internal KeyboardPopup Keyboard => keyboard ??= new KeyboardPopup(this);
         internal StringListEditPopup StringList => stringList ??= new StringListEditPopup(this);
         internal PhoneKeyboardPopup PhoneKeyboard => phoneKeyboard ??= new PhoneKeyboardPopup(this);
-        internal ChooseRemovalTypePopup RemovalType => removalType ??= new ChooseRemovalTypePopup(this);
-        internal ChooseCancelCauseTypePopup CancelCause => cancelCause ??= new ChooseCancelCauseTypePopup(this);
 
         /// <summary>The on-screen keyboard setting, one for the whole Front; it starts on.</summary>
         internal bool KeyboardOn { get; set; } = true;

@@ -34,6 +34,10 @@ namespace Brarovo.Front.Stub
             Payment = new PaymentView(this);
             CustomerSearch = new StringSearchCustomerPopup(this);
             Message = new MessagePopup(this);
+            RemovalTypeChoice = new ChooseRemovalTypePopup(this);
+            CancelCauseChoice = new ChooseCancelCauseTypePopup(this);
+            DateTimeChoice = new DateTimePopup(this);
+            Problem = new DeliveryProblemPopup(this);
             TextBox.OpenKeyboard = (text, onOk) => Keyboard.Show(text, onOk);
             view = Login;
         }
@@ -53,6 +57,10 @@ namespace Brarovo.Front.Stub
         internal PaymentView Payment { get; }
         internal StringSearchCustomerPopup CustomerSearch { get; }
         internal MessagePopup Message { get; }
+        internal ChooseRemovalTypePopup RemovalTypeChoice { get; }
+        internal ChooseCancelCauseTypePopup CancelCauseChoice { get; }
+        internal DateTimePopup DateTimeChoice { get; }
+        internal DeliveryProblemPopup Problem { get; }
 
         public IViewManager ViewManager => this;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Front application: the edit view's phones list, courier, prepayment, comment
+// Stand-in for the Front application: the edit view's phones list, courier, comment
 // lines, the exits of its order tab and the tab it opens on.
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Controls;
@@ -9,7 +9,7 @@ namespace Brarovo.Front.Stub
     /// <summary>The parts of the edit view used while a delivery is made.</summary>
     internal sealed partial class DeliveryEditView
     {
-        private IButton customerPhoneSelect, prepayment, productComment, cancelOpened, goBackOpened;
+        private IButton customerPhoneSelect, productComment, sendDeliveryOpened, cancelOpened, goBackOpened;
         private ITextBox customerEmail;
         private IListBox<ICourier> couriers;
 
@@ -22,14 +22,12 @@ namespace Brarovo.Front.Stub
         public IListBox<ICourier> lstCouriers => couriers ??=
             new ListBox<ICourier>(() => app.Store.Users, user => Edit(() => draft.Courier = (StaffUser)user));
 
-        /// <summary>A prepayment stores the delivery, so it needs dishes and the data a save needs.</summary>
-        public IButton btnPrepayment => prepayment ??= new Button("Аванс",
-            () => IsValid && draft.Order.Lines.Any(l => !l.IsComment), TakePrepayment);
-
         /// <summary>A comment goes on a dish clicked in the order.</summary>
         public IButton btnProductComment => productComment ??= new Button("Комментарий",
             () => ClickedLine is OrderLine line && !line.IsComment,
             () => app.Keyboard.Show(string.Empty, AddComment));
+
+        public IButton btnSendDeliveryOpened => sendDeliveryOpened ??= new Button("Отправить", () => !dataTab && CanSend, Send);
 
         public IButton btnCancelOpened => cancelOpened ??= new Button("Выход", () => !dataTab, Exit);
 
@@ -61,14 +59,5 @@ namespace Brarovo.Front.Stub
             var line = ClickedLine;
             Edit(() => draft.Order.Lines.Insert(draft.Order.Lines.IndexOf(line) + 1, new OrderLine { Name = text, IsComment = true }));
         }
-
-        /// <summary>Pays the order in advance at the payment screen, which stores the delivery.</summary>
-        private void TakePrepayment() => app.Payment.OpenPrepayment(draft, sum =>
-        {
-            draft.Prepayment = sum;
-            app.Store.Commit(draft);
-            edited = false;
-            app.Show(this);
-        });
     }
 }

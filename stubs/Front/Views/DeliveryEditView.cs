@@ -31,6 +31,7 @@ namespace Brarovo.Front.Stub
             btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", () => dataTab, Exit);
+            InitLifecycle();
         }
 
         public IDeliveryViewModel Model => draft;
@@ -51,7 +52,7 @@ namespace Brarovo.Front.Stub
         public bool IsDataTab => dataTab;
 
         /// <summary>Whether the required customer data is filled.</summary>
-        private bool IsValid => !string.IsNullOrWhiteSpace(draft.Customer.Name) && Phones.IsValid(draft.Customer.MainPhone);
+        private bool IsValid => draft.HasRequiredData;
 
         /// <summary>Opens a kept delivery for editing.</summary>
         public void Open(Delivery delivery)
@@ -101,6 +102,11 @@ namespace Brarovo.Front.Stub
             if (!IsValid)
             {
                 app.Message.Show("Не заполнены обязательные поля доставки.", onOk: () => { });
+                return;
+            }
+            if (!draft.IsSaved && app.Store.BlackListWarning(draft) is string warning)
+            {
+                app.BlackListWarning.Show(warning, StoreAndLeave);
                 return;
             }
             StoreAndLeave();

@@ -18,7 +18,8 @@ namespace Brarovo.Front.Stub
             btnDeliveryDataTab = new Button("Доставка", null, () => dataTab = true);
             btnDeliveryOrderTab = new Button("Заказ", null, () => dataTab = false);
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished);
-            btnCancel = new Button("Выход", null, () => app.Show(app.List));
+            btnCancel = new Button("Выход", () => dataTab, () => app.Show(app.List));
+            InitLifecycle();
         }
 
         public IDeliveryViewModel Model => draft;
