@@ -19,6 +19,9 @@ namespace Brarovo.Front.Automation.Interfaces.Models
     /// <summary>What a delivery holds from its creation on.</summary>
     public partial interface IDelivery
     {
+        /// <summary>The comment to the order.</summary>
+        string Comments { get; }
+
         /// <summary>The order as locked when the delivery was sent; null before that.</summary>
         ILockedOrder LockedOrder { get; }
     }

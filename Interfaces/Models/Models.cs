@@ -109,6 +109,9 @@ namespace Brarovo.Front.Automation.Interfaces.Models
         /// <summary>The customer.</summary>
         ICustomer Customer { get; }
 
+        /// <summary>The delivery address.</summary>
+        IAddress Address { get; }
+
         /// <summary>Whether the delivery is marked as a problem.</summary>
         bool HasProblem { get; }
 

@@ -3,7 +3,7 @@ using Brarovo.Front.Automation.Interfaces.Controls;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>Marks the customer of a delivery high-risk, with the reason, or clears the mark.</summary>
-    public interface ICustomerBlackListInfoEditPopup
+    public partial interface ICustomerBlackListInfoEditPopup
     {
         /// <summary>Whether the customer is high-risk.</summary>
         ICheckBox chkInBlackList { get; }

@@ -12,6 +12,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>The customer's e-mail.</summary>
         ITextBox txtCustomerEmail { get; }
 
+        /// <summary>The comment to the order.</summary>
+        ITextBox txtComments { get; }
+
         /// <summary>The staff who can take the delivery; a click makes one the courier.</summary>
         IListBox<ICourier> lstCouriers { get; }
 

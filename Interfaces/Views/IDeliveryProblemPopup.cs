@@ -3,7 +3,7 @@ using Brarovo.Front.Automation.Interfaces.Controls;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>The popup that marks a delivery as a problem and takes the comment.</summary>
-    public interface IDeliveryProblemPopup
+    public partial interface IDeliveryProblemPopup
     {
         /// <summary>The problem mark.</summary>
         ICheckBox chkProblem { get; }

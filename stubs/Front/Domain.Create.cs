@@ -42,6 +42,9 @@ namespace Brarovo.Front.Stub
     {
         public StaffUser Courier { get; set; }
 
+        /// <summary>The comment to the order.</summary>
+        public string Comments { get; set; } = string.Empty;
+
         /// <summary>When the delivery was made.</summary>
         public DateTime Created { get; set; } = DateTime.Now;
 

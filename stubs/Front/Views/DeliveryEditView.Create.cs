@@ -10,7 +10,7 @@ namespace Brarovo.Front.Stub
     internal sealed partial class DeliveryEditView
     {
         private IButton customerPhoneSelect, productComment, sendDeliveryOpened, cancelOpened, goBackOpened;
-        private ITextBox customerEmail;
+        private ITextBox customerEmail, comments;
         private IListBox<ICourier> couriers;
 
         public IButton btnCustomerPhoneSelect => customerPhoneSelect ??= new Button("Телефоны", null,
@@ -18,6 +18,9 @@ namespace Brarovo.Front.Stub
 
         public ITextBox txtCustomerEmail => customerEmail ??=
             new TextBox(() => draft.Customer.Email, text => Edit(() => draft.Customer.Email = text));
+
+        public ITextBox txtComments => comments ??=
+            new TextBox(() => draft.Comments, text => Edit(() => draft.Comments = text));
 
         public IListBox<ICourier> lstCouriers => couriers ??=
             new ListBox<ICourier>(() => app.Store.Users, user => Edit(() => draft.Courier = (StaffUser)user));

@@ -1,3 +1,4 @@
+using Brarovo.Front.Automation.Interfaces.Controls;
 using Brarovo.Front.Automation.Interfaces.Views;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common
@@ -12,6 +13,15 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common
         {
             popup.txtInput.Text = text;
             popup.btnOk.Click();
+        }
+
+        /// <summary>Touches the box and types the text on the on-screen keyboard it opens; null types nothing.</summary>
+        public static void TypeByKeyboard(this ITextBox textBox, string text)
+        {
+            if (text == null)
+                return;
+            textBox.Click();
+            FixtureManager.Application.ViewManager.WaitForNavigate<IKeyboardPopup>().EnterText(text);
         }
     }
 }
