@@ -6,14 +6,8 @@ namespace Brarovo.Front.Automation.Interfaces.Views
     /// <summary>The edit view's phones, courier, order lines and the buttons of its order tab.</summary>
     public partial interface IDeliveryEditView
     {
-        /// <summary>Opens the list of the customer's phones.</summary>
-        IButton btnCustomerPhoneSelect { get; }
-
         /// <summary>The customer's e-mail.</summary>
         ITextBox txtCustomerEmail { get; }
-
-        /// <summary>The comment to the order.</summary>
-        ITextBox txtComments { get; }
 
         /// <summary>The staff who can take the delivery; a click makes one the courier.</summary>
         IListBox<ICourier> lstCouriers { get; }

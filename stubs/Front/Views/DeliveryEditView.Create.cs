@@ -9,18 +9,12 @@ namespace Brarovo.Front.Stub
     /// <summary>The parts of the edit view used while a delivery is made.</summary>
     internal sealed partial class DeliveryEditView
     {
-        private IButton customerPhoneSelect, productComment, sendDeliveryOpened, cancelOpened, goBackOpened;
-        private ITextBox customerEmail, comments;
+        private IButton productComment, sendDeliveryOpened, cancelOpened, goBackOpened;
+        private ITextBox customerEmail;
         private IListBox<ICourier> couriers;
-
-        public IButton btnCustomerPhoneSelect => customerPhoneSelect ??= new Button("Телефоны", null,
-            () => app.StringList.Show(() => draft.Customer.Phones, EditPhone));
 
         public ITextBox txtCustomerEmail => customerEmail ??=
             new TextBox(() => draft.Customer.Email, text => Edit(() => draft.Customer.Email = text));
-
-        public ITextBox txtComments => comments ??=
-            new TextBox(() => draft.Comments, text => Edit(() => draft.Comments = text));
 
         public IListBox<ICourier> lstCouriers => couriers ??=
             new ListBox<ICourier>(() => app.Store.Users, user => Edit(() => draft.Courier = (StaffUser)user));

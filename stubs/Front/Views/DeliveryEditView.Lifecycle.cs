@@ -42,12 +42,20 @@ namespace Brarovo.Front.Stub
 
         private bool CanSend => draft.OrderType.IsCourier && IsValid && draft.Order.Lines.Any();
 
-        /// <summary>
-        /// Sends the courier delivery, which locks its order: with its courier chosen it is on its way
-        /// with the bill, else it waits for its courier. Deliveries open from then on on the tab it
-        /// was sent from.
-        /// </summary>
+        /// <summary>Sends the courier delivery, after a warning if its customer is high-risk.</summary>
         private void Send()
+        {
+            if (draft.Customer.InBlackList)
+                app.BlackListWarning.Show(Store.CustomerWarning(draft.Customer), SendNow);
+            else
+                SendNow();
+        }
+
+        /// <summary>
+        /// Sending locks the order: with its courier chosen the delivery is on its way with the bill,
+        /// else it waits for its courier. Deliveries open from then on on the tab it was sent from.
+        /// </summary>
+        private void SendNow()
         {
             app.DataTabRemembered = dataTab;
             draft.IsLocked = true;

@@ -9,10 +9,11 @@ using Brarovo.Front.Automation.Interfaces.Views;
 namespace Brarovo.Front.Stub
 {
     /// <summary>The edit view of a new or active delivery.</summary>
-    internal sealed partial class DeliveryEditView : IDeliveryEditView
+    internal sealed partial class DeliveryEditView : IDeliveryEditView, ICardReader
     {
         private readonly FrontApplication app;
         private Delivery draft;
+        private IDeliveryViewModel model;
         private bool edited;
         private bool dataTab = true;
 
@@ -24,17 +25,21 @@ namespace Brarovo.Front.Stub
             lstMenu = new ListBox<IMenuItem>(() => app.Store.Menu, item => AddLine((MenuItem)item));
             lstOrderItems = new ListBox<IOrderItem>(() => draft.Order.Items);
             lstOrderTypes = new ListBox<IOrderType>(() => app.Store.OrderTypes, type => Edit(() => draft.OrderType = (OrderTypeInfo)type));
-            txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text));
-            txtCustomerPhone = new TextBox(() => draft.Customer.MainPhone, text => Edit(() => SetMainPhone(text)));
+            txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text), CustomerEditable);
+            txtCustomerPhone = new TextBox(() => Phones.Format(draft.Customer.MainPhone), text => Edit(() => SetMainPhone(Phones.Normalize(text))),
+                CustomerEditable);
             btnApply = new Button("Сохранить", () => edited && dataTab, Save);
+            btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, ApplyOpened);
+            btnDiscounts = new Button("Скидки", () => !dataTab, () => app.Discounts.Show());
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted), Print);
-            btnCooked = new Button("Приготовлено", () => draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
+            btnCooked = new Button("Приготовлено", () => IsValid && draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier, CloseOrder);
             btnCancel = new Button("Выход", () => dataTab, Exit);
+            btnPrepayment = new Button("Аванс", () => IsValid && draft.Due > 0, Prepay);
             InitLifecycle();
         }
 
-        public IDeliveryViewModel Model => draft;
+        public IDeliveryViewModel Model => model ??= LiveModel.Of(() => draft);
         public IButton btnDeliveryDataTab { get; }
         public IButton btnDeliveryOrderTab { get; }
         public IListBox<IMenuItem> lstMenu { get; }
@@ -43,13 +48,19 @@ namespace Brarovo.Front.Stub
         public ITextBox txtCustomerName { get; }
         public ITextBox txtCustomerPhone { get; }
         public IButton btnApply { get; }
+        public IButton btnApplyOpened { get; }
+        public IButton btnDiscounts { get; }
         public IButton btnPrint { get; }
         public IButton btnCooked { get; }
         public IButton btnCloseOrder { get; }
         public IButton btnCancel { get; }
+        public IButton btnPrepayment { get; }
 
         /// <summary>Whether the tab with the customer and address is shown.</summary>
         public bool IsDataTab => dataTab;
+
+        /// <summary>The customer's data can be changed by a user with the right to.</summary>
+        private bool CustomerEditable() => app.Allows(Rights.EditCustomer);
 
         /// <summary>Whether the required customer data is filled.</summary>
         private bool IsValid => draft.HasRequiredData;
@@ -70,9 +81,11 @@ namespace Brarovo.Front.Stub
                 Number = app.Store.NextNumber(),
                 OrderType = orderType,
                 Status = DeliveryStatus.New,
-                Customer = customer?.Clone() ?? new Customer()
+                Customer = customer?.Clone() ?? new Customer(),
+                Address = app.Store.AddressFor(customer)
             };
-            edited = false;
+            // A delivery started with a customer's data holds changes not saved yet.
+            edited = customer != null;
             OpenOnRememberedTab();
         }
 
@@ -82,11 +95,16 @@ namespace Brarovo.Front.Stub
             edited = true;
         }
 
-        /// <summary>A new line drops the printed bill: it no longer shows the order.</summary>
+        /// <summary>
+        /// A new line drops the printed bill: it no longer shows the order. Its department's automatic
+        /// discount comes with it.
+        /// </summary>
         private void AddLine(MenuItem item) => Edit(() =>
         {
-            draft.Order.Lines.Add(new OrderLine { Name = item.Name, Price = item.Price });
+            draft.Order.Lines.Add(new OrderLine { Name = item.Name, Price = item.Price, Category = item.Category, Department = item.Department });
             draft.BillPrinted = false;
+            foreach (var automatic in app.Store.DiscountTypes.Where(t => t.Department != null && t.Department == item.Department))
+                automatic.PutOn(draft.Order);
         });
 
         private void SetMainPhone(string phone)
@@ -95,21 +113,6 @@ namespace Brarovo.Front.Stub
                 draft.Customer.Phones.Add(phone);
             else
                 draft.Customer.Phones[0] = phone;
-        }
-
-        private void Save()
-        {
-            if (!IsValid)
-            {
-                app.Message.Show("Не заполнены обязательные поля доставки.", onOk: () => { });
-                return;
-            }
-            if (!draft.IsSaved && app.Store.BlackListWarning(draft) is string warning)
-            {
-                app.BlackListWarning.Show(warning, StoreAndLeave);
-                return;
-            }
-            StoreAndLeave();
         }
 
         /// <summary>Sends the unprinted lines to the kitchen.</summary>
@@ -127,10 +130,14 @@ namespace Brarovo.Front.Stub
             StoreAndLeave();
         }
 
+        /// <summary>Closing needs the right to close deliveries, or a card of a user who has it.</summary>
         private void CloseOrder()
         {
-            app.Payment.Open(app.Store.Commit(draft));
+            app.Authorize(Rights.CloseDelivery, () => app.Payment.Open(app.Store.Commit(draft)));
         }
+
+        /// <summary>A prepayment stores the delivery as it is and takes the money.</summary>
+        private void Prepay() => app.Payment.OpenPrepayment(app.Store.Commit(draft));
 
         private void Exit()
         {

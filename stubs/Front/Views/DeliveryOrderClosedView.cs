@@ -10,6 +10,7 @@ namespace Brarovo.Front.Stub
     {
         private readonly FrontApplication app;
         private Delivery draft;
+        private IDeliveryViewModel model;
         private bool dataTab = true;
 
         public DeliveryOrderClosedView(FrontApplication app)
@@ -17,13 +18,14 @@ namespace Brarovo.Front.Stub
             this.app = app;
             btnDeliveryDataTab = new Button("Доставка", null, () => dataTab = true);
             btnDeliveryOrderTab = new Button("Заказ", null, () => dataTab = false);
-            txtCustomerName = new TextBox(() => draft.Customer.Name, text => draft.Customer.Name = text, () => !draft.IsFinished);
-            txtHouse = new TextBox(() => draft.Address.House, text => draft.Address.House = text, () => !draft.IsFinished);
+            txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text),
+                () => !draft.IsFinished && app.Allows(Rights.EditCustomer));
+            txtHouse = new TextBox(() => draft.Address.House, text => Edit(() => draft.Address.House = text), () => !draft.IsFinished);
             btnCancel = new Button("Выход", () => dataTab, () => app.Show(app.List));
             InitLifecycle();
         }
 
-        public IDeliveryViewModel Model => draft;
+        public IDeliveryViewModel Model => model ??= LiveModel.Of(() => draft);
         public IButton btnDeliveryDataTab { get; }
         public IButton btnDeliveryOrderTab { get; }
         public ITextBox txtCustomerName { get; }
@@ -36,6 +38,7 @@ namespace Brarovo.Front.Stub
         public void Open(Delivery delivery)
         {
             draft = delivery.Clone();
+            edited = false;
             dataTab = app.DataTabRemembered;
             app.Show(this);
         }

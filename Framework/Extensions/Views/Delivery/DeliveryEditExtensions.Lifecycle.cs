@@ -14,7 +14,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         /// <summary>
         /// Sends a courier delivery (<paramref name="goNext"/>) from the tab shown: it then waits for its
         /// courier, or is on its way if one was chosen; with <paramref name="cookAll"/> the courier then
-        /// takes it on the way with the bill. Ends on the list.
+        /// takes it on the way with the bill. The warning about a high-risk customer is confirmed. Ends on
+        /// the list.
         /// </summary>
         /// <param name="printCheck">Prints the delivery bill before the send.</param>
         /// <param name="confirmPrint">Prints the delivery bill before the send.</param>
@@ -31,6 +32,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             if (goNext)
             {
                 (view.btnCancelOpened.IsActive ? view.btnSendDeliveryOpened : view.btnSendDelivery).Click();
+                if (ViewManager.ActiveView is ICustomerInBlackListWarningPopup warning)
+                    warning.btnOk.Click();
                 if (ViewManager.ActiveView is IMessagePopup question && question.btnYes.IsActive)
                     (confirmPrintPopup || canEditView ? question.btnYes : question.btnNo).Click();
                 if (fastPayment && ViewManager.ActiveView is IPaymentView payment)

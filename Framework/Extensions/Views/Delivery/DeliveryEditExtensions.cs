@@ -24,7 +24,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         }
 
         /// <summary>A phone number that passes the Front's format check.</summary>
-        public static string GetRandomPhone(this IDeliveryEditView view) => $"8999{Random.Next(1000000, 9999999)}";
+        public static string GetRandomPhone(this IDeliveryEditView view) => RandomPhone();
+
+        /// <summary>A phone number that passes the Front's format check.</summary>
+        internal static string RandomPhone() => $"8999{Random.Next(1000000, 9999999)}";
 
         /// <summary>Fills the required customer fields with random values, and a courier delivery's address.</summary>
         public static void SetRandomRequiredCustomerProperties(this IDeliveryEditView view)
@@ -74,14 +77,22 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
 
-        /// <summary>Takes the order to the payment screen.</summary>
-        public static void CloseDelivery(this IDeliveryEditView view)
+        /// <summary>
+        /// Presses Close: the payment screen follows, or the permission popup when the user may
+        /// not close deliveries; a sent delivery, shown in <paramref name="closedView"/>, is closed
+        /// there instead.
+        /// </summary>
+        public static void CloseDelivery(this IDeliveryEditView view, IDeliveryOrderClosedView closedView = null)
         {
+            if (closedView != null)
+            {
+                closedView.CloseDelivery();
+                return;
+            }
             view.btnCloseOrder.Click();
-            ViewManager.WaitForNavigate<IPaymentView>();
         }
 
-        /// <summary>Checks the buttons of a new delivery at each stage.</summary>
+        /// <summary>Checks the buttons of a new delivery at each stage, pickup or courier.</summary>
         public static void CheckDeliveryActiveFields(this IDeliveryEditView view, DeliveryCommon.NewDeliveryState state)
         {
             bool save, print, cooked, close;
@@ -92,6 +103,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
                 case DeliveryCommon.NewDeliveryState.SAVE: (save, print, cooked, close) = (false, true, false, true); break;
                 case DeliveryCommon.NewDeliveryState.PRINT: (save, print, cooked, close) = (false, false, true, true); break;
                 case DeliveryCommon.NewDeliveryState.COOK: (save, print, cooked, close) = (false, false, false, true); break;
+                case DeliveryCommon.NewDeliveryState.New:
+                case DeliveryCommon.NewDeliveryState.Filled:
+                case DeliveryCommon.NewDeliveryState.AfterSaving:
+                case DeliveryCommon.NewDeliveryState.AfterPrinting:
+                case DeliveryCommon.NewDeliveryState.AfterCooking:
+                    CheckCourierStage(view, state);
+                    return;
                 default: throw new ArgumentOutOfRangeException(nameof(state), state, "Нет проверки для этого состояния");
             }
             Assert.AreEqual(save, view.btnApply.IsActive, $"Кнопка \"Сохранить\" ({state})");
