@@ -4,7 +4,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Automation.Interfaces.Views
 {
     /// <summary>The discounts and increases of an order; a discount card swiped here applies its discount.</summary>
-    public interface IDiscountsPopup
+    public partial interface IDiscountsPopup
     {
         /// <summary>The discounts and increases that can be chosen by hand; a click puts one on the order.</summary>
         IListBox<IDiscountItem> lstAvailableItems { get; }

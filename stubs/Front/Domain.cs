@@ -103,9 +103,15 @@ namespace Brarovo.Front.Stub
         /// <summary>Each line at its price with the percentages of the discounts that reach it.</summary>
         public decimal TotalSum => Lines.Sum(l => DiscountType.PriceOf(l, Discounts));
 
-        public IList<IGuest> Guests => string.IsNullOrEmpty(delivery.Customer.FullName)
-            ? new List<IGuest>()
-            : new List<IGuest> { new Guest { Name = delivery.Customer.FullName } };
+        /// <summary>The guests added to the order beyond its customer.</summary>
+        public int AddedGuests { get; set; }
+
+        /// <summary>The customer, by full name, then the guests added, numbered from the second.</summary>
+        public IList<IGuest> Guests => (string.IsNullOrEmpty(delivery.Customer.FullName)
+                ? Enumerable.Empty<IGuest>()
+                : new IGuest[] { new Guest { Name = delivery.Customer.FullName } })
+            .Concat(Enumerable.Range(2, AddedGuests).Select(n => (IGuest)new Guest { Name = $"Гость {n}" }))
+            .ToList();
 
         public IList<IOrderItem> Items => Lines.Cast<IOrderItem>().ToList();
     }
@@ -181,7 +187,8 @@ namespace Brarovo.Front.Stub
             {
                 State = Order.State,
                 Lines = Order.Lines.Select(l => l.Clone()).ToList(),
-                Discounts = new List<DiscountType>(Order.Discounts)
+                Discounts = new List<DiscountType>(Order.Discounts),
+                AddedGuests = Order.AddedGuests
             };
             return copy;
         }

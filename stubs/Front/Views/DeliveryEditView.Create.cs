@@ -32,6 +32,17 @@ namespace Brarovo.Front.Stub
 
         private OrderLine ClickedLine => ((ListBox<IOrderItem>)lstOrderItems).SelectedItem as OrderLine;
 
+        /// <summary>
+        /// Comes back to the delivery after its prepayment: the delivery as stored, on the tab shown
+        /// before, with the edits of this visit still counted as not applied.
+        /// </summary>
+        public void Resume(Delivery kept)
+        {
+            draft = kept.Clone();
+            OrderLines.Clear();
+            app.Show(this);
+        }
+
         /// <summary>A delivery opens on the tab it was last sent from; the list forgets the lines chosen before.</summary>
         private void OpenOnRememberedTab()
         {

@@ -65,7 +65,7 @@ namespace Brarovo.Front.Stub
             if (prepayment)
             {
                 delivery.Prepaid += Due;
-                app.Edit.Open(delivery);
+                app.Edit.Resume(delivery);
                 return;
             }
             Close(delivery);

@@ -42,9 +42,6 @@ namespace Brarovo.Front.Stub
     /// <summary>The keyboard a phone is typed on: OK takes a phone of the right format, else says why not.</summary>
     internal sealed partial class PhoneKeyboardPopup : IPhoneKeyboardPopup, IPhoneKeyboardPopupModel
     {
-        /// <summary>What the Front says of a phone it cannot take.</summary>
-        public const string WrongFormat = "Введите телефон в правильном формате\r\n(например: 89991112233).";
-
         private readonly FrontApplication app;
         private Action<string> onOk;
 
@@ -72,7 +69,7 @@ namespace Brarovo.Front.Stub
         {
             if (!Phones.IsValid(Phone))
             {
-                app.Message.Show(WrongFormat, onOk: () => { });
+                app.Message.Show(Phones.FormatMessage, onOk: () => { });
                 return;
             }
             app.ClosePopup(this);

@@ -56,6 +56,28 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             ViewManager.WaitForNavigate<IKeyboardPopup>().EnterText(comment);
         }
 
+        /// <summary>
+        /// Gives the customer another address on file: the delivery goes to that house of the street,
+        /// which is filed as a new address when the delivery is stored.
+        /// </summary>
+        public static void AddDeliveryAddress(this IDeliveryEditView view, string streetName, string house)
+        {
+            view.FillDeliveryAddressInfo(street: streetName, building: house);
+        }
+
+        /// <summary>Adds a guest to the order in the discounts popup of the order tab.</summary>
+        public static void AddGuestByDiscountPopup(this IDeliveryEditView view)
+        {
+            view.OpenDeliveryOrderTab();
+            view.btnDiscounts.Click();
+            var popup = ViewManager.WaitForNavigate<IDiscountsPopup>();
+            var guests = view.Model.Order.Guests.Count;
+            popup.btnAddGuest.Click();
+            WaitHelper.WaitForEquals(() => view.Model.Order.Guests.Count, guests + 1, "Проверяем, что гость добавился в заказ");
+            popup.btnOK.Click();
+            ViewManager.WaitForNavigate<IDeliveryEditView>();
+        }
+
         /// <summary>Types the customer's data on the on-screen keyboard; a value not given (null) is left as it is.</summary>
         public static void FillDeliveryClientInfoByKeyboard(this IDeliveryEditView view, string name, string surname, string phone,
             string cardNumber, string comment, string email)
