@@ -33,21 +33,32 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
     {
         /// <summary>The city, that of the street.</summary>
         public City City => Street.City;
+        /// <summary>The street.</summary>
         public Street Street { get; set; }
+
+        /// <summary>The house number.</summary>
         public string House { get; set; } = string.Empty;
 
         /// <summary>The building (корпус).</summary>
         public string Building { get; set; } = string.Empty;
 
+        /// <summary>The flat.</summary>
         public string Flat { get; set; } = string.Empty;
+
+        /// <summary>The entrance (подъезд).</summary>
         public string Entrance { get; set; } = string.Empty;
+
+        /// <summary>The floor.</summary>
         public string Floor { get; set; } = string.Empty;
+
+        /// <summary>The doorphone code.</summary>
         public string Doorphone { get; set; } = string.Empty;
     }
 
     /// <summary>The delivery customers of the test database.</summary>
     public static class DeliveryClients
     {
+        /// <summary>A customer on file with one address, ready for any delivery.</summary>
         public static readonly DeliveryClient PetrSergeevich = new DeliveryClient
         {
             Name = "Петр", Surname = "Сергеевич", PhoneNumber = new[] { "+79161234567" },
