@@ -7,6 +7,9 @@ namespace Brarovo.Front.Automation.Interfaces.Views
     public interface IChooseRemovalTypePopup
     {
         IListBox<IRemovalType> lstRemovalTypes { get; }
+
+        /// <summary>Opens the keyboard for the comment on the removal.</summary>
+        IButton btnComment { get; }
         IButton btnOk { get; }
     }
 }

@@ -7,7 +7,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 namespace Brarovo.Front.Stub
 {
     /// <summary>A user of the Front, who logs in with a card.</summary>
-    internal sealed class StaffUser
+    internal sealed partial class StaffUser
     {
         public string Name { get; set; }
         public string Card { get; set; }
@@ -37,14 +37,14 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>A way of taking dishes off an order, or a cause for cancelling a delivery.</summary>
-    internal sealed class RemovalType : IRemovalType
+    internal sealed partial class RemovalType : IRemovalType
     {
         public string Name { get; set; }
         public override string ToString() => Name;
     }
 
     /// <summary>A line of an order, with its kitchen progress.</summary>
-    internal sealed class OrderLine : IOrderItem
+    internal sealed partial class OrderLine : IOrderItem
     {
         public string Name { get; set; }
         public decimal Price { get; set; }
@@ -84,7 +84,7 @@ namespace Brarovo.Front.Stub
     }
 
     /// <summary>The order of a delivery.</summary>
-    internal sealed class Order : IOrder
+    internal sealed partial class Order : IOrder
     {
         private readonly Delivery delivery;
 
@@ -103,15 +103,21 @@ namespace Brarovo.Front.Stub
         /// <summary>Each line at its price with the percentages of the discounts that reach it.</summary>
         public decimal TotalSum => Lines.Sum(l => DiscountType.PriceOf(l, Discounts));
 
-        public IList<IGuest> Guests => string.IsNullOrEmpty(delivery.Customer.FullName)
-            ? new List<IGuest>()
-            : new List<IGuest> { new Guest { Name = delivery.Customer.FullName } };
+        /// <summary>The guests added to the order beyond its customer.</summary>
+        public int AddedGuests { get; set; }
+
+        /// <summary>The customer, by full name, then the guests added, numbered from the second.</summary>
+        public IList<IGuest> Guests => (string.IsNullOrEmpty(delivery.Customer.FullName)
+                ? Enumerable.Empty<IGuest>()
+                : new IGuest[] { new Guest { Name = delivery.Customer.FullName } })
+            .Concat(Enumerable.Range(2, AddedGuests).Select(n => (IGuest)new Guest { Name = $"Гость {n}" }))
+            .ToList();
 
         public IList<IOrderItem> Items => Lines.Cast<IOrderItem>().ToList();
     }
 
     /// <summary>A delivery: the record that is kept, or the copy a view edits.</summary>
-    internal sealed class Delivery : IDeliveryViewModel
+    internal sealed partial class Delivery : IDeliveryViewModel
     {
         public Delivery()
         {
@@ -181,7 +187,8 @@ namespace Brarovo.Front.Stub
             {
                 State = Order.State,
                 Lines = Order.Lines.Select(l => l.Clone()).ToList(),
-                Discounts = new List<DiscountType>(Order.Discounts)
+                Discounts = new List<DiscountType>(Order.Discounts),
+                AddedGuests = Order.AddedGuests
             };
             return copy;
         }

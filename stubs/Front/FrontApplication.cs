@@ -41,6 +41,7 @@ namespace Brarovo.Front.Stub
             CancelCauseChoice = new ChooseCancelCauseTypePopup(this);
             DateTimeChoice = new DateTimePopup(this);
             Problem = new DeliveryProblemPopup(this);
+            TextBox.OpenKeyboard = (text, onOk) => Keyboard.Show(text, onOk);
             view = Login;
         }
 

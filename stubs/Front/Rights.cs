@@ -54,9 +54,17 @@ namespace Brarovo.Front.Stub
         /// <summary>Giving manual discounts and increases; every one is confirmed by card.</summary>
         public static readonly Right ManualDiscounts = new Right("Brarovo.Discounts.Manual", "Ручные скидки и надбавки", confirmedByCard: true);
 
+        /// <summary>Taking dishes the kitchen has off an order without writing them off; every time confirmed by card.</summary>
+        public static readonly Right RemoveWithoutWriteOff =
+            new Right("Brarovo.Order.RemoveWithoutWriteOff", "Удаление без списания", confirmedByCard: true);
+
         /// <summary>Every right, as the administrator holds them.</summary>
         public static IReadOnlyList<Right> All =>
-            new[] { EditDelivery, ManageDelivery, CloseDelivery, AcceptPayments, Print, Dispatch, EditCustomer, ManualDiscounts };
+            new[]
+            {
+                EditDelivery, ManageDelivery, CloseDelivery, AcceptPayments, Print, Dispatch, EditCustomer, ManualDiscounts,
+                RemoveWithoutWriteOff
+            };
     }
 
     /// <summary>Who is logged in, what they may do, and their personal sessions.</summary>

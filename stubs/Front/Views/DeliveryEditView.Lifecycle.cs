@@ -1,5 +1,6 @@
 // Stand-in for the Front application: the edit view's part in a delivery's course: the delivery
 // bill, the courier send, and deleting lines, which cancels a stored delivery left with none.
+using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Controls;
 using Brarovo.Front.Automation.Interfaces.Data;
@@ -19,13 +20,9 @@ namespace Brarovo.Front.Stub
             btnPrintDeliveryBill = new Button("Накладная",
                 () => IsValid && draft.Order.Lines.Any() && (draft.BillPrinted || app.Allows(Rights.Print)), PrintBill);
             btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
-            btnSendDelivery = new Button("Отправить",
-                () => draft.OrderType.IsCourier && IsValid && draft.Order.Lines.Any() && app.Allows(Rights.ManageDelivery), Send);
-            btnDelete = new Button("Удалить", () => SelectedLine != null, DeleteSelected);
+            btnSendDelivery = new Button("Отправить", () => dataTab && CanSend, Send);
+            btnDelete = new Button("Удалить", () => ChosenLines.Any(), DeleteSelected);
         }
-
-        private OrderLine SelectedLine =>
-            lstOrderItems.SelectedItem is OrderLine line && draft.Order.Lines.Contains(line) ? line : null;
 
         /// <summary>
         /// Prints the bill and stores the delivery. The order goes to the kitchen with it; a new
@@ -45,7 +42,9 @@ namespace Brarovo.Front.Stub
             edited = false;
         }
 
-        /// <summary>Stores the courier delivery as waiting for its courier, after a warning if its customer is high-risk.</summary>
+        private bool CanSend => draft.OrderType.IsCourier && IsValid && draft.Order.Lines.Any() && app.Allows(Rights.ManageDelivery);
+
+        /// <summary>Sends the courier delivery, after a warning if its customer is high-risk.</summary>
         private void Send()
         {
             if (draft.Customer.InBlackList)
@@ -54,36 +53,58 @@ namespace Brarovo.Front.Stub
                 SendNow();
         }
 
+        /// <summary>
+        /// Sending locks the order: with its courier chosen the delivery is on its way with the bill,
+        /// else it waits for its courier. Deliveries open from then on on the tab it was sent from.
+        /// </summary>
         private void SendNow()
         {
-            draft.Status = DeliveryStatus.Confirmed;
+            app.DataTabRemembered = dataTab;
+            draft.IsLocked = true;
+            if (draft.Courier == null)
+                draft.Status = DeliveryStatus.Confirmed;
+            else
+            {
+                draft.Status = DeliveryStatus.OnWay;
+                draft.BillPrinted = true;
+            }
             StoreAndLeave();
         }
 
-        /// <summary>A line the kitchen has is taken off in a way asked for, once confirmed.</summary>
+        /// <summary>
+        /// Lines the kitchen has, or those of a locked order, are taken off in a way asked for, once
+        /// confirmed; taking them off without a write-off needs a card's confirmation.
+        /// </summary>
         private void DeleteSelected()
         {
-            var line = SelectedLine;
-            if (!line.IsPrinted)
+            var lines = ChosenLines;
+            if (!draft.IsLocked && !lines.Any(l => l.IsPrinted))
             {
-                RemoveLine(line);
+                RemoveLines(lines);
                 return;
             }
             app.RemovalTypeChoice.Show(type =>
-                app.Message.Show("Удалить выбранные блюда?", onYes: () => RemoveLine(line), onNo: () => { }));
+            {
+                void Confirm() => app.Message.Show("Удалить выбранные блюда?", onYes: () => RemoveLines(lines), onNo: () => { });
+                if (type.Name == RemovalType.WithoutWriteOff)
+                    app.Authorize(Rights.RemoveWithoutWriteOff, Confirm);
+                else
+                    Confirm();
+            });
         }
 
         /// <summary>
-        /// Removes the line, which drops the printed bill. A stored delivery left with no lines is
+        /// Removes the lines, which drops the printed bill. A stored delivery left with no lines is
         /// cancelled for a cause asked for; without one it stays, empty, for new lines.
         /// </summary>
-        private void RemoveLine(OrderLine line)
+        private void RemoveLines(List<OrderLine> lines)
         {
             Edit(() =>
             {
-                draft.Order.Lines.Remove(line);
+                draft.Order.Lines.RemoveAll(lines.Contains);
                 draft.BillPrinted = false;
             });
+            OrderLines.Clear();
             if (draft.IsSaved && !draft.Order.Lines.Any())
                 app.CancelCauseChoice.Show(cause => CancelStored());
         }

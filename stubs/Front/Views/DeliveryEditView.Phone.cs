@@ -9,9 +9,9 @@ namespace Brarovo.Front.Stub
     {
         private Button phoneSelectButton;
 
-        /// <summary>Shows the main phone.</summary>
+        /// <summary>Shows the main phone; opens the list of the customer's phones.</summary>
         public IButton btnCustomerPhoneSelect => phoneSelectButton ??=
-            new Button(() => Phones.Format(draft.Customer.MainPhone), () => false, null);
+            new Button(() => Phones.Format(draft.Customer.MainPhone), null, () => app.StringList.Show(() => draft.Customer.Phones, EditPhone));
 
         /// <summary>
         /// Saves from the order tab: an empty order is refused first; with required data missing it

@@ -28,14 +28,14 @@ namespace Brarovo.Front.Stub
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text), CustomerEditable);
             txtCustomerPhone = new TextBox(() => Phones.Format(draft.Customer.MainPhone), text => Edit(() => SetMainPhone(Phones.Normalize(text))),
                 CustomerEditable);
-            btnApply = new Button("Сохранить", () => edited, Save);
+            btnApply = new Button("Сохранить", () => edited && dataTab, Save);
             btnApplyOpened = new Button("Сохранить", () => edited && !dataTab, ApplyOpened);
             btnDiscounts = new Button("Скидки", () => !dataTab, () => app.Discounts.Show());
             btnPrint = new Button("Печать", () => IsValid && draft.Order.Lines.Any(l => !l.IsPrinted) && app.Allows(Rights.Print), Print);
             btnCooked = new Button("Приготовлено",
                 () => IsValid && draft.Order.Lines.Any(l => l.IsPrinted && !l.IsCooked) && app.Allows(Rights.ManageDelivery), Cooked);
             btnCloseOrder = new Button("Закрыть", () => IsValid && draft.Order.Lines.Any() && !draft.OrderType.IsCourier && app.MayClose, CloseOrder);
-            btnCancel = new Button("Выход", null, Exit);
+            btnCancel = new Button("Выход", () => dataTab, Exit);
             btnPrepayment = new Button("Аванс", () => IsValid && draft.Due > 0, Prepay);
             InitLifecycle();
         }
@@ -71,8 +71,7 @@ namespace Brarovo.Front.Stub
         {
             draft = delivery.Clone();
             edited = false;
-            dataTab = true;
-            app.Show(this);
+            OpenOnRememberedTab();
         }
 
         /// <summary>Opens a new delivery of that type, for a customer on file or for a new one.</summary>
@@ -88,8 +87,7 @@ namespace Brarovo.Front.Stub
             };
             // A delivery started with a customer's data holds changes not saved yet.
             edited = customer != null;
-            dataTab = true;
-            app.Show(this);
+            OpenOnRememberedTab();
         }
 
         private void Edit(System.Action change)

@@ -21,16 +21,22 @@ namespace Brarovo.Front.Stub
             btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled && draft.HasRequiredData
                 && (draft.BillPrinted || app.Allows(Rights.Print)), PrintBill);
             btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
-            btnSendDelivery = new Button("В путь",
-                () => draft.Status == DeliveryStatus.Confirmed && draft.HasRequiredData && app.Allows(Rights.ManageDelivery), SendOnWay);
-            btnDelivered = new Button("Доставлена", () => draft.Status == DeliveryStatus.OnWay && app.Allows(Rights.Dispatch),
-                () => app.DateTimeChoice.Show(() => StoreAs(DeliveryStatus.Delivered)));
-            btnClose = new Button("Закрыть",
-                () => (draft.Status == DeliveryStatus.OnWay || draft.Status == DeliveryStatus.Delivered) && app.MayClose,
-                () => app.Authorize(Rights.CloseDelivery, Close));
-            btnCancelDelivery = new Button("Отменить доставку", () => draft.Status != DeliveryStatus.Cancelled,
-                () => app.CancelCauseChoice.Show(cause => Cancel()));
+            btnSendDelivery = new Button("В путь", () => dataTab && draft.Status == DeliveryStatus.Confirmed && draft.HasRequiredData
+                && app.Allows(Rights.ManageDelivery), SendOnWay);
+            btnDelivered = new Button("Доставлена", () => dataTab && CanDeliver, Deliver);
+            btnClose = new Button("Закрыть", () => dataTab && CanClose, Close);
+            btnCancelDelivery = new Button("Отменить доставку", () => dataTab && CanCancel, AskCancel);
         }
+
+        private bool CanDeliver => draft.Status == DeliveryStatus.OnWay && app.Allows(Rights.Dispatch);
+
+        private bool CanClose => (draft.Status == DeliveryStatus.OnWay || draft.Status == DeliveryStatus.Delivered) && app.MayClose;
+
+        private bool CanCancel => draft.Status != DeliveryStatus.Cancelled;
+
+        private void Deliver() => app.DateTimeChoice.Show(() => StoreAs(DeliveryStatus.Delivered));
+
+        private void AskCancel() => app.CancelCauseChoice.Show(cause => Cancel());
 
         /// <summary>Prints the bill; the delivery keeps that it has one.</summary>
         private void PrintBill()
@@ -46,11 +52,12 @@ namespace Brarovo.Front.Stub
             StoreAs(DeliveryStatus.OnWay);
         }
 
-        private void Close()
+        /// <summary>Closing needs the right to close deliveries, or a card of a user who has it.</summary>
+        private void Close() => app.Authorize(Rights.CloseDelivery, () =>
         {
             draft.Order.State = TableServiceState.Closed;
             StoreAs(DeliveryStatus.Closed);
-        }
+        });
 
         /// <summary>
         /// Cancels the delivery. One still waiting for its courier never leaves, so its prepared bill

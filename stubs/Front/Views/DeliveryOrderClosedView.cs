@@ -21,7 +21,7 @@ namespace Brarovo.Front.Stub
             txtCustomerName = new TextBox(() => draft.Customer.Name, text => Edit(() => draft.Customer.Name = text),
                 () => !draft.IsFinished && app.Allows(Rights.EditCustomer));
             txtHouse = new TextBox(() => draft.Address.House, text => Edit(() => draft.Address.House = text), () => !draft.IsFinished);
-            btnCancel = new Button("Выход", null, () => app.Show(app.List));
+            btnCancel = new Button("Выход", () => dataTab, () => app.Show(app.List));
             InitLifecycle();
         }
 
@@ -39,7 +39,7 @@ namespace Brarovo.Front.Stub
         {
             draft = delivery.Clone();
             edited = false;
-            dataTab = true;
+            dataTab = app.DataTabRemembered;
             app.Show(this);
         }
     }

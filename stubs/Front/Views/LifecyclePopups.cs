@@ -24,6 +24,8 @@ namespace Brarovo.Front.Stub
             btnCancel = new Button("Отмена", null, () => Answer(cancelled));
         }
 
+        protected FrontApplication App => app;
+
         public IListBox<IRemovalType> lstRemovalTypes => items;
         public IButton btnOk { get; }
         public IButton btnCancel { get; }

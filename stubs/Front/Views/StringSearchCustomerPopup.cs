@@ -45,6 +45,7 @@ namespace Brarovo.Front.Stub
             orderType = type;
             search = type == null ? string.Empty : app.List.TakeSearchText();
             items.Clear();
+            ExpandKeyboardAsSet();
             app.ShowPopup(this);
         }
 

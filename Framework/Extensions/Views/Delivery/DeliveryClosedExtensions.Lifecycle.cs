@@ -13,6 +13,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         /// </summary>
         public static void SendDelivery(this IDeliveryOrderClosedView view, bool goNext, bool cookAll)
         {
+            view.OpenDeliveryDataTab();
             (cookAll ? view.btnSendDelivery : view.btnCancel).Click();
             ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
@@ -21,6 +22,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         public static void DeliveredDelivery(this IDeliveryOrderClosedView view)
         {
             SendOnWayFirst(view);
+            view.OpenDeliveryDataTab();
             view.btnDelivered.Click();
             ViewManager.WaitForNavigate<IDateTimePopup>().btnOk.Click();
             ViewManager.WaitForNavigate<IDeliveriesListView>();
@@ -30,6 +32,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         public static void CloseDelivery(this IDeliveryOrderClosedView view)
         {
             SendOnWayFirst(view);
+            view.OpenDeliveryDataTab();
             view.btnClose.Click();
             ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
@@ -37,6 +40,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         /// <summary>Cancels the delivery for the first cause offered and waits for the list.</summary>
         public static void CancelDelivery(this IDeliveryOrderClosedView view)
         {
+            view.OpenDeliveryDataTab();
             view.btnCancelDelivery.Click();
             var causes = ViewManager.WaitForNavigate<IChooseCancelCauseTypePopup>();
             causes.lstRemovalTypes.Click(causes.lstRemovalTypes.Items[0]);

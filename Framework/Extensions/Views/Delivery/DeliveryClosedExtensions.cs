@@ -10,6 +10,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         /// <summary>Leaves the delivery for the list.</summary>
         public static void ExitFromDelivery(this IDeliveryOrderClosedView view, bool saveChanges = false)
         {
+            view.OpenDeliveryDataTab();
             view.btnCancel.Click();
             FixtureManager.Application.ViewManager.WaitForNavigate<IDeliveriesListView>();
         }

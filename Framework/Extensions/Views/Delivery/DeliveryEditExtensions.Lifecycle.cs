@@ -12,9 +12,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         private const string WriteOff = "Со списанием";
 
         /// <summary>
-        /// Sends a courier delivery (<paramref name="goNext"/>): it then waits for its courier; with
-        /// <paramref name="cookAll"/> the courier then takes it on the way with the bill. The warning about a
-        /// high-risk customer is confirmed. Ends on the list.
+        /// Sends a courier delivery (<paramref name="goNext"/>) from the tab shown: it then waits for its
+        /// courier, or is on its way if one was chosen; with <paramref name="cookAll"/> the courier then
+        /// takes it on the way with the bill. The warning about a high-risk customer is confirmed. Ends on
+        /// the list.
         /// </summary>
         /// <param name="printCheck">Prints the delivery bill before the send.</param>
         /// <param name="confirmPrint">Prints the delivery bill before the send.</param>
@@ -30,7 +31,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
                 view.PrintDeliveryBill();
             if (goNext)
             {
-                view.btnSendDelivery.Click();
+                (view.btnCancelOpened.IsActive ? view.btnSendDeliveryOpened : view.btnSendDelivery).Click();
                 if (ViewManager.ActiveView is ICustomerInBlackListWarningPopup warning)
                     warning.btnOk.Click();
                 if (ViewManager.ActiveView is IMessagePopup question && question.btnYes.IsActive)
@@ -79,6 +80,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         /// <summary>Leaves the delivery for the list, saving the edits or not if asked.</summary>
         public static void ExitFromDelivery(this IDeliveryEditView view, bool saveChanges = false)
         {
+            view.OpenDeliveryDataTab();
             view.btnCancel.Click();
             if (ViewManager.ActiveView is IMessagePopup question)
                 (saveChanges ? question.btnYes : question.btnNo).Click();

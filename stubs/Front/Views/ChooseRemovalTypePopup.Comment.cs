@@ -1,0 +1,15 @@
+// Stand-in for the Front application: the comment on a removal of dishes.
+using Brarovo.Front.Automation.Interfaces.Controls;
+
+namespace Brarovo.Front.Stub
+{
+    /// <summary>A comment on the removal is typed on the on-screen keyboard.</summary>
+    internal sealed partial class ChooseRemovalTypePopup
+    {
+        private IButton comment;
+        private string commentText = string.Empty;
+
+        public IButton btnComment => comment ??= new Button("Комментарий", null,
+            () => App.Keyboard.Show(commentText, text => commentText = text));
+    }
+}
