@@ -50,9 +50,6 @@ namespace Brarovo.Front.Automation.Interfaces.Controls
         /// <summary>The items shown.</summary>
         IList<T> Items { get; }
 
-        /// <summary>The selected item.</summary>
-        T SelectedItem { get; }
-
         /// <summary>Selects the item.</summary>
         void Select(T item);
 

@@ -13,9 +13,6 @@ namespace Brarovo.Front.Automation.Interfaces.Models
         /// <summary>The street's name.</summary>
         string Name { get; }
 
-        /// <summary>The city the street belongs to.</summary>
-        ICity City { get; }
-
         /// <summary>The street as the street search lists it: "name (city)".</summary>
         string DisplayName { get; }
     }

@@ -22,9 +22,6 @@ namespace Brarovo.Front.Automation.Interfaces.Models
     {
         /// <summary>The dish's name.</summary>
         string Name { get; }
-
-        /// <summary>The dish's price.</summary>
-        decimal Price { get; }
     }
 
     /// <summary>A way of taking dishes off an order, or a cause for cancelling one.</summary>
@@ -39,9 +36,6 @@ namespace Brarovo.Front.Automation.Interfaces.Models
     {
         /// <summary>The dish's name.</summary>
         string Name { get; }
-
-        /// <summary>The line's price.</summary>
-        decimal Price { get; }
 
         /// <summary>Whether the line has been printed for the kitchen.</summary>
         bool IsPrinted { get; }

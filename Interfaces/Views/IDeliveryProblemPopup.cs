@@ -13,8 +13,5 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Keeps the mark and the comment.</summary>
         IButton btnOk { get; }
-
-        /// <summary>Drops the changes.</summary>
-        IButton btnCancel { get; }
     }
 }

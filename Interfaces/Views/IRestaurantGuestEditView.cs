@@ -10,6 +10,5 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Saves the guest.</summary>
         IButton btnOk { get; }
-        IButton btnCancel { get; }
     }
 }

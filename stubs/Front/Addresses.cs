@@ -27,8 +27,6 @@ namespace Brarovo.Front.Stub
         public CityInfo City { get; set; }
         public string DisplayName => $"{Name} ({City.Name})";
 
-        ICity IStreet.City => City;
-
         public override string ToString() => DisplayName;
     }
 

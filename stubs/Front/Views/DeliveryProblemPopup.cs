@@ -22,13 +22,11 @@ namespace Brarovo.Front.Stub
                 app.ClosePopup(this);
                 onOk(problem.IsChecked, comment);
             });
-            btnCancel = new Button("Отмена", null, () => app.ClosePopup(this));
         }
 
         public ICheckBox chkProblem => problem;
         public ITextBox txtComment { get; }
         public IButton btnOk { get; }
-        public IButton btnCancel { get; }
 
         /// <summary>Shows the delivery's mark and comment; OK hands the edited pair back.</summary>
         public void Show(Delivery delivery, Action<bool, string> onOk)

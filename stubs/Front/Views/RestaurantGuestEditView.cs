@@ -17,13 +17,11 @@ namespace Brarovo.Front.Stub
             txtName = new TextBox(() => guest.Name, text => guest.Name = text);
             txtPhone = new TextBox(() => Phones.Format(guest.MainPhone), text => guest.Phones = new List<string> { Phones.Normalize(text) });
             btnOk = new Button("Сохранить", () => !string.IsNullOrWhiteSpace(guest.Name), Save);
-            btnCancel = new Button("Отмена", null, () => app.ClosePopup(this));
         }
 
         public ITextBox txtName { get; }
         public ITextBox txtPhone { get; }
         public IButton btnOk { get; }
-        public IButton btnCancel { get; }
 
         public void ShowNew()
         {
