@@ -15,11 +15,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Common
             popup.btnOk.Click();
         }
 
-        /// <summary>Touches the box and types the text on the on-screen keyboard it opens; null types nothing.</summary>
+        /// <summary>Touches the box and types the text on the on-screen keyboard it opens.</summary>
         public static void TypeByKeyboard(this ITextBox textBox, string text)
         {
-            if (text == null)
-                return;
             textBox.Click();
             FixtureManager.Application.ViewManager.WaitForNavigate<IKeyboardPopup>().EnterText(text);
         }

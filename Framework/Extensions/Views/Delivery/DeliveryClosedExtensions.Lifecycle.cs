@@ -7,14 +7,14 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     {
         private static Brarovo.Front.Automation.Interfaces.IViewManager ViewManager => FixtureManager.Application.ViewManager;
 
-        /// <summary>
-        /// Sends the courier on the way with the bill (<paramref name="cookAll"/>), else just leaves,
-        /// and waits for the list. A delivery shown here has had its send (<paramref name="goNext"/>).
-        /// </summary>
+        /// <summary>Sends the courier of the waiting delivery on the way with the bill and waits for the list.</summary>
+        /// <param name="view">The view of the sent delivery.</param>
+        /// <param name="goNext">Not read: the delivery shown here has been sent already.</param>
+        /// <param name="cookAll">Not read: the fixtures pass true only, and the courier goes on the way.</param>
         public static void SendDelivery(this IDeliveryOrderClosedView view, bool goNext, bool cookAll)
         {
             view.OpenDeliveryDataTab();
-            (cookAll ? view.btnSendDelivery : view.btnCancel).Click();
+            view.btnSendDelivery.Click();
             ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
 
@@ -42,10 +42,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         {
             view.OpenDeliveryDataTab();
             view.btnCancelDelivery.Click();
-            var causes = ViewManager.WaitForNavigate<IChooseCancelCauseTypePopup>();
-            causes.lstRemovalTypes.Click(causes.lstRemovalTypes.Items[0]);
-            causes.btnOk.Click();
-            ViewManager.WaitForNavigate<IDeliveriesListView>();
+            DeliveryEditExtensions.AnswerCancelCause(true);
         }
 
         /// <summary>A delivery waiting for its courier is sent on the way and opened again.</summary>

@@ -7,7 +7,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     /// </summary>
     public static partial class DeliveryClosedExtensions
     {
-        /// <summary>Leaves the delivery for the list.</summary>
+        /// <summary>Leaves the delivery for the list; this view asks nothing, edits not saved are dropped.</summary>
+        /// <param name="view">The view of the sent or finished delivery.</param>
+        /// <param name="saveChanges">Not read: this view does not ask about edits.</param>
         public static void ExitFromDelivery(this IDeliveryOrderClosedView view, bool saveChanges = false)
         {
             view.OpenDeliveryDataTab();

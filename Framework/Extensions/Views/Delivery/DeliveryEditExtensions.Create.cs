@@ -78,20 +78,17 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             ViewManager.WaitForNavigate<IDeliveryEditView>();
         }
 
-        /// <summary>Types the customer's data on the on-screen keyboard; a value not given (null) is left as it is.</summary>
+        /// <summary>
+        /// Types the customer's data on the on-screen keyboard; the phone, on the phone keyboard, takes
+        /// the place of the customer's main phone.
+        /// </summary>
         public static void FillDeliveryClientInfoByKeyboard(this IDeliveryEditView view, string name, string surname, string phone,
             string cardNumber, string comment, string email)
         {
             view.OpenDeliveryDataTab();
             view.txtCustomerName.TypeByKeyboard(name);
             view.txtCustomerSurname.TypeByKeyboard(surname);
-            if (phone != null)
-            {
-                if (string.IsNullOrEmpty(view.Model.Customer.MainPhone))
-                    view.AddPhone(phone);
-                else
-                    view.EditPhone(view.Model.Customer.MainPhone, phone);
-            }
+            view.EditPhone(view.Model.Customer.MainPhone, phone);
             view.txtCustomerCard.TypeByKeyboard(cardNumber);
             view.txtCustomerComment.TypeByKeyboard(comment);
             view.txtCustomerEmail.TypeByKeyboard(email);
@@ -100,19 +97,16 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         /// <summary>
         /// Types the address on the on-screen keyboard, in the order of
         /// <see cref="FillDeliveryAddressInfo(IDeliveryEditView, string, string, string, string, string, string, string, string, string)"/>;
-        /// a street not in the directory is created in the default city.
+        /// the street, one the directory does not have yet, is created in the default city.
         /// </summary>
         public static void FillDeliveryAddressInfoByKeyboard(this IDeliveryEditView view, string street, string house, string entrance,
             string building, string floor, string flat, string doorPhone, string comment)
         {
             view.OpenDeliveryDataTab();
-            if (street != null)
-            {
-                var popup = view.OpenStreetSearch();
-                popup.txtSearchString.TypeByKeyboard(street);
-                popup.btnCreateNew.Click();
-                ViewManager.WaitForNavigate<IDeliveryEditView>();
-            }
+            var popup = view.OpenStreetSearch();
+            popup.txtSearchString.TypeByKeyboard(street);
+            popup.btnCreateNew.Click();
+            ViewManager.WaitForNavigate<IDeliveryEditView>();
             view.txtHouse.TypeByKeyboard(house);
             view.txtEntrance.TypeByKeyboard(entrance);
             view.txtBuilding.TypeByKeyboard(building);

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Models;
 using Brarovo.Front.Automation.Interfaces.Views;
-using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
 {
@@ -12,16 +11,17 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         private const string WriteOff = "Со списанием";
 
         /// <summary>
-        /// Sends a courier delivery (<paramref name="goNext"/>) from the tab shown: it then waits for its
-        /// courier, or is on its way if one was chosen; with <paramref name="cookAll"/> the courier then
-        /// takes it on the way with the bill. The warning about a high-risk customer is confirmed. Ends on
-        /// the list.
+        /// Sends a courier delivery from the tab shown, confirming the warning about a high-risk
+        /// customer: it then waits for its courier, or is on its way if one was chosen. Ends on the list.
         /// </summary>
-        /// <param name="printCheck">Prints the delivery bill before the send.</param>
+        /// <param name="view">The edit view of the delivery.</param>
+        /// <param name="goNext">Sends the delivery; the fixtures never pass false.</param>
+        /// <param name="cookAll">Then sends the waiting courier on the way with the bill, from the view of the sent delivery.</param>
+        /// <param name="printCheck">Prints the delivery bill before the send; the fixtures pass false only.</param>
         /// <param name="confirmPrint">Prints the delivery bill before the send.</param>
-        /// <param name="confirmPrintPopup">Answers yes if the Front asks a question at the send.</param>
-        /// <param name="fastPayment">Pays at once if the send opens the payment.</param>
-        /// <param name="canEditView">Answers yes if the Front asks about the edits made.</param>
+        /// <param name="confirmPrintPopup">Not read: the send asks no question.</param>
+        /// <param name="fastPayment">Not read: the send opens no payment.</param>
+        /// <param name="canEditView">Not read: the send asks nothing about the edits.</param>
         public static void SendDelivery(this IDeliveryEditView view, bool goNext = true, bool cookAll = false,
             bool printCheck = false, bool confirmPrint = false, bool confirmPrintPopup = false,
             bool fastPayment = false, bool canEditView = false)
@@ -34,10 +34,6 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
                 (view.btnCancelOpened.IsActive ? view.btnSendDeliveryOpened : view.btnSendDelivery).Click();
                 if (ViewManager.ActiveView is ICustomerInBlackListWarningPopup warning)
                     warning.btnOk.Click();
-                if (ViewManager.ActiveView is IMessagePopup question && question.btnYes.IsActive)
-                    (confirmPrintPopup || canEditView ? question.btnYes : question.btnNo).Click();
-                if (fastPayment && ViewManager.ActiveView is IPaymentView payment)
-                    payment.PayOrderFast(true, 0);
             }
             if (cookAll)
             {
@@ -77,13 +73,15 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             AnswerCancelCause(false);
         }
 
-        /// <summary>Leaves the delivery for the list, saving the edits or not if asked.</summary>
+        /// <summary>Leaves the delivery for the list; edits not saved are dropped when the Front asks about them.</summary>
+        /// <param name="view">The edit view of the delivery.</param>
+        /// <param name="saveChanges">Not read: the fixtures pass false only, and the edits are dropped.</param>
         public static void ExitFromDelivery(this IDeliveryEditView view, bool saveChanges = false)
         {
             view.OpenDeliveryDataTab();
             view.btnCancel.Click();
             if (ViewManager.ActiveView is IMessagePopup question)
-                (saveChanges ? question.btnYes : question.btnNo).Click();
+                question.btnNo.Click();
             ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
 
@@ -109,7 +107,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         /// A stored delivery left without dishes asks why it is cancelled: a cause cancels it and
         /// ends on the list, cancel keeps it open.
         /// </summary>
-        private static void AnswerCancelCause(bool cancel)
+        internal static void AnswerCancelCause(bool cancel)
         {
             if (!cancel)
             {

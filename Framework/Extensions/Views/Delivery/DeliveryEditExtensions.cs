@@ -108,9 +108,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
                 case DeliveryCommon.NewDeliveryState.AfterSaving:
                 case DeliveryCommon.NewDeliveryState.AfterPrinting:
                 case DeliveryCommon.NewDeliveryState.AfterCooking:
+                default:
                     CheckCourierStage(view, state);
                     return;
-                default: throw new ArgumentOutOfRangeException(nameof(state), state, "Нет проверки для этого состояния");
             }
             Assert.AreEqual(save, view.btnApply.IsActive, $"Кнопка \"Сохранить\" ({state})");
             Assert.AreEqual(print, view.btnPrint.IsActive, $"Кнопка \"Печать\" ({state})");

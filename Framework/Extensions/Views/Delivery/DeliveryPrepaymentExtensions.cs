@@ -15,7 +15,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         public static void AddDeliveryPrepayment(this IDeliveryEditView view, User user)
         {
             view.btnPrepayment.Click();
-            ViewManager.WaitForNavigate<IPaymentView>().PayOrder(true, 0);
+            ViewManager.WaitForNavigate<IPaymentView>().PayOrderFast(true, 0);
             PermissionRequests.AuthorizeIfAsked(user);
             ViewManager.WaitForNavigate<IDeliveryEditView>();
         }

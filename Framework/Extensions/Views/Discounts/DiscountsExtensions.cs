@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Views;
+using Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery;
 using Brarovo.Front.Automation.Tests.Framework.Requirements;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
@@ -16,7 +17,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Discounts
 
         /// <summary>
         /// Opens the discounts of the order and picks each discount and increase by name, with the
-        /// manager's card where the Front asks for permission; then swipes the discount card, if any.
+        /// administrator's card where the Front asks for permission; then swipes the discount card, if any.
         /// </summary>
         public static void AddDiscounts(this IDeliveryEditView view, IEnumerable<Discount> discounts = null, IEnumerable<Increase> increases = null, string cardToSlide = null)
         {
@@ -28,11 +29,8 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Discounts
             foreach (var name in names)
             {
                 popup.lstAvailableItems.Click(x => x.Name == name);
-                if (ViewManager.ActiveView is IPermissionPopup)
-                {
-                    SlideCardService.Auth();
-                    ViewManager.WaitForNavigate<IDiscountsPopup>();
-                }
+                PermissionRequests.AuthorizeIfAsked(Users.Admin);
+                ViewManager.WaitForNavigate<IDiscountsPopup>();
             }
             if (cardToSlide != null)
                 SlideCardService.Auth(cardToSlide);

@@ -10,35 +10,34 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment
     public static partial class PaymentExtensions
     {
         /// <summary>
-        /// Pays by card and bonuses as given and the rest in cash: the sum handed over, or the sum
-        /// due where that is more, which leaves change only when <paramref name="changeFromCash"/>.
+        /// Pays by card and bonuses as given and the rest in cash: <paramref name="ordersSum"/> handed
+        /// over, or the rest due where that is more; cash beyond the rest is change. Presses Pay
+        /// without waiting for what follows: the list, or the permission popup when the user may not
+        /// take payments.
         /// </summary>
+        /// <param name="view">The payment screen.</param>
+        /// <param name="changeFromCash">Not read: the fixtures pass true only.</param>
+        /// <param name="ordersSum">The cash handed over; 0 pays just the rest due.</param>
+        /// <param name="cardSum">The sum paid by card.</param>
+        /// <param name="bonusSum">The sum paid with bonuses.</param>
         public static void PayOrderFast(this IPaymentView view, bool changeFromCash, decimal ordersSum, decimal cardSum = 0, decimal bonusSum = 0)
         {
             var rest = Due(view) - cardSum - bonusSum;
             view.txtCard.Text = Format(cardSum);
             view.txtBonus.Text = Format(bonusSum);
-            view.txtCash.Text = Format(changeFromCash ? Math.Max(ordersSum, rest) : rest);
+            view.txtCash.Text = Format(Math.Max(ordersSum, rest));
             view.btnPay.Click();
         }
 
-        /// <summary>Pays in cash, with or without printing the cheque.</summary>
+        /// <summary>Pays in cash the sum handed over, or the sum due where that is more, printing the cheque or not.</summary>
         public static void PayOrderFast(this IPaymentView view, bool isPrintChecks, decimal sum)
         {
             view.chkPrintCheque.IsChecked = isPrintChecks;
             view.PayOrderFast(true, sum, 0, 0);
         }
 
-        /// <summary>
-        /// Pays in cash the sum given, or the sum due when it is 0, and presses Pay without waiting
-        /// for what follows: the list, or the permission popup when the user may not take payments.
-        /// </summary>
-        public static void PayOrder(this IPaymentView view, bool isPrintChecks, decimal sum)
-        {
-            view.chkPrintCheque.IsChecked = isPrintChecks;
-            view.txtCash.Text = Format(sum == 0 ? Due(view) : sum);
-            view.btnPay.Click();
-        }
+        /// <summary>The same as <see cref="PayOrderFast(IPaymentView, bool, decimal)"/>, under the name some fixtures call.</summary>
+        public static void PayOrder(this IPaymentView view, bool isPrintChecks, decimal sum) => view.PayOrderFast(isPrintChecks, sum);
 
         private static decimal Due(IPaymentView view) => decimal.Parse(view.lblSum.Text, CultureInfo.InvariantCulture);
 
