@@ -50,13 +50,13 @@ namespace Brarovo.Front.Automation.Interfaces.Controls
         /// <summary>The items shown.</summary>
         IList<T> Items { get; }
 
-        /// <summary>Selects the item.</summary>
+        /// <summary>Adds the item to those selected, without acting on it.</summary>
         void Select(T item);
 
-        /// <summary>Clicks the item.</summary>
+        /// <summary>Clicks the item: it alone is selected, and the view acts on it.</summary>
         void Click(T item);
 
-        /// <summary>Clicks the first item that matches.</summary>
+        /// <summary>Clicks the first item that matches; fails when none does.</summary>
         void Click(Func<T, bool> predicate);
     }
 }

@@ -29,8 +29,13 @@ namespace Brarovo.Front.Automation.Interfaces.Models
         /// <summary>The building (корпус).</summary>
         string Building { get; }
 
+        /// <summary>The flat.</summary>
         string Flat { get; }
+
+        /// <summary>The entrance (подъезд).</summary>
         string Entrance { get; }
+
+        /// <summary>The floor.</summary>
         string Floor { get; }
 
         /// <summary>The doorphone code.</summary>

@@ -8,7 +8,11 @@ namespace Brarovo.Front.Automation.Interfaces.Views
     {
         /// <summary>The cancel causes.</summary>
         IListBox<IRemovalType> lstRemovalTypes { get; }
+
+        /// <summary>Cancels the delivery for the cause clicked; inactive until one is.</summary>
         IButton btnOk { get; }
+
+        /// <summary>Gives up cancelling: the delivery stays.</summary>
         IButton btnCancel { get; }
     }
 }

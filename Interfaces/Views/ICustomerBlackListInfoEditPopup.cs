@@ -11,7 +11,10 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>The reason; it must be given while the mark is on.</summary>
         ITextBox txtComment { get; }
 
+        /// <summary>Gives the delivery's customer the mark as set; the delivery's next save stores it.</summary>
         IButton btnOk { get; }
+
+        /// <summary>Drops the changes.</summary>
         IButton btnCancel { get; }
     }
 }

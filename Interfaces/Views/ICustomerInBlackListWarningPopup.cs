@@ -8,7 +8,10 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Names the high-risk customer.</summary>
         ILabel lblWarningMessage { get; }
 
+        /// <summary>Goes on with what was asked.</summary>
         IButton btnOk { get; }
+
+        /// <summary>Stops what was asked.</summary>
         IButton btnCancel { get; }
     }
 }

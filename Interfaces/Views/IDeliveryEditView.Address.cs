@@ -13,9 +13,17 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>The housing estate (микрорайон).</summary>
         ITextBox txtHousingEstate { get; }
+
+        /// <summary>The flat.</summary>
         ITextBox txtFlat { get; }
+
+        /// <summary>The entrance (подъезд).</summary>
         ITextBox txtEntrance { get; }
+
+        /// <summary>The floor.</summary>
         ITextBox txtFloor { get; }
+
+        /// <summary>The doorphone code.</summary>
         ITextBox txtDoorphone { get; }
 
         /// <summary>The comment to the address.</summary>

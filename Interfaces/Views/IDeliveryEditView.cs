@@ -6,9 +6,16 @@ namespace Brarovo.Front.Automation.Interfaces.Views
     /// <summary>The edit view of an active delivery.</summary>
     public partial interface IDeliveryEditView : IDeliveryView
     {
+        /// <summary>The menu; a click adds the dish to the order.</summary>
         IListBox<IMenuItem> lstMenu { get; }
+
+        /// <summary>The order's lines; a click picks one, a selection adds one to those picked.</summary>
         IListBox<IOrderItem> lstOrderItems { get; }
+
+        /// <summary>The order types; a click gives the delivery that type.</summary>
         IListBox<IOrderType> lstOrderTypes { get; }
+
+        /// <summary>The customer's main phone.</summary>
         ITextBox txtCustomerPhone { get; }
 
         /// <summary>Saves, from the data tab.</summary>
@@ -19,10 +26,17 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>Opens the discounts and increases of the order.</summary>
         IButton btnDiscounts { get; }
+
+        /// <summary>Sends the dishes not printed yet to the kitchen, which stores the delivery.</summary>
         IButton btnPrint { get; }
+
+        /// <summary>Marks the printed dishes cooked, which stores the delivery.</summary>
         IButton btnCooked { get; }
 
-        /// <summary>Opens the payment.</summary>
+        /// <summary>
+        /// Closes a pickup delivery: stores it and opens the payment, after the card of a user with
+        /// the right when the one logged in may not close deliveries.
+        /// </summary>
         IButton btnCloseOrder { get; }
 
         /// <summary>Takes a prepayment for the order.</summary>
@@ -31,7 +45,7 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Leaves the delivery.</summary>
         IButton btnCancel { get; }
 
-        /// <summary>Deletes the line selected in <see cref="lstOrderItems"/>.</summary>
+        /// <summary>Deletes the lines picked in <see cref="lstOrderItems"/>.</summary>
         IButton btnDelete { get; }
     }
 }

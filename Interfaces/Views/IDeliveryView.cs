@@ -9,8 +9,13 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>The delivery shown, as edited.</summary>
         IDeliveryViewModel Model { get; }
 
+        /// <summary>Shows the tab with the customer and the address.</summary>
         IButton btnDeliveryDataTab { get; }
+
+        /// <summary>Shows the tab with the order.</summary>
         IButton btnDeliveryOrderTab { get; }
+
+        /// <summary>The customer's first name.</summary>
         ITextBox txtCustomerName { get; }
 
         /// <summary>Locks the Front: logs the user out to the login screen.</summary>
@@ -27,7 +32,8 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>
         /// Sends the delivery on to its next stage: an active courier delivery comes to wait for its
-        /// courier, a waiting one goes on its way with the bill.
+        /// courier, or goes on its way at once when its courier is chosen; a waiting one goes on its
+        /// way with the bill.
         /// </summary>
         IButton btnSendDelivery { get; }
 

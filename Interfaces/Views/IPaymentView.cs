@@ -16,7 +16,14 @@ namespace Brarovo.Front.Automation.Interfaces.Views
 
         /// <summary>The sum paid with bonuses.</summary>
         ITextBox txtBonus { get; }
+
+        /// <summary>Whether the cheque is printed.</summary>
         ICheckBox chkPrintCheque { get; }
+
+        /// <summary>
+        /// Takes the payment once the sums cover what is due; a user without the right to take
+        /// payments is asked for the card of one who has it.
+        /// </summary>
         IButton btnPay { get; }
     }
 }

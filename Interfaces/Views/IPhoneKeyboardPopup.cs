@@ -12,6 +12,7 @@ namespace Brarovo.Front.Automation.Interfaces.Views
     /// <summary>The keyboard on which a phone is typed; OK checks its format.</summary>
     public interface IPhoneKeyboardPopup
     {
+        /// <summary>What the keyboard holds.</summary>
         IPhoneKeyboardPopupModel Model { get; }
 
         /// <summary>Takes the phone, or tells that its format is wrong.</summary>

@@ -12,6 +12,7 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>Goes to the street search for a new address.</summary>
         IButton btnCreateNew { get; }
 
+        /// <summary>Closes the list, leaving the address as it was.</summary>
         IButton btnCancel { get; }
     }
 }
