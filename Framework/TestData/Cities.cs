@@ -12,6 +12,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
     {
         /// <summary>The default city: a new street goes here unless another city is chosen.</summary>
         public static readonly City Moscow = new City { Name = "Москва" };
+        /// <summary>A city with its own phone code.</summary>
         public static readonly City Kazan = new City { Name = "Казань" };
     }
 }

@@ -10,7 +10,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
     /// <summary>The order types of the test database.</summary>
     public static class OrderTypes
     {
+        /// <summary>A courier takes the order to the customer's address.</summary>
         public static readonly OrderType DeliveryCourier = new OrderType { Name = "Доставка курьером" };
+
+        /// <summary>Pickup: the customer takes the order at the cafe.</summary>
         public static readonly OrderType DeliverySelfService = new OrderType { Name = "Доставка самовывоз" };
     }
 }

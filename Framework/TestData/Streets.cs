@@ -13,8 +13,13 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
     /// <summary>The streets of the test database.</summary>
     public static class Streets
     {
+        /// <summary>Ленина, Moscow.</summary>
         public static readonly Street LeninaMoscow = new Street { Name = "Ленина", City = Cities.Moscow };
+
+        /// <summary>Тверская, Moscow.</summary>
         public static readonly Street TverskayaMoscow = new Street { Name = "Тверская", City = Cities.Moscow };
+
+        /// <summary>Арбат, Moscow.</summary>
         public static readonly Street ArbatMoscow = new Street { Name = "Арбат", City = Cities.Moscow };
 
         /// <summary>The street with the longest name.</summary>

@@ -10,7 +10,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     /// </summary>
     public static partial class DeliveriesListExtensions
     {
-        /// <summary>Sends the listed delivery and closes it, and waits for the list.</summary>
+        /// <summary>
+        /// Opens the listed delivery, checks its order type, sends it if it is still active and closes
+        /// it; waits for the list.
+        /// </summary>
         public static void CloseDeliveryFast(this IDeliveriesListView view, int number, OrderType orderType)
         {
             view.OpenDelivery(number);
@@ -23,7 +26,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             ViewManager.WaitForNavigate<IDeliveryOrderClosedView>().CloseDelivery();
         }
 
-        /// <summary>Checks that the delivery is not among the open ones, which the list shows with its filters off.</summary>
+        /// <summary>
+        /// Checks that the delivery is not among the open ones: turns off the list's filters that show
+        /// closed and cancelled deliveries, and they stay off.
+        /// </summary>
         public static void CheckDeliveryIsNotOpened(this IDeliveriesListView view, int number)
         {
             ViewManager.WaitForNavigate<IDeliveriesListView>();

@@ -61,7 +61,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             view.lstDeliveries.Click(d => d.Number == number);
         }
 
-        /// <summary>Gives the delivery each status in turn from the list, skipping the one it has.</summary>
+        /// <summary>Checks the delivery's order type, then gives it each status in turn from the list, skipping the one it has.</summary>
         public static void ChangeDeliveryStatus(this IDeliveriesListView view, DeliveryStatus[] statuses, int number, OrderType orderType)
         {
             ViewManager.WaitForNavigate<IDeliveriesListView>();

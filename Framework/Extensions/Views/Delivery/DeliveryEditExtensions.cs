@@ -63,7 +63,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
 
-        /// <summary>Prints the unprinted dishes for the kitchen on the printer given and waits for the list.</summary>
+        /// <summary>Prints the unprinted dishes for the kitchen, which stores the delivery, and waits for the list.</summary>
+        /// <param name="view">The edit view of the delivery.</param>
+        /// <param name="printer">Not read: the Front prints on the kitchen's printer.</param>
         public static void PrintDelivery(this IDeliveryEditView view, int printer = ChequePrinter.Local)
         {
             view.btnPrint.Click();
