@@ -8,15 +8,11 @@ namespace Brarovo.Front.Stub
     /// <summary>A right that a user may hold; the permission popup asks for it by its name.</summary>
     internal sealed class Right
     {
-        public Right(string code, string name, bool confirmedByCard = false)
+        public Right(string name, bool confirmedByCard = false)
         {
-            Code = code;
             Name = name;
             ConfirmedByCard = confirmedByCard;
         }
-
-        /// <summary>The key under which the right is granted.</summary>
-        public string Code { get; }
 
         /// <summary>The name the permission popup shows.</summary>
         public string Name { get; }
@@ -31,32 +27,32 @@ namespace Brarovo.Front.Stub
     internal static class Rights
     {
         /// <summary>Working on an active delivery: filing its customer, but not changing the customer's data.</summary>
-        public static readonly Right EditDelivery = new Right("Brarovo.Delivery.Edit", "Редактирование доставки");
+        public static readonly Right EditDelivery = new Right("Редактирование доставки");
 
         /// <summary>Managing deliveries (D_MD): the kitchen's progress, sending, and a sent delivery's data.</summary>
-        public static readonly Right ManageDelivery = new Right("D_MD", "Управление доставкой");
+        public static readonly Right ManageDelivery = new Right("Управление доставкой");
 
         /// <summary>Closing deliveries (D_CD), and taking back a delivered or closed one.</summary>
-        public static readonly Right CloseDelivery = new Right("D_CD", "Закрытие доставки");
+        public static readonly Right CloseDelivery = new Right("Закрытие доставки");
 
         /// <summary>Taking the guest's money.</summary>
-        public static readonly Right AcceptPayments = new Right("Brarovo.Payments.Accept", "Принимать платежи");
+        public static readonly Right AcceptPayments = new Right("Принимать платежи");
 
         /// <summary>Printing a delivery: the order for the kitchen and its first bill.</summary>
-        public static readonly Right Print = new Right("Brarovo.Delivery.Print", "Печать доставки");
+        public static readonly Right Print = new Right("Печать доставки");
 
         /// <summary>Dispatching couriers: the route sheet, the cash memo, marking a delivery delivered.</summary>
-        public static readonly Right Dispatch = new Right("Brarovo.Delivery.Dispatch", "Диспетчеризация доставки");
+        public static readonly Right Dispatch = new Right("Диспетчеризация доставки");
 
         /// <summary>Changing the customer's data of a delivery.</summary>
-        public static readonly Right EditCustomer = new Right("Brarovo.Delivery.Customer", "Изменение данных клиента");
+        public static readonly Right EditCustomer = new Right("Изменение данных клиента");
 
         /// <summary>Giving manual discounts and increases; every one is confirmed by card.</summary>
-        public static readonly Right ManualDiscounts = new Right("Brarovo.Discounts.Manual", "Ручные скидки и надбавки", confirmedByCard: true);
+        public static readonly Right ManualDiscounts = new Right("Ручные скидки и надбавки", confirmedByCard: true);
 
         /// <summary>Taking dishes the kitchen has off an order without writing them off; every time confirmed by card.</summary>
         public static readonly Right RemoveWithoutWriteOff =
-            new Right("Brarovo.Order.RemoveWithoutWriteOff", "Удаление без списания", confirmedByCard: true);
+            new Right("Удаление без списания", confirmedByCard: true);
 
         /// <summary>Every right, as the administrator holds them.</summary>
         public static IReadOnlyList<Right> All =>

@@ -57,9 +57,6 @@ namespace Brarovo.Front.Stub
         public IButton btnCancel { get; }
         public IButton btnPrepayment { get; }
 
-        /// <summary>Whether the tab with the customer and address is shown.</summary>
-        public bool IsDataTab => dataTab;
-
         /// <summary>The customer's data can be changed by a user with the right to.</summary>
         private bool CustomerEditable() => app.Allows(Rights.EditCustomer);
 

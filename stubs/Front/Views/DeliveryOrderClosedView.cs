@@ -32,9 +32,6 @@ namespace Brarovo.Front.Stub
         public ITextBox txtHouse { get; }
         public IButton btnCancel { get; }
 
-        /// <summary>Whether the tab with the customer and address is shown.</summary>
-        public bool IsDataTab => dataTab;
-
         public void Open(Delivery delivery)
         {
             draft = delivery.Clone();
