@@ -26,7 +26,7 @@ namespace Brarovo.Front.Stub
         {
             var customer = delivery.Customer;
             var others = Customers.Where(c => c.InBlackList && !c.IsDeleted && c.Id != customer.Id).ToList();
-            var phoneOwner = others.FirstOrDefault(c => c.Phones.Any(p => customer.Phones.Any(typed => SamePhone(p, typed))));
+            var phoneOwner = others.FirstOrDefault(c => c.Phones.Any(p => customer.Phones.Any(typed => Phones.Same(p, typed))));
             if (phoneOwner != null)
                 return OwnerWarning("Телефон", phoneOwner);
             var cardOwner = others.FirstOrDefault(c => !string.IsNullOrEmpty(c.CardNumber) && c.CardNumber == customer.CardNumber);
@@ -35,7 +35,7 @@ namespace Brarovo.Front.Stub
             var addressOwner = others.FirstOrDefault(c => c.Addresses.Any(a => Customer.SamePlace(a, delivery.Address)));
             if (addressOwner != null)
                 return OwnerWarning("Адрес", addressOwner);
-            var kept = Customers.FirstOrDefault(c => c.Id == customer.Id && customer.Id != 0);
+            var kept = OnFile(customer);
             if (kept != null && kept.InBlackList && customer.InBlackList)
                 return CustomerWarning(kept);
             return null;

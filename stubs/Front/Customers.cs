@@ -68,14 +68,19 @@ namespace Brarovo.Front.Stub
             Customers.Add(customer);
         }
 
+        /// <summary>The record on file of a customer chosen from file; null for one not filed yet.</summary>
+        public Customer OnFile(Customer customer) =>
+            customer.Id == 0 ? null : Customers.FirstOrDefault(c => c.Id == customer.Id);
+
         /// <summary>
         /// Stores the customer of a saved delivery: a customer chosen from file is updated, a typed
-        /// one is filed as a new customer. Returns the record on file, which the kept delivery shows.
+        /// one is filed as a new customer, unless it has neither name nor phone. Returns the record
+        /// on file, which the kept delivery shows.
         /// </summary>
         public Customer KeepCustomer(Delivery delivery)
         {
             var typed = delivery.Customer;
-            var kept = Customers.FirstOrDefault(c => c.Id == typed.Id && typed.Id != 0);
+            var kept = OnFile(typed);
             if (kept == null)
             {
                 if (string.IsNullOrEmpty(typed.Name) && typed.Phones.All(string.IsNullOrEmpty))
@@ -113,24 +118,7 @@ namespace Brarovo.Front.Stub
                 return Enumerable.Empty<Customer>();
             return Customers.Where(c => !c.IsDeleted && words.All(w =>
                 c.Words.Any(cw => string.Equals(cw, w, StringComparison.OrdinalIgnoreCase))
-                || c.Phones.Any(p => SamePhone(p, w))));
-        }
-
-        /// <summary>Two phones are the same number when their digits agree, a leading 8 counting as 7.</summary>
-        private static bool SamePhone(string phone, string word)
-        {
-            var a = PhoneDigits(phone);
-            return a.Length > 0 && a == PhoneDigits(word);
-        }
-
-        private static string PhoneDigits(string phone)
-        {
-            var digits = new string((phone ?? string.Empty).Where(char.IsDigit).ToArray());
-            if (digits.Length == 10)
-                return "7" + digits;
-            if (digits.Length == 11 && digits[0] == '8')
-                return "7" + digits.Substring(1);
-            return digits;
+                || c.Phones.Any(p => Phones.Same(p, w))));
         }
     }
 }

@@ -54,6 +54,26 @@ namespace Brarovo.Front.Stub
             return plus + (head.Length > 0 ? head + " " + localText : localText);
         }
 
+        /// <summary>
+        /// Two phones are the same number when their digits agree, whatever the separators, a leading
+        /// 8 counting as 7 and ten digits taking the 7.
+        /// </summary>
+        public static bool Same(string phone, string other)
+        {
+            var digits = Comparable(phone);
+            return digits.Length > 0 && digits == Comparable(other);
+        }
+
+        private static string Comparable(string phone)
+        {
+            var digits = Digits(phone);
+            if (digits.Length == 10)
+                return "7" + digits;
+            if (digits.Length == 11 && digits[0] == '8')
+                return "7" + digits.Substring(1);
+            return digits;
+        }
+
         private static string Digits(string phone) => new string((phone ?? string.Empty).Where(char.IsDigit).ToArray());
     }
 }
