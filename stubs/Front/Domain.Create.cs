@@ -19,10 +19,11 @@ namespace Brarovo.Front.Stub
         public bool IsComment { get; set; }
     }
 
-    /// <summary>The way of removing dishes that writes nothing off.</summary>
+    /// <summary>Whether a way of removing dishes writes them off.</summary>
     internal sealed partial class RemovalType
     {
-        public const string WithoutWriteOff = "Без списания";
+        /// <summary>Whether the dishes are taken off without being written off, which needs a card's confirmation.</summary>
+        public bool WithoutWriteOff { get; set; }
     }
 
     /// <summary>The customer's e-mail.</summary>

@@ -44,8 +44,8 @@ namespace Brarovo.Front.Stub
                 new DiscountType { Name = "Надбавка 60%", Percent = 60, IsIncrease = true, IsManual = true }
             });
 
-            foreach (var name in new[] { "Со списанием", "Без списания" })
-                store.RemovalTypes.Add(new RemovalType { Name = name });
+            store.RemovalTypes.Add(new RemovalType { Name = "Со списанием" });
+            store.RemovalTypes.Add(new RemovalType { Name = "Без списания", WithoutWriteOff = true });
             foreach (var name in new[] { "Отказ клиента", "Ошибка оператора" })
                 store.CancelCauses.Add(new RemovalType { Name = name });
 

@@ -86,7 +86,7 @@ namespace Brarovo.Front.Stub
             app.RemovalTypeChoice.Show(type =>
             {
                 void Confirm() => app.Message.Show("Удалить выбранные блюда?", onYes: () => RemoveLines(lines), onNo: () => { });
-                if (type.Name == RemovalType.WithoutWriteOff)
+                if (type.WithoutWriteOff)
                     app.Authorize(Rights.RemoveWithoutWriteOff, Confirm);
                 else
                     Confirm();
