@@ -7,7 +7,10 @@ using Brarovo.Front.Automation.Interfaces.Controls;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>A button whose activity is computed and whose click runs an action.</summary>
+    /// <summary>
+    /// A button whose activity is computed and whose click runs an action. A button given no action
+    /// only shows whether it is active: no fixture clicks it, and a click fails.
+    /// </summary>
     internal sealed class Button : IButton
     {
         private readonly Func<string> text;
@@ -35,6 +38,8 @@ namespace Brarovo.Front.Stub
         {
             if (!IsActive)
                 throw new InvalidOperationException($"Кнопка \"{Text}\" недоступна");
+            if (onClick == null)
+                throw new NotSupportedException($"Кнопка \"{Text}\" в замене Front ничего не делает");
             onClick();
         }
     }

@@ -16,13 +16,19 @@ namespace Brarovo.Front.Stub
         public IButton btnSaveCustomer => saveCustomer ??= new Button("Сохранить клиента", () => IsValid && app.Allows(Rights.EditDelivery),
             () => app.Store.KeepCustomer(draft));
 
-        /// <summary>The route sheet of a courier delivery names the customer and the address.</summary>
+        /// <summary>
+        /// The route sheet of a courier delivery names the customer and the address. Printing it
+        /// changes nothing the Front keeps; it is only checked for being active, never clicked.
+        /// </summary>
         public IButton btnPrintRouteSheet => routeSheet ??= new Button("Маршрутный лист",
-            () => draft.OrderType.IsCourier && IsValid && app.Allows(Rights.Dispatch), () => { });
+            () => draft.OrderType.IsCourier && IsValid && app.Allows(Rights.Dispatch), null);
 
-        /// <summary>The cash memo lists the dishes of the order.</summary>
+        /// <summary>
+        /// The cash memo lists the dishes of the order. Printing it changes nothing the Front keeps;
+        /// it is only checked for being active, never clicked.
+        /// </summary>
         public IButton btnPrintCashMemo => cashMemo ??= new Button("Товарный чек",
-            () => draft.Order.Lines.Any() && app.Allows(Rights.Dispatch), () => { });
+            () => draft.Order.Lines.Any() && app.Allows(Rights.Dispatch), null);
 
         /// <summary>Saves from the data tab: its own fields are checked first, then the order.</summary>
         private void Save()

@@ -10,6 +10,10 @@ namespace Brarovo.Front.Stub
     internal sealed partial class DeliveryEditView
     {
         public IButton btnPrintDeliveryBill { get; private set; }
+        /// <summary>
+        /// Active once a bill has been printed. Printing a copy changes nothing the Front keeps; the
+        /// button is only checked for being active, never clicked.
+        /// </summary>
         public IButton btnPrintDeliveryBillCopy { get; private set; }
         public IButton btnSendDelivery { get; private set; }
         public IButton btnDelete { get; private set; }
@@ -19,7 +23,7 @@ namespace Brarovo.Front.Stub
             // A first bill needs the right to print; one printed already can be printed again.
             btnPrintDeliveryBill = new Button("Накладная",
                 () => IsValid && draft.Order.Lines.Any() && (draft.BillPrinted || app.Allows(Rights.Print)), PrintBill);
-            btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
+            btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, null);
             btnSendDelivery = new Button("Отправить", () => dataTab && CanSend, Send);
             btnDelete = new Button("Удалить", () => ChosenLines.Any(), DeleteSelected);
         }

@@ -45,13 +45,15 @@ namespace Brarovo.Front.Stub
             () => draft.HasRequiredData && app.Allows(Rights.ManageDelivery),
             () => app.Store.KeepCustomer(draft));
 
+        /// <summary>The cash memo, as on the edit view: only checked for being active, never clicked.</summary>
         public IButton btnPrintCashMemo => cashMemo ??= new Button("Товарный чек",
-            () => draft.Order.Lines.Any() && app.Allows(Rights.Dispatch), () => { });
+            () => draft.Order.Lines.Any() && app.Allows(Rights.Dispatch), null);
 
         /// <summary>A sent delivery's order is no longer changed: no dishes added or deleted, no other type.</summary>
         public IListBox<IMenuItem> lstMenu => menu ??= new ListBox<IMenuItem>(() => app.Store.Menu, isActive: () => false);
 
-        public IButton btnDelete => delete ??= new Button("Удалить", () => false, () => { });
+        /// <summary>Never active, as the order is no longer changed; so it has no action.</summary>
+        public IButton btnDelete => delete ??= new Button("Удалить", () => false, null);
 
         public IListBox<IOrderType> lstOrderTypes => orderTypes ??= new ListBox<IOrderType>(() => app.Store.OrderTypes, isActive: () => false);
 

@@ -8,6 +8,10 @@ namespace Brarovo.Front.Stub
     internal sealed partial class DeliveryOrderClosedView
     {
         public IButton btnPrintDeliveryBill { get; private set; }
+        /// <summary>
+        /// Active once a bill has been printed. Printing a copy changes nothing the Front keeps; the
+        /// button is only checked for being active, never clicked.
+        /// </summary>
         public IButton btnPrintDeliveryBillCopy { get; private set; }
         public IButton btnSendDelivery { get; private set; }
         public IButton btnDelivered { get; private set; }
@@ -20,7 +24,7 @@ namespace Brarovo.Front.Stub
             // A first bill needs the right to print; one printed already can be printed again.
             btnPrintDeliveryBill = new Button("Накладная", () => draft.Status != DeliveryStatus.Cancelled && draft.HasRequiredData
                 && (draft.BillPrinted || app.Allows(Rights.Print)), PrintBill);
-            btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, () => { });
+            btnPrintDeliveryBillCopy = new Button("Копия накладной", () => draft.BillPrinted, null);
             btnSendDelivery = new Button("В путь", () => dataTab && draft.Status == DeliveryStatus.Confirmed && draft.HasRequiredData
                 && app.Allows(Rights.ManageDelivery), SendOnWay);
             btnDelivered = new Button("Доставлена", () => dataTab && CanDeliver, Deliver);
