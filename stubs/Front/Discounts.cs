@@ -17,7 +17,7 @@ namespace Brarovo.Front.Stub
 
         public bool IsIncrease { get; set; }
 
-        /// <summary>Whether it adds to other non-combinable discounts; of those, an order keeps one.</summary>
+        /// <summary>Whether it adds to the other discounts; of the non-combinable ones, an order keeps one.</summary>
         public bool IsCombinable { get; set; } = true;
 
         /// <summary>Whether the discounts popup offers it; choosing it takes the right to manual discounts.</summary>

@@ -1,6 +1,6 @@
 // Stand-in for the Front application: the edits a sent delivery still takes (the customer's name
-// and house while it waits, its comment), their checks on saving from either tab, the order as
-// shown, and undoing the last stage.
+// and house until it is finished, its comment), their checks on saving from either tab, the order
+// as shown, and undoing the last stage.
 using System.Linq;
 using Brarovo.Front.Automation.Interfaces.Controls;
 using Brarovo.Front.Automation.Interfaces.Data;

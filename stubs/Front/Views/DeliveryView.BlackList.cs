@@ -15,14 +15,17 @@ namespace Brarovo.Front.Stub
         public ILabel lblBlackListInfo => blackListLabel ??= new Label(() => BlackListText.Of(draft.Customer));
     }
 
-    /// <summary>The high-risk mark of the customer in the view of a sent or finished delivery.</summary>
+    /// <summary>
+    /// The high-risk mark of the customer in the view of a sent or finished delivery; changing it is
+    /// an edit of the delivery there too.
+    /// </summary>
     internal sealed partial class DeliveryOrderClosedView
     {
         private Button blackListInfo;
         private Label blackListLabel;
 
         public IButton btnBlackListInfo => blackListInfo ??= new Button("Высокий риск", null,
-            () => app.BlackListInfo.Show(draft.Customer, change => change()));
+            () => app.BlackListInfo.Show(draft.Customer, Edit));
 
         public ILabel lblBlackListInfo => blackListLabel ??= new Label(() => BlackListText.Of(draft.Customer));
     }
