@@ -37,6 +37,7 @@ namespace Brarovo.Front.Stub
             Phones = new List<string>(typed.Phones);
             CardNumber = typed.CardNumber;
             Comments = typed.Comments;
+            Email = typed.Email;
             InBlackList = typed.InBlackList;
             BlackListReason = typed.BlackListReason;
             foreach (var address in typed.Addresses)

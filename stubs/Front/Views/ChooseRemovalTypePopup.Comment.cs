@@ -3,7 +3,10 @@ using Brarovo.Front.Automation.Interfaces.Controls;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>A comment on the removal is typed on the on-screen keyboard.</summary>
+    /// <summary>
+    /// A comment on the removal is typed on the on-screen keyboard. The stand-in keeps no record of
+    /// removals, so the comment is only shown again by the keyboard; nothing else reads it.
+    /// </summary>
     internal sealed partial class ChooseRemovalTypePopup
     {
         private IButton comment;
