@@ -11,12 +11,6 @@ namespace Brarovo.Front.Automation.Interfaces.Views
         /// <summary>The cash the guest hands over.</summary>
         ITextBox txtCash { get; }
 
-        /// <summary>The sum paid by card.</summary>
-        ITextBox txtCard { get; }
-
-        /// <summary>The sum paid with bonuses.</summary>
-        ITextBox txtBonus { get; }
-
         /// <summary>Whether the cheque is printed.</summary>
         ICheckBox chkPrintCheque { get; }
 

@@ -12,24 +12,20 @@ namespace Brarovo.Front.Stub
         private readonly FrontApplication app;
         private Delivery delivery;
         private bool prepayment;
-        private string cash = string.Empty, card = string.Empty, bonus = string.Empty;
+        private string cash = string.Empty;
 
         public PaymentView(FrontApplication app)
         {
             this.app = app;
             lblSum = new Label(() => Due.ToString(CultureInfo.InvariantCulture));
             txtCash = new TextBox(() => cash, text => cash = text);
-            txtCard = new TextBox(() => card, text => card = text);
-            txtBonus = new TextBox(() => bonus, text => bonus = text);
             chkPrintCheque = new CheckBox(true);
-            btnPay = new Button("Оплатить", () => Amount(cash) + Amount(card) + Amount(bonus) >= Due,
+            btnPay = new Button("Оплатить", () => Amount(cash) >= Due,
                 () => app.Authorize(Rights.AcceptPayments, Pay));
         }
 
         public ILabel lblSum { get; }
         public ITextBox txtCash { get; }
-        public ITextBox txtCard { get; }
-        public ITextBox txtBonus { get; }
         public ICheckBox chkPrintCheque { get; }
         public IButton btnPay { get; }
 
@@ -56,7 +52,7 @@ namespace Brarovo.Front.Stub
         {
             delivery = kept;
             prepayment = isPrepayment;
-            cash = card = bonus = string.Empty;
+            cash = string.Empty;
             app.Show(this);
         }
 

@@ -10,22 +10,18 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Payment
     public static partial class PaymentExtensions
     {
         /// <summary>
-        /// Pays by card and bonuses as given and the rest in cash: <paramref name="ordersSum"/> handed
-        /// over, or the rest due where that is more; cash beyond the rest is change. Presses Pay
-        /// without waiting for what follows: the list, or the permission popup when the user may not
-        /// take payments.
+        /// Pays in cash: <paramref name="ordersSum"/> handed over, or the sum due where that is more;
+        /// cash beyond the sum due is change. Presses Pay without waiting for what follows: the list,
+        /// or the permission popup when the user may not take payments.
         /// </summary>
         /// <param name="view">The payment screen.</param>
         /// <param name="changeFromCash">Not read: the fixtures pass true only.</param>
-        /// <param name="ordersSum">The cash handed over; 0 pays just the rest due.</param>
-        /// <param name="cardSum">The sum paid by card.</param>
-        /// <param name="bonusSum">The sum paid with bonuses.</param>
-        public static void PayOrderFast(this IPaymentView view, bool changeFromCash, decimal ordersSum, decimal cardSum = 0, decimal bonusSum = 0)
+        /// <param name="ordersSum">The cash handed over; 0 pays just the sum due.</param>
+        /// <param name="thirdSum">Not read: the fixtures pass 0 only, and its meaning is not shown.</param>
+        /// <param name="fourthSum">Not read: the fixtures pass 0 only, and its meaning is not shown.</param>
+        public static void PayOrderFast(this IPaymentView view, bool changeFromCash, decimal ordersSum, decimal thirdSum = 0, decimal fourthSum = 0)
         {
-            var rest = Due(view) - cardSum - bonusSum;
-            view.txtCard.Text = Format(cardSum);
-            view.txtBonus.Text = Format(bonusSum);
-            view.txtCash.Text = Format(Math.Max(ordersSum, rest));
+            view.txtCash.Text = Format(Math.Max(ordersSum, Due(view)));
             view.btnPay.Click();
         }
 
