@@ -180,11 +180,10 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             var deliveriesListView = ViewManager.ForceNavigateToDeliveriesListView();
             var deliveryEditView = deliveriesListView.CreatePickupDelivery();
             var numberDelivery = deliveryEditView.Model.Number; // запоминаем номер
-            // The order total is read here, before any product is added, and is the sum later
-            // passed to the fast payment, so moving this line after AddProducts changes what gets
-            // paid.
-            var orderSumm = deliveryEditView.Model.Order.Sum; // сумма заказа для оплаты
             deliveryEditView.AddProducts(foodName);
+            // The order total is read once the product is added; it is the sum later passed to the
+            // fast payment.
+            var orderSumm = deliveryEditView.Model.Order.Sum; // сумма заказа для оплаты
             deliveryEditView.SetRandomRequiredCustomerProperties();
 
             deliveryEditView.OpenDeliveryDataTab();

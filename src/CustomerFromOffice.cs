@@ -38,8 +38,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             #region Создаем доставку, клиент подгружается из офиса
             var viewDelivery = deliveriesListView.CreateDelivery(query, new[] { nProduct });
             // Later customer and address assertions in this method read through this reference and
-            // through viewDelivery. They do not use the value returned by the second
-            // CreateDelivery.
+            // through viewDelivery; both are taken again from the second CreateDelivery.
             var delivery = viewDelivery.Model.Delivery;
             var deliveryNumber = viewDelivery.Model.Number;
             viewDelivery.OpenDeliveryDataTab();
@@ -88,9 +87,9 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             viewDelivery.SendDelivery();
             deliveriesListView.OpenDelivery(deliveryNumber);
             viewDelivery.CloseDelivery(ViewManager.WaitForNavigate<IDeliveryOrderClosedView>());
-            // Second order for the same customer and product, built from the same query. Its
-            // return value is not kept.
-            deliveriesListView.CreateDelivery(query, new[] { nProduct });
+            // Second order for the same customer and product, built from the same query.
+            viewDelivery = deliveriesListView.CreateDelivery(query, new[] { nProduct });
+            delivery = viewDelivery.Model.Delivery;
             viewDelivery.OpenDeliveryDataTab();
             Assert.AreEqual(resultName, delivery.Customer.Name);
             Assert.AreEqual(resultPhones1, delivery.Customer.Phones.ElementAt(0));
@@ -181,7 +180,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             viewDelivery.CloseDelivery(ViewManager.WaitForNavigate<IDeliveryOrderClosedView>());
             // Second order for the same customer after the first was sent and closed. Its fields
             // must match the snapshot taken above.
-            deliveriesListView.CreateDelivery(query, new[] { nProduct });
+            viewDelivery = deliveriesListView.CreateDelivery(query, new[] { nProduct });
+            delivery = viewDelivery.Model.Delivery;
             viewDelivery.OpenDeliveryDataTab();
             Assert.AreEqual(resultName, delivery.Customer.Name);
             Assert.AreEqual(resultPhones1, delivery.Customer.Phones.ElementAt(0));
@@ -280,7 +280,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             viewDelivery.CloseDelivery(ViewManager.WaitForNavigate<IDeliveryOrderClosedView>());
             // On the second order the expected values come from test data again. All the customer
             // data, including both addresses, must still be present after one completed order.
-            deliveriesListView.CreateDelivery(query, new[] { nProduct });
+            viewDelivery = deliveriesListView.CreateDelivery(query, new[] { nProduct });
+            delivery = viewDelivery.Model.Delivery;
             viewDelivery.OpenDeliveryDataTab();
             Assert.AreEqual(nCustomer.Name, delivery.Customer.Name);
             Assert.AreEqual(nCustomer.PhoneNumber.ElementAt(0), delivery.Customer.Phones.ElementAt(0));
@@ -404,7 +405,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             // The second order is started from a fresh navigation to the list. The high-risk
             // warning is expected again on customer selection.
             ViewManager.ForceNavigateToDeliveriesListView().btnCreateCourierDelivery.Click();
-            ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().txtSearchString.Text = query;
+            clientSelectPopup = ViewManager.WaitForNavigate<IStringSearchCustomerPopup>();
+            clientSelectPopup.txtSearchString.Text = query;
             WaitHelper.WaitForState(() => clientSelectPopup.lstItems.Items.Count == 1, "Ожидаем, пока найдётся нужный клиент", nameof(DeliveryFindCustomer4));
             clientSelectPopup.lstItems.Click(clientSelectPopup.lstItems.Items.ElementAt(0));
             clientSelectPopup.btnOk.Click();

@@ -608,11 +608,11 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             //СОЗДАЕМ САМОВЫВОЗНУЮ ДОСТАВКУ
             var deliveryView = deliveriesListView.CreatePickupDelivery();
             var deliveryNumber = deliveryView.Model.Number;
-            // Read right after the delivery is created and passed later to PayOrderFast.
-            var totalSum = deliveryView.Model.Order.Sum;
 
             //Добавляем товар, заполняем обязательные поля
             deliveryView.AddProducts(salad);
+            // Read once the product is added and passed later to PayOrderFast.
+            var totalSum = deliveryView.Model.Order.Sum;
             deliveryView.SetRandomRequiredCustomerProperties();
 
             //Печатаем накладную, кнопка печати (НАКЛАДНАЯ) становится неактивной, а КОПИИ НАКЛАДНОЙ все еще активна

@@ -589,11 +589,11 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
 
 			int deliveryNum = createTakeawayEditView.Model.Number;
+
+			createTakeawayEditView.AddProducts(nomenclature);
 			// This sum is passed to PayOrderFast when the delivery is closed; the list is only
 			// shown again after payment completes.
 			var sum = createTakeawayEditView.Model.Order.Sum;
-
-			createTakeawayEditView.AddProducts(nomenclature);
 			createTakeawayEditView.SetRandomRequiredCustomerProperties();
 
 			createTakeawayEditView.SaveDelivery(false);
@@ -690,9 +690,9 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
 			IDeliveryEditView takeawayEditView =	deliveriesListView.CreatePickupDelivery();
 			int deliveryNum = takeawayEditView.Model.Number;
-			var sum = takeawayEditView.Model.Order.Sum;
 
 			takeawayEditView.AddProducts(nomenclature);
+			var sum = takeawayEditView.Model.Order.Sum;
 			takeawayEditView.SetRandomRequiredCustomerProperties();
 
 			takeawayEditView.SetDeliveryProblem(true, comment);
@@ -791,7 +791,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
 			IDeliveryOrderClosedView orderClosedView = ViewManager.WaitForNavigate<IDeliveryOrderClosedView>();
 
-			Assert.IsTrue(takeawayEditView.Model.HasProblem);
+			Assert.IsTrue(orderClosedView.Model.HasProblem);
 			Assert.AreEqual(comment, orderClosedView.Model.ProblemComment, "Проверка текста проблемы");
 
 			orderClosedView.CheckProblemFields(true);

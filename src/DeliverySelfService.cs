@@ -39,10 +39,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             //  Переходим в создание новой доставки
             var deliveryEditView = deliveriesListView.CreatePickupDelivery(null);
-            // Number and sum are captured now because the edit view is reopened from the list by
-            // this number and the payment must match this amount.
+            // The number is captured now because the edit view is reopened from the list by it.
             var deliveryNumber = deliveryEditView.Model.Number;
-            var deliveryAmount = deliveryEditView.Model.Order.Sum;
 
             //Проверка недоступности доставки
             deliveryEditView.OpenDeliveryDataTab();
@@ -54,6 +52,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             //Добавление позиций в заказ
             deliveryEditView.AddProducts(new[] { nomenclature });
+            // The sum is captured once the product is added: the payment must match this amount.
+            var deliveryAmount = deliveryEditView.Model.Order.Sum;
 
             // Required customer fields must be filled for the delivery fields to become active in
             // the next check.
