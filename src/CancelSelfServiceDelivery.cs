@@ -232,6 +232,9 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             closedDeliv.ExitFromDelivery(false); // выход из закрытия
             // The list is looked up again here because it was navigated back to after the cancel.
             ViewManager.WaitForNavigate<IDeliveriesListView>().chkShowCancelled.IsChecked = false;
+            // The closed filter turned on above is turned off too, so it does not change the list
+            // in other tests.
+            deliveriesListView.chkShowClosed.IsChecked = false;
         }
 
         #endregion

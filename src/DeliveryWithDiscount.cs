@@ -969,9 +969,12 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             deliveryEdit.SaveDelivery(true);
             deliveriesList.OpenDelivery(deliveryN);
 
-            // After the save and reopen, the stored total must include the card's discount.
-            Assert.AreEqual(deliveryEdit.Model.Order.TotalSum, shashlik.Price * (100 - (discountTen.Value)) / 100,
-                "Проверка суммы заказа");
+            // After the save and reopen, the stored total must include the card's discount; it is
+            // polled like the other checks, since the reopened view may not have refreshed yet.
+            WaitHelper.WaitForEquals(() => deliveryEdit.Model.Order.TotalSum,
+                shashlik.Price * (100 - (discountTen.Value)) / 100,
+                "Проверка суммы заказа",
+                testName: "DeliveryAddDiscOldCustomer");
 
             deliveryEdit.SendDelivery(confirmPrint: true, confirmPrintPopup: true);
             deliveriesList.OpenDelivery(deliveryN);
