@@ -341,8 +341,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             Assert.True(warningPopup.btnOk.IsActive, "Кнопка ОК активна.");
             // The warning names the customer as surname, a space, then name, inside «». The risk
             // status is written in double quotes.
-            var blackListReasonOutOfRange = "Клиент «" + nCustomer.Surname + " " + nCustomer.Name + "» находится в статусе \"высокий риск\".";
-            Assert.That(warningPopup.lblWarningMessage.Text.ToString(), Does.Contain(blackListReasonOutOfRange),
+            var msgCustomerInBlackList = "Клиент «" + nCustomer.Surname + " " + nCustomer.Name + "» находится в статусе \"высокий риск\".";
+            Assert.That(warningPopup.lblWarningMessage.Text.ToString(), Does.Contain(msgCustomerInBlackList),
                 "Проверка текста сообщения");
             warningPopup.btnOk.Click();
             #region Проверка данных клиента после создания доставки(доставку не бьем, так как ниже еще проверки нужны)
@@ -387,7 +387,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             // Confirming it returns to the deliveries list.
             viewDelivery.btnApplyOpened.Click();
             var warningPopup2 = ViewManager.WaitForNavigate<ICustomerInBlackListWarningPopup>();
-            Assert.That(warningPopup2.lblWarningMessage.Text.ToString(), Does.Contain(blackListReasonOutOfRange),
+            Assert.That(warningPopup2.lblWarningMessage.Text.ToString(), Does.Contain(msgCustomerInBlackList),
                 "Проверка текста сообщения");
             warningPopup2.btnOk.Click();
             ViewManager.WaitForNavigate<IDeliveriesListView>();
@@ -411,7 +411,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             clientSelectPopup.lstItems.Click(clientSelectPopup.lstItems.Items.ElementAt(0));
             clientSelectPopup.btnOk.Click();
             warningPopup = ViewManager.WaitForNavigate<ICustomerInBlackListWarningPopup>();
-            Assert.That(warningPopup.lblWarningMessage.Text.ToString(), Does.Contain(blackListReasonOutOfRange),
+            Assert.That(warningPopup.lblWarningMessage.Text.ToString(), Does.Contain(msgCustomerInBlackList),
                 "Проверка текста сообщения");
             warningPopup.btnOk.Click();
             viewDelivery = ViewManager.WaitForNavigate<IDeliveryEditView>();

@@ -161,7 +161,6 @@ namespace Brarovo.Front.Automation.Tests.Delivery
       deliveryEditView.FillDeliveryAddressInfo(houseNumber: $"{random.Next(50)}1");
       deliveryEditView.AddProducts(nomenclatureItem);
       int deliveryNumber2 = deliveryEditView.Model.Number;
-      _ = deliveryEditView.Model.Delivery;
       deliveryEditView.SaveDelivery();
       // The list must be shown again before its items are read.
       ViewManager.WaitForNavigate<IDeliveriesListView>();

@@ -253,9 +253,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             deliveryView.btnApply.Click();
             messagePopup = this.ViewManager.WaitForNavigate<IMessagePopup>();
             Assert.IsTrue(messagePopup.btnOK.IsActive, message: "Кнопка ОК активна");
-            // A missing required field gives the short message on the data tab. Lines 212, 224 and
-            // 255 expect the longer form from the order tab, which asks to go to the delivery
-            // screen.
+            // A missing required field gives the short message on the data tab. The checks from the
+            // order tab expect the longer form, which asks to go to the delivery screen.
             Assert.That(
                 actual: messagePopup.Model.Message.ToString(),
                 expression: Does.Contain("Не заполнены обязательные поля доставки."),
@@ -534,7 +533,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             messagePopup.btnOK.Click();
             deliveryView.txtHouse.Text = "34";
             // After cooking, the fourth flag stays false even with every required field filled.
-            // That is the one difference from the printed case at line 337.
+            // That is the one difference from the printed case in
+            // DeliveryCourierActiveButtonsAndFields_Print.
             deliveryView.DeliveryEditCheckButtons(
                 true, true, null, false, true, false, false, true, true, true, true, true, true, true, true);
             deliveryView.SaveDelivery();
@@ -581,7 +581,6 @@ namespace Brarovo.Front.Automation.Tests.Delivery
         {
             CafeSession.OpenCafeSession(this.admin);
             var dish = NomenclatureItems.Salad;
-            var deliveryType = OrderTypes.DeliveryCourier;
             var deliveriesListView = this.ViewManager.ForceNavigateToDeliveriesListView();
             var deliveryView = deliveriesListView.CreateDelivery();
             var deliveryNumber = deliveryView.Model.Number;
@@ -671,7 +670,6 @@ namespace Brarovo.Front.Automation.Tests.Delivery
         {
             CafeSession.OpenCafeSession(this.admin);
             var dish = NomenclatureItems.Salad;
-            var deliveryType = OrderTypes.DeliveryCourier;
             var deliveriesListView = this.ViewManager.ForceNavigateToDeliveriesListView();
             var deliveryView = deliveriesListView.CreateDelivery();
             var deliveryNumber = deliveryView.Model.Number;

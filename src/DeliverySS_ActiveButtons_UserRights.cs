@@ -345,8 +345,6 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
 			deliveryEditView.AddProducts(new[] { nomenclatureItem });
 
-			var totalSum1 = deliveryEditView.Model.Order.Sum;
-			
 			deliveryEditView.SetRandomRequiredCustomerProperties();
 
 			// The order is printed before any other user opens it, so waiter6 closes a printed
@@ -412,8 +410,6 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 			deliveryEditView.SetRandomRequiredCustomerProperties();
 
 			deliveryEditView.AddProducts(new[] { nomenclatureItem });
-			
-			var totalSum1 = deliveryEditView.Model.Order.Sum;
 
 			// The order is printed before it is reopened from the list, where the prepayment is
 			// added.

@@ -26,7 +26,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
         public void DeliverySearchMixedTextCreate()
         {
             CafeSession.OpenCafeSession(admin);
-            var nomenclatureItems = Tests.Framework.TestData.NomenclatureItems.Buterbrod;
+            var nomenclatureItems = NomenclatureItems.Buterbrod;
             var customerNameSearchString = "92745 Екатерина";
 
             var deliveryForm = ViewManager.ForceNavigateToDeliveriesListView();
@@ -109,11 +109,11 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             var deliveryForm = ViewManager.ForceNavigateToDeliveriesListView();
             deliveryForm.chkKeyboard.IsChecked = false;
-            var nomenclatureItems = Tests.Framework.TestData.NomenclatureItems.Buterbrod;
+            var nomenclatureItems = NomenclatureItems.Buterbrod;
             var customerNameSearchString = "сидорова марина";
             // Lower-case search text is expected back in the name field with each word
             // capitalised, so the expected name differs from the typed text.
-            var customerNameFfc = "Сидорова Марина";
+            var expectedCustomerName = "Сидорова Марина";
             deliveryForm.txtSearchString.Text = string.Empty;
             deliveryForm.btnCreateCourierDelivery.Click();
             var customerPopup = ViewManager.WaitForNavigate<IStringSearchCustomerPopup>();
@@ -123,7 +123,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             var model = deliveryEditForm.Model;
             var deliveryNumber = deliveryEditForm.Model.Number;
             deliveryEditForm.OpenDeliveryDataTab();
-            Assert.AreEqual(deliveryEditForm.txtCustomerName.Text, customerNameFfc, "Текст поиска подставился в поле Имя Отч");
+            Assert.AreEqual(deliveryEditForm.txtCustomerName.Text, expectedCustomerName, "Текст поиска подставился в поле Имя Отч");
             Assert.AreEqual(deliveryEditForm.txtCustomerPhone.Text, "+7", "Проверяем что в поле телефон подставился код города");
 
             deliveryEditForm.txtCustomerPhone.Text = deliveryEditForm.GetRandomPhone();
@@ -134,17 +134,17 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             ViewManager.WaitForNavigate<IDeliveriesListView>();
             deliveryForm.OpenDelivery(deliveryNumber);
-            Assert.AreEqual(model.Customer.Name, customerNameFfc, "Текст поиска подставился в поле Имя Отч");
+            Assert.AreEqual(model.Customer.Name, expectedCustomerName, "Текст поиска подставился в поле Имя Отч");
             Assert.AreEqual(string.Format("{0:+# ### ###-##-##}", double.Parse(model.Customer.Phones.ElementAt(0))), deliveryCustomerPhone, "Телефон клиента - тот что задан при созданиии доставки");
 
             deliveryEditForm.SendDelivery();
             deliveryForm.OpenDelivery(deliveryNumber);
             ViewManager.WaitForNavigate<IDeliveryOrderClosedView>().CloseDelivery();
-            Assert.AreEqual(model.Customer.Name, customerNameFfc, "Текст поиска  = Имя Отч Клиента ");
+            Assert.AreEqual(model.Customer.Name, expectedCustomerName, "Текст поиска  = Имя Отч Клиента ");
             Assert.AreEqual(string.Format("{0:+# ### ###-##-##}", double.Parse(model.Customer.Phones.ElementAt(0))), deliveryCustomerPhone, "Телефон клиента - тот что задан при создании доставки");
 
             customerNameSearchString = "иванова карина";
-            customerNameFfc = "Иванова Карина";
+            expectedCustomerName = "Иванова Карина";
             deliveryForm.txtSearchString.Text = customerNameSearchString;
             deliveryForm.btnCreateSelfServiceDelivery.Click();
             Assert.AreEqual(ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().txtSearchString.Text, customerNameSearchString,
@@ -155,7 +155,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             model = deliveryEditForm.Model;
             deliveryNumber = deliveryEditForm.Model.Number;
             deliveryEditForm.OpenDeliveryDataTab();
-            Assert.AreEqual(deliveryEditForm.txtCustomerName.Text, customerNameFfc, "Текст поиска подставился в поле Имя Отч");
+            Assert.AreEqual(deliveryEditForm.txtCustomerName.Text, expectedCustomerName, "Текст поиска подставился в поле Имя Отч");
             Assert.AreEqual(deliveryEditForm.txtCustomerPhone.Text, "+7", "Проверяем что в поле телефон подставился код города");
 
             deliveryEditForm.txtCustomerPhone.Text = deliveryEditForm.GetRandomPhone();
@@ -165,10 +165,10 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             ViewManager.WaitForNavigate<IDeliveriesListView>();
             deliveryForm.OpenDelivery(deliveryNumber);
-            Assert.AreEqual(model.Customer.Name, customerNameFfc, "Текст поиска подставился в поле Имя Отч");
+            Assert.AreEqual(model.Customer.Name, expectedCustomerName, "Текст поиска подставился в поле Имя Отч");
             Assert.AreEqual(deliveryEditForm.btnCustomerPhoneSelect.Text, deliveryCustomerPhone, "Телефон клиента - тот что задан при создании доставки");
             deliveryEditForm.CloseDelivery();
-            Assert.AreEqual(model.Customer.Name, customerNameFfc, "Текст поиска  = Имя Отч Клиента ");
+            Assert.AreEqual(model.Customer.Name, expectedCustomerName, "Текст поиска  = Имя Отч Клиента ");
             Assert.AreEqual(string.Format("{0:+# ### ###-##-##}", double.Parse(model.Customer.Phones.ElementAt(0))), deliveryCustomerPhone, "Телефон клиента - тот что задан при создании доставки");
         }
 
@@ -179,7 +179,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             var deliveryForm = ViewManager.ForceNavigateToDeliveriesListView();
             deliveryForm.chkKeyboard.IsChecked = false;
-            var nomenclatureItems = Tests.Framework.TestData.NomenclatureItems.Shashlik;
+            var nomenclatureItems = NomenclatureItems.Shashlik;
             // A number typed with a leading 8 is expected back in the phone field as +7 with
             // grouping, and stored with the same digits after +7 and no spaces.
             var customerNameSearchString = "89221111127";
@@ -256,7 +256,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             // the price of the one item added.
             ViewManager.WaitForNavigate<IPaymentView>().PayOrderFast(true, nomenclatureItems.Price);
             Assert.AreEqual(model.Customer.Name, customerName, "Имя Отч Клиента");
-            Assert.AreEqual(model.Customer.Phones.ElementAt(0), (saveCustomerPhone), "Проверяем что в поле телефон текст поиска, телефон стал через + 7");
+            Assert.AreEqual(model.Customer.Phones.ElementAt(0), saveCustomerPhone, "Проверяем что в поле телефон текст поиска, телефон стал через + 7");
         }
 
         [Test(Description = "Подстановка цифрового текста поиска (телефон через +7) при создании доставки")]
@@ -266,7 +266,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             var deliveryForm = ViewManager.ForceNavigateToDeliveriesListView();
             deliveryForm.chkKeyboard.IsChecked = false;
-            var nomenclatureItems = Tests.Framework.TestData.NomenclatureItems.Shashlik;
+            var nomenclatureItems = NomenclatureItems.Shashlik;
             // A number already starting with +7 gets only grouping in the field and is stored
             // exactly as typed, which the final assert compares against the search string.
             var customerNameSearchString = "+79111111127";
@@ -369,15 +369,15 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             // This search string is 50 characters long; the name field is expected to keep all of
             // it, capitalised word by word.
-            var searchStringOver50 = "текст длиной в 50 символов текст длиной в 50 симво";
-            var customerNameFfc = "Текст Длиной В 50 Символов Текст Длиной В 50 Симво";
-            deliveryForm.txtSearchString.Text = searchStringOver50;
+            var searchString = "текст длиной в 50 символов текст длиной в 50 симво";
+            var expectedCustomerName = "Текст Длиной В 50 Символов Текст Длиной В 50 Симво";
+            deliveryForm.txtSearchString.Text = searchString;
             deliveryForm.btnCreateCourierDelivery.Click();
-            Assert.AreEqual(ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().txtSearchString.Text, searchStringOver50,
+            Assert.AreEqual(ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().txtSearchString.Text, searchString,
                 "Текст поиска подставился в поиск клиента");
             customerPopup.btnCreateNew.Click();
             ViewManager.WaitForNavigate<IDeliveryEditView>().OpenDeliveryDataTab();
-            Assert.AreEqual(deliveryEditForm.txtCustomerName.Text, customerNameFfc, "в Поле Имя Отч подставился текст поиска");
+            Assert.AreEqual(deliveryEditForm.txtCustomerName.Text, expectedCustomerName, "в Поле Имя Отч подставился текст поиска");
             Assert.AreEqual(deliveryEditForm.txtCustomerPhone.Text, "+7", "В поле телефон код страны");
             deliveryEditForm.btnCancel.Click();
             ViewManager.WaitForNavigate<IMessagePopup>();
@@ -391,12 +391,12 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             // Four digits are expected in the phone field grouped as "9-8-12", with no country or
             // city code added.
-            searchStringOver50 = "9812";
+            searchString = "9812";
             deliveryForm.txtSearchString.Text = string.Empty;
             deliveryForm.btnCreateCourierDelivery.Click();
             // Here the short number is typed into the popup instead of the list search, to cover
             // both routes for the same formatting.
-            ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().txtSearchString.Text = searchStringOver50;
+            ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().txtSearchString.Text = searchString;
 
             customerPopup.btnCreateNew.Click();
             ViewManager.WaitForNavigate<IDeliveryEditView>().OpenDeliveryDataTab();
@@ -409,12 +409,12 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             messageForm.btnNo.Click();
             ViewManager.WaitForNavigate<IDeliveriesListView>().txtSearchString.Text = string.Empty;
 
-            searchStringOver50 = "3423";
-            deliveryForm.txtSearchString.Text = searchStringOver50;
+            searchString = "3423";
+            deliveryForm.txtSearchString.Text = searchString;
             deliveryForm.btnCreateCourierDelivery.Click();
             // The extra wait lets the popup settle before the assert below reads its search text.
             ViewManager.WaitForNavigate<IStringSearchCustomerPopup>();
-            Assert.AreEqual(ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().txtSearchString.Text, searchStringOver50,
+            Assert.AreEqual(ViewManager.WaitForNavigate<IStringSearchCustomerPopup>().txtSearchString.Text, searchString,
                 "Текст поиска подставился в поиск клиента");
             customerPopup.btnCreateNew.Click();
             ViewManager.WaitForNavigate<IDeliveryEditView>().OpenDeliveryDataTab();
@@ -436,8 +436,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             var deliveryForm = ViewManager.ForceNavigateToDeliveriesListView();
             deliveryForm.chkKeyboard.IsChecked = false;
-            var nomenclatureItems = Tests.Framework.TestData.NomenclatureItems.Shashlik;
-            var nomenclatureItems2 = Tests.Framework.TestData.NomenclatureItems.Hamburger;
+            var nomenclatureItems = NomenclatureItems.Shashlik;
+            var nomenclatureItems2 = NomenclatureItems.Hamburger;
             deliveryForm.txtSearchString.Text = string.Empty;
             var customerNameSearchString = "5541261";
             // Seven digits are grouped as a local number, e.g. "5541261" becomes "554-12-61", with
@@ -455,7 +455,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             Assert.AreEqual(deliveryEditForm.txtCustomerPhone.Text, customerPhone, "Проверяем что в поле телефон подставился текст поиска");
 
             deliveryEditForm.txtCustomerName.Text = "Test " + Guid.NewGuid();
-            deliveryEditForm.FillDeliveryAddressInfo(Tests.Framework.TestData.Streets.LeninaMoscow.Name, "32", "12", "23");
+            deliveryEditForm.FillDeliveryAddressInfo(Streets.LeninaMoscow.Name, "32", "12", "23");
             deliveryEditForm.AddProducts(nomenclatureItems, nomenclatureItems2);
             // Applying with a seven-digit phone is refused; the first popup points back to the
             // delivery screen and the second, after btnApply, asks for a phone in the full format.
@@ -519,7 +519,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             var deliveryForm = ViewManager.ForceNavigateToDeliveriesListView();
             deliveryForm.chkKeyboard.IsChecked = false;
-            var nomenclatureItems = Tests.Framework.TestData.NomenclatureItems.Shashlik;
+            var nomenclatureItems = NomenclatureItems.Shashlik;
             deliveryForm.txtSearchString.Text = string.Empty;
             var customerNameSearchString = "5671567";
             var customerPhone = "567-15-67";
@@ -543,7 +543,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             var streetName = "Мусина" + Guid.NewGuid();
             // A new street in Kazan with a unique name is created for the address, and the
             // expected saved phone then carries the 843 prefix.
-            deliveryEditForm.CreateNewStreet(streetName, "Казань");
+            deliveryEditForm.CreateNewStreet(streetName, Cities.Kazan.Name);
             deliveryEditForm.txtHouse.Text = "23";
             var customerName = deliveryEditForm.txtCustomerName.Text;
 

@@ -972,7 +972,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             // After the save and reopen, the stored total must include the card's discount; it is
             // polled like the other checks, since the reopened view may not have refreshed yet.
             WaitHelper.WaitForEquals(() => deliveryEdit.Model.Order.TotalSum,
-                shashlik.Price * (100 - (discountTen.Value)) / 100,
+                shashlik.Price * (100 - discountTen.Value) / 100,
                 "Проверка суммы заказа",
                 testName: "DeliveryAddDiscOldCustomer");
 
@@ -983,7 +983,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             // The closed order keeps the same discounted total that was stored at save.
             WaitHelper.WaitForEquals(() => deliveryOrderClosed.Model.TotalSum,
-                shashlik.Price * (100 - (discountTen.Value)) / 100,
+                shashlik.Price * (100 - discountTen.Value) / 100,
                 "Проверка суммы заказа с учетом скидок",
                 testName: "DeliveryAddDiscOldCustomer");
 
@@ -996,7 +996,7 @@ namespace Brarovo.Front.Automation.Tests.Delivery
             deliveriesList.OpenDelivery(deliveryN);
 
             WaitHelper.WaitForEquals(() => deliveryOrderClosed.Model.TotalSum,
-                shashlik.Price * (100 - (discountTen.Value)) / 100,
+                shashlik.Price * (100 - discountTen.Value) / 100,
                 "Проверка суммы заказа с учетом скидок",
                 testName: "DeliveryAddDiscOldCustomer");
 

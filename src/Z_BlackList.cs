@@ -733,8 +733,8 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 			clientSelectPopup.lstItems.Click(clientSelectPopup.lstItems.Items.ElementAt(0));
 			clientSelectPopup.btnOk.Click();
 			//подтверждаем всплывающее окно Клиент в черном списке
-			var mausePopup = ViewManager.WaitForNavigate<ICustomerInBlackListWarningPopup>();
-			mausePopup.btnOk.Click();
+			customerInBlackListWarningPopup = ViewManager.WaitForNavigate<ICustomerInBlackListWarningPopup>();
+			customerInBlackListWarningPopup.btnOk.Click();
 
 			deliveryEditView = ViewManager.WaitForNavigate<IDeliveryEditView>();
 			Assert.IsTrue(deliveryEditView.Model.Customer.InBlackList);
