@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Brarovo.Front.Automation.Interfaces.Models;
 
 namespace Brarovo.Front.Stub
 {
@@ -20,7 +21,7 @@ namespace Brarovo.Front.Stub
         /// <summary>Whether the customer was deleted at the office: such a customer is never found.</summary>
         public bool IsDeleted { get; set; }
 
-        IList<string> Automation.Interfaces.Models.ICustomer.Phones => Phones;
+        IList<string> ICustomer.Phones => Phones;
 
         /// <summary>The words a search can match: those of the name, surname, card and comment.</summary>
         public IEnumerable<string> Words => new[] { Name, Surname, CardNumber, Comments }

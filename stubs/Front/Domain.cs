@@ -110,7 +110,7 @@ namespace Brarovo.Front.Stub
         public IList<IGuest> Guests => (string.IsNullOrEmpty(delivery.Customer.FullName)
                 ? Enumerable.Empty<IGuest>()
                 : new IGuest[] { new Guest { Name = delivery.Customer.FullName } })
-            .Concat(Enumerable.Range(2, AddedGuests).Select(n => (IGuest)new Guest { Name = $"Гость {n}" }))
+            .Concat(Enumerable.Range(2, AddedGuests).Select(n => new Guest { Name = $"Гость {n}" }))
             .ToList();
 
         public IList<IOrderItem> Items => Lines.Cast<IOrderItem>().ToList();

@@ -19,7 +19,7 @@ namespace Brarovo.Front.Stub
         public static IDeliveryViewModel Of(Func<Delivery> shown)
         {
             var model = Create<IDeliveryViewModel, LiveModel>();
-            ((LiveModel)(object)model).shown = shown;
+            ((LiveModel)model).shown = shown;
             return model;
         }
 

@@ -9,10 +9,10 @@ namespace Brarovo.Front.Stub
     /// </summary>
     internal sealed partial class ChooseRemovalTypePopup
     {
-        private IButton comment;
+        private IButton commentButton;
         private string commentText = string.Empty;
 
-        public IButton btnComment => comment ??= new Button("Комментарий", null,
+        public IButton btnComment => commentButton ??= new Button("Комментарий", null,
             () => App.Keyboard.Show(commentText, text => commentText = text));
     }
 }

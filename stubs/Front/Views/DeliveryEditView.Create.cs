@@ -30,7 +30,7 @@ namespace Brarovo.Front.Stub
 
         public IButton btnGoBackOpened => goBackOpened ??= new Button("Назад", () => !dataTab, Exit);
 
-        private OrderLine ClickedLine => ((ListBox<IOrderItem>)lstOrderItems).SelectedItem as OrderLine;
+        private OrderLine ClickedLine => OrderLines.SelectedItem as OrderLine;
 
         /// <summary>
         /// Comes back to the delivery after its prepayment: the delivery as stored, on the tab shown
@@ -47,7 +47,7 @@ namespace Brarovo.Front.Stub
         private void OpenOnRememberedTab()
         {
             dataTab = app.DataTabRemembered;
-            ((ListBox<IOrderItem>)lstOrderItems).Clear();
+            OrderLines.Clear();
             app.Show(this);
         }
 

@@ -19,7 +19,7 @@ namespace Brarovo.Front.Stub
         protected ChoicePopup(FrontApplication app, Func<IEnumerable<RemovalType>> choices)
         {
             this.app = app;
-            items = new ListBox<IRemovalType>(() => choices());
+            items = new ListBox<IRemovalType>(choices);
             btnOk = new Button("OK", () => items.SelectedItem != null, () => Answer(() => chosen((RemovalType)items.SelectedItem)));
             btnCancel = new Button("Отмена", null, () => Answer(cancelled));
         }

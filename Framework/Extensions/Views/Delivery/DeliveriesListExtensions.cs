@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using Brarovo.Front.Automation.Interfaces;
 using Brarovo.Front.Automation.Interfaces.Data;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
+using NUnit.Framework;
 
 namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
 {
@@ -11,7 +13,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     /// </summary>
     public static partial class DeliveriesListExtensions
     {
-        private static Brarovo.Front.Automation.Interfaces.IViewManager ViewManager => FixtureManager.Application.ViewManager;
+        private static IViewManager ViewManager => FixtureManager.Application.ViewManager;
 
         /// <summary>
         /// Starts a courier delivery: for the one customer found by the query, or for a new customer
@@ -49,7 +51,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             }
             var edit = ViewManager.WaitForNavigate<IDeliveryEditView>();
             if (items != null)
-                edit.AddProducts(items.ToArray());
+                edit.AddProducts(items);
             return edit;
         }
 
@@ -66,7 +68,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         {
             ViewManager.WaitForNavigate<IDeliveriesListView>();
             var delivery = view.lstDeliveries.Items.Single(d => d.Number == number);
-            NUnit.Framework.Assert.AreEqual(orderType.Name, delivery.OrderType.Name, "Проверка типа заказа доставки");
+            Assert.AreEqual(orderType.Name, delivery.OrderType.Name, "Проверка типа заказа доставки");
             view.lstDeliveries.Select(delivery);
             foreach (var status in statuses)
             {

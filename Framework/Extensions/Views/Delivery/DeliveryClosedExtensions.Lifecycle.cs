@@ -1,3 +1,4 @@
+using Brarovo.Front.Automation.Interfaces;
 using Brarovo.Front.Automation.Interfaces.Data;
 using Brarovo.Front.Automation.Interfaces.Views;
 
@@ -5,7 +6,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
 {
     public static partial class DeliveryClosedExtensions
     {
-        private static Brarovo.Front.Automation.Interfaces.IViewManager ViewManager => FixtureManager.Application.ViewManager;
+        private static IViewManager ViewManager => FixtureManager.Application.ViewManager;
 
         /// <summary>Sends the courier of the waiting delivery on the way with the bill and waits for the list.</summary>
         /// <param name="view">The view of the sent delivery.</param>

@@ -14,7 +14,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
         {
             view.OpenDeliveryDataTab();
             view.btnCancel.Click();
-            FixtureManager.Application.ViewManager.WaitForNavigate<IDeliveriesListView>();
+            ViewManager.WaitForNavigate<IDeliveriesListView>();
         }
     }
 }

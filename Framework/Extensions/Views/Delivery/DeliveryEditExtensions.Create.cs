@@ -71,9 +71,9 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             view.OpenDeliveryOrderTab();
             view.btnDiscounts.Click();
             var popup = ViewManager.WaitForNavigate<IDiscountsPopup>();
-            var guests = view.Model.Order.Guests.Count;
+            var guestCount = view.Model.Order.Guests.Count;
             popup.btnAddGuest.Click();
-            WaitHelper.WaitForEquals(() => view.Model.Order.Guests.Count, guests + 1, "Проверяем, что гость добавился в заказ");
+            WaitHelper.WaitForEquals(() => view.Model.Order.Guests.Count, guestCount + 1, "Проверяем, что гость добавился в заказ");
             popup.btnOK.Click();
             ViewManager.WaitForNavigate<IDeliveryEditView>();
         }
@@ -129,7 +129,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             var keyboard = ViewManager.WaitForNavigate<IPhoneKeyboardPopup>();
             keyboard.Model.Phone = phone;
             keyboard.btnOk.Click();
-            if (!(ViewManager.ActiveView is IMessagePopup refused))
+            if (ViewManager.ActiveView is not IMessagePopup refused)
                 return;
             Assert.IsFalse(mustBeValid, $"Телефон \"{phone}\" не принят: {refused.Model.Message}");
             refused.btnOK.Click();

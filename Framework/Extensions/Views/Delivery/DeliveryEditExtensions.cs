@@ -1,4 +1,5 @@
 using System;
+using Brarovo.Front.Automation.Interfaces;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Common;
 using Brarovo.Front.Automation.Tests.Framework.TestData;
@@ -13,7 +14,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
     {
         private static readonly Random Random = new Random();
 
-        private static Brarovo.Front.Automation.Interfaces.IViewManager ViewManager => FixtureManager.Application.ViewManager;
+        private static IViewManager ViewManager => FixtureManager.Application.ViewManager;
 
         /// <summary>Adds one of each dish to the order.</summary>
         public static void AddProducts(this IDeliveryEditView view, params NomenclatureItem[] items)

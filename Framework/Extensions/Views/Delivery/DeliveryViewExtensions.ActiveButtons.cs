@@ -134,7 +134,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
             view.DeliveryClosedCheckButtons(
                 true, false, false, currentStatus == DeliveryStatus.Confirmed, onWay, delivered, onWay || delivered,
                 courier && currentStatus == DeliveryStatus.Closed, true, true, true, !cancelled,
-                false, !cancelled, cancelled ? (bool?)null : true, true, !cancelled, true);
+                false, !cancelled, cancelled ? null : true, true, !cancelled, true);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Brarovo.Front.Automation.Interfaces;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Common.RestaurantCommon;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery;
@@ -13,7 +14,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Discounts
     /// </summary>
     public static partial class DiscountsExtensions
     {
-        private static Brarovo.Front.Automation.Interfaces.IViewManager ViewManager => FixtureManager.Application.ViewManager;
+        private static IViewManager ViewManager => FixtureManager.Application.ViewManager;
 
         /// <summary>
         /// Opens the discounts of the order and picks each discount and increase by name, with the

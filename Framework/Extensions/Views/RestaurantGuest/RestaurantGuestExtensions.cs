@@ -1,3 +1,4 @@
+using Brarovo.Front.Automation.Interfaces;
 using Brarovo.Front.Automation.Interfaces.Views;
 using Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery;
 
@@ -8,7 +9,7 @@ namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.RestaurantGu
     /// </summary>
     public static partial class RestaurantGuestExtensions
     {
-        private static Brarovo.Front.Automation.Interfaces.IViewManager ViewManager => FixtureManager.Application.ViewManager;
+        private static IViewManager ViewManager => FixtureManager.Application.ViewManager;
 
         /// <summary>A phone number for a new guest that passes the Front's format check.</summary>
         public static string GetRandomPhone(this IAdditionalOperationsView view) => DeliveryEditExtensions.RandomPhone();
