@@ -1,4 +1,4 @@
-// Stand-in for the Front application: the popups and settings used while a delivery is created.
+// Stand-in for the Front application: the keyboards, the string list and the settings they follow.
 namespace Brarovo.Front.Stub
 {
     /// <summary>The keyboards, the string list and the settings they follow.</summary>

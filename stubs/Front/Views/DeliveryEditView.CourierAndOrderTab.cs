@@ -6,7 +6,7 @@ using Brarovo.Front.Automation.Interfaces.Models;
 
 namespace Brarovo.Front.Stub
 {
-    /// <summary>The parts of the edit view used while a delivery is made.</summary>
+    /// <summary>The e-mail, the courier, comment lines, the order tab's exits and the tab the view opens on.</summary>
     internal sealed partial class DeliveryEditView
     {
         private IButton productComment, sendDeliveryOpened, cancelOpened, goBackOpened;

@@ -8,7 +8,7 @@ using NUnit.Framework;
 namespace Brarovo.Front.Automation.Tests.Framework.Extensions.Views.Delivery
 {
     /// <summary>
-    /// Making a delivery in the edit view: the courier, the customer's phones, the order's comments
+    /// In the edit view: the courier, the customer's phones, the order's comments
     /// and typing on the on-screen keyboard.
     /// </summary>
     public static partial class DeliveryEditExtensions
