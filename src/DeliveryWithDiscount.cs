@@ -465,9 +465,9 @@ namespace Brarovo.Front.Automation.Tests.Delivery
 
             var discByRest = Discounts.DiscountTen;
 
-            var discByPizza = Discounts.NonСombinableDiscountTwenty;
+            var discByPizza = Discounts.NonCombinableDiscountTwenty;
 
-            var discByCafe = Discounts.NonСombinableDiscountTwentyTwo;
+            var discByCafe = Discounts.NonCombinableDiscountTwentyTwo;
 
             var deliveriesListView = ViewManager.ForceNavigateToDeliveriesListView();
 

@@ -49,10 +49,10 @@ namespace Brarovo.Front.Automation.Tests.Framework.TestData
         public static readonly Discount DiscountOneHundred = new Discount { Name = "Скидка 100%", Value = 100 };
 
         /// <summary>Chosen by hand; it takes the place of another non-combinable discount on the order.</summary>
-        public static readonly Discount NonСombinableDiscountTwenty = new Discount { Name = "Некомбинируемая скидка 20%", Value = 20 };
+        public static readonly Discount NonCombinableDiscountTwenty = new Discount { Name = "Некомбинируемая скидка 20%", Value = 20 };
 
         /// <summary>Chosen by hand; it takes the place of another non-combinable discount on the order.</summary>
-        public static readonly Discount NonСombinableDiscountTwentyTwo = new Discount { Name = "Некомбинируемая скидка 22%", Value = 22 };
+        public static readonly Discount NonCombinableDiscountTwentyTwo = new Discount { Name = "Некомбинируемая скидка 22%", Value = 22 };
 
         /// <summary>Chosen by hand; only for the dishes of the pizza category (draniki).</summary>
         public static readonly Discount PizzaDiscount = new Discount { Name = "Скидка на пиццу 15%", Value = 15 };
